@@ -1,0 +1,84 @@
+using System;
+using Interfaces;
+using System.IO;
+using Common.Entities;
+using Core.ActionTypes;
+using Core;
+
+namespace Common.BuiltIn.Actions.AddToIgnore
+{
+    /// <summary>
+    /// Builds and stores actions that put the handled file or folder on the engine's ignore list.
+    /// </summary>
+    public class AddToIgnoreActionType : IActionType
+    {
+        private readonly ActionEngine actionEngine;
+
+        public AddToIgnoreActionType(ActionEngine actionEngine) {
+            this.actionEngine = actionEngine;
+        }
+        #region IActionType Members
+
+        public Guid ID
+        {
+            // Fixed id that ties stored actions to this type; changing it orphans saved actions.
+            get { return new Guid("5F0E60FB-A2D7-41d4-9EBB-7B2DFA057A93"); }
+        }
+
+        /// <summary>
+        /// The stored form is a single boolean; Read must read the same layout back.
+        /// </summary>
+        public byte[] BytesToWrite(IAction action)
+        {
+            AddToIgnoreAction wka = action as AddToIgnoreAction;
+            if (wka == null)
+                return null;
+
+            MemoryStream ms = new MemoryStream();
+            BinaryWriter br = new BinaryWriter(ms);
+            br.Write(wka.ContinueToNextActionIfFails);
+
+            return ms.ToArray();
+        }
+
+        /// <summary>
+        /// Throws if the bytes are empty, since a boolean is always expected.
+        /// </summary>
+        public IAction Read(byte[] bytesToRead)
+        {
+            BinaryReader br = new BinaryReader(new MemoryStream(bytesToRead));
+            AddToIgnoreAction AddToIgnoreAction = new AddToIgnoreAction(this, actionEngine);
+            AddToIgnoreAction.ContinueToNextActionIfFails = br.ReadBoolean();
+            return AddToIgnoreAction;
+        }
+
+        public string Name
+        {
+            get { return "Add To Ignore Folder"; }
+        }
+
+        public string Description
+        {
+            get { return "Sets a directory ignore when it matches the set pattern."; }
+        }
+
+        public IActionControl GetControl(IAction action)
+        {
+            AddToIgnoreAction WriteToAction = action as AddToIgnoreAction;
+            if (WriteToAction != null)
+            {
+                return new AddToIgnoreActionControl(WriteToAction);
+            }
+            return null;
+        }
+
+        public IAction CreateAction()
+        {
+            return new AddToIgnoreAction(this, actionEngine);
+        }
+
+
+
+        #endregion
+    }
+}

@@ -1,0 +1,33 @@
+using Common;
+using System.Windows.Forms;
+
+internal sealed partial class ModeSelectForm : GradientForm
+{
+	private Label titleLabel;
+
+	private Label descriptionLabel;
+
+	private Panel modePanel;
+
+	private RadioButton firstModeRadioButton;
+
+	private RadioButton secondModeRadioButton;
+
+	private Label firstModeLabel;
+
+	private Label secondModeLabel;
+
+	private WizardState state;
+
+	public ModeSelectForm()
+	{
+		InitializeComponent();
+	}
+
+	public ModeSelectForm(WizardState wizardState)
+		: this()
+	{
+		state = wizardState;
+		LoadState();
+	}
+}

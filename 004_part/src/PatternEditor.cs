@@ -1,0 +1,797 @@
+using System;
+using System.Windows.Forms;
+using System.Collections.Generic;
+using System.Drawing;
+using System.ComponentModel;
+using System.Threading;
+using GeneralService.Threading;
+using Interfaces;
+using Common.Entities;
+using Interfaces.Actions;
+using Core.Plugins;
+using Common;
+
+public sealed class PatternEditor : UserControl
+{
+	private IContainer components;
+	private TextBox textBoxName;
+	private Label label1;
+	private Label label2;
+	private FlowLayoutPanel flowLayoutPanel;
+	private Panel containerPanel;
+	private GroupBox groupBox1;
+	private FlowLayoutPanel flowLayoutPanel1;
+	private Panel panel4;
+	private GroupBox groupBox4;
+	private Label labelActions;
+	private HoverImageBox dropDownPictureBoxActions;
+	private HoverImageBox dropDownPictureBox1;
+	private Label label6;
+	private GroupBox groupBoxActions;
+	private TabControl tabControl;
+	private TabPage tabPageRules;
+	private TabPage tabPageActions;
+	private Label matchPattern;
+	private SplitContainer splitContainer1;
+	private Panel panel1;
+	private RadioButton rbRx;
+	private RadioButton rbPart;
+	private RadioButton rbCont;
+	private Label label5;
+	private FilePattern filePattern;
+	private TypeManager typeManager;
+	private List<RuleEditorControl> ruleControls;
+	private List<ActionRow> actionControls;
+	private EventHandler changed;
+	
+	public PatternEditor(FilePattern filePattern, TypeManager typeManager)
+	{
+		this.InitializeComponent();
+		this.ruleControls = new List<RuleEditorControl>();
+		this.actionControls = new List<ActionRow>();
+		this.filePattern = filePattern;
+		this.typeManager = typeManager;
+		this.Initialize();
+	}
+	
+	protected override void Dispose(bool disposing)
+	{
+		if (disposing && this.components != null)
+		{
+			this.components.Dispose();
+		}
+		base.Dispose(disposing);
+	}
+	
+	private void InitializeComponent()
+	{
+		this.label2 = new Label();
+		this.textBoxName = new TextBox();
+		this.flowLayoutPanel = new FlowLayoutPanel();
+		this.containerPanel = new Panel();
+		this.label6 = new Label();
+		this.groupBox4 = new GroupBox();
+		this.dropDownPictureBox1 = new HoverImageBox();
+		this.groupBox1 = new GroupBox();
+		this.flowLayoutPanel1 = new FlowLayoutPanel();
+		this.panel4 = new Panel();
+		this.labelActions = new Label();
+		this.groupBoxActions = new GroupBox();
+		this.dropDownPictureBoxActions = new HoverImageBox();
+		this.tabControl = new TabControl();
+		this.tabPageRules = new TabPage();
+		this.label5 = new Label();
+		this.panel1 = new Panel();
+		this.rbRx = new RadioButton();
+		this.rbPart = new RadioButton();
+		this.rbCont = new RadioButton();
+		this.matchPattern = new Label();
+		this.tabPageActions = new TabPage();
+		this.label1 = new Label();
+		this.flowLayoutPanel.SuspendLayout();
+		this.containerPanel.SuspendLayout();
+		((System.ComponentModel.ISupportInitialize)(this.dropDownPictureBox1)).BeginInit();
+		this.flowLayoutPanel1.SuspendLayout();
+		this.panel4.SuspendLayout();
+		((System.ComponentModel.ISupportInitialize)(this.dropDownPictureBoxActions)).BeginInit();
+		this.tabControl.SuspendLayout();
+		this.tabPageRules.SuspendLayout();
+		this.panel1.SuspendLayout();
+		this.tabPageActions.SuspendLayout();
+		this.SuspendLayout();
+		// 
+		// label2
+		// 
+		this.label2.BackColor = Color.Transparent;
+		this.label2.Font = new Font("Arial", 8.25f, FontStyle.Bold, GraphicsUnit.Point, ((byte)(177)));
+		this.label2.ForeColor = SystemColors.ControlDarkDark;
+		this.label2.Location = new Point(4, 13);
+		this.label2.Name = "label2";
+		this.label2.Size = new Size(596, 14);
+		this.label2.TabIndex = 2;
+		this.label2.Text = "Here you can define any number of rules to match a file against.";
+		this.label2.TextAlign = ContentAlignment.MiddleCenter;
+		// 
+		// textBoxName
+		// 
+		this.textBoxName.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Left) 
+					| AnchorStyles.Right)));
+		this.textBoxName.Location = new Point(9, 24);
+		this.textBoxName.Name = "textBoxName";
+		this.textBoxName.Size = new Size(696, 20);
+		this.textBoxName.TabIndex = 1;
+		this.textBoxName.TextChanged += new EventHandler(this.TextBoxName_TextChanged);
+		// 
+		// flowLayoutPanel
+		// 
+		this.flowLayoutPanel.Anchor = ((AnchorStyles)((((AnchorStyles.Top | AnchorStyles.Bottom) 
+					| AnchorStyles.Left) 
+					| AnchorStyles.Right)));
+		this.flowLayoutPanel.AutoScroll = true;
+		this.flowLayoutPanel.Controls.Add(this.containerPanel);
+		this.flowLayoutPanel.Location = new Point(3, 29);
+		this.flowLayoutPanel.Name = "flowLayoutPanel";
+		this.flowLayoutPanel.Size = new Size(684, 505);
+		this.flowLayoutPanel.TabIndex = 1;
+		// 
+		// containerPanel
+		// 
+		this.containerPanel.AllowDrop = true;
+		this.containerPanel.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Left) 
+					| AnchorStyles.Right)));
+		this.containerPanel.BackColor = Color.Transparent;
+		this.containerPanel.Controls.Add(this.label2);
+		this.containerPanel.Controls.Add(this.groupBox4);
+		this.containerPanel.Controls.Add(this.dropDownPictureBox1);
+		this.containerPanel.Controls.Add(this.groupBox1);
+		this.containerPanel.Location = new Point(3, 3);
+		this.containerPanel.Name = "containerPanel";
+		this.containerPanel.Size = new Size(651, 37);
+		this.containerPanel.TabIndex = 0;
+		// 
+		// label6
+		// 
+		this.label6.AutoSize = true;
+		this.label6.Location = new Point(3, 11);
+		this.label6.Name = "label6";
+		this.label6.Size = new Size(398, 13);
+		this.label6.TabIndex = 0;
+		this.label6.Text = "That have any of the following rules (If you do not define any rule it is ignored)";
+		// 
+		// groupBox4
+		// 
+		this.groupBox4.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Left) 
+					| AnchorStyles.Right)));
+		this.groupBox4.Location = new Point(4, -6);
+		this.groupBox4.Name = "groupBox4";
+		this.groupBox4.Size = new Size(643, 10);
+		this.groupBox4.TabIndex = 1;
+		this.groupBox4.TabStop = false;
+		// 
+		// dropDownPictureBox1
+		// 
+		this.dropDownPictureBox1.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Right)));
+		this.dropDownPictureBox1.SetHoverImage(Resources2.GetDownHoverImage());
+		this.dropDownPictureBox1.BackgroundImage = Resources2.GetDownImage();
+		this.dropDownPictureBox1.BackgroundImageLayout = ImageLayout.Stretch;
+		this.dropDownPictureBox1.Cursor = Cursors.Hand;
+		this.dropDownPictureBox1.Location = new Point(629, 10);
+		this.dropDownPictureBox1.Name = "dropDownPictureBox1";
+		this.dropDownPictureBox1.Size = new Size(20, 20);
+		this.dropDownPictureBox1.SizeMode = PictureBoxSizeMode.StretchImage;
+		this.dropDownPictureBox1.SetPopupText(null);
+		this.dropDownPictureBox1.SetPopupEnabled(true);
+		this.dropDownPictureBox1.SetRelativeOffset(false);
+		this.dropDownPictureBox1.SetPopupOffset(new Point(0, 0));
+		this.dropDownPictureBox1.SetPopupSize(new Size(0, 0));
+		this.dropDownPictureBox1.TabIndex = 11;
+		this.dropDownPictureBox1.TabStop = false;
+		this.dropDownPictureBox1.Click += new EventHandler(this.BtnAdd_Click);
+		// 
+		// groupBox1
+		// 
+		this.groupBox1.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Left) 
+					| AnchorStyles.Right)));
+		this.groupBox1.Location = new Point(0, -17);
+		this.groupBox1.Name = "groupBox1";
+		this.groupBox1.Size = new Size(647, 10);
+		this.groupBox1.TabIndex = 0;
+		this.groupBox1.TabStop = false;
+		// 
+		// flowLayoutPanel1
+		// 
+		this.flowLayoutPanel1.Anchor = ((AnchorStyles)((((AnchorStyles.Top | AnchorStyles.Bottom) 
+					| AnchorStyles.Left) 
+					| AnchorStyles.Right)));
+		this.flowLayoutPanel1.AutoScroll = true;
+		this.flowLayoutPanel1.Controls.Add(this.panel4);
+		this.flowLayoutPanel1.Location = new Point(0, 32);
+		this.flowLayoutPanel1.Name = "flowLayoutPanel1";
+		this.flowLayoutPanel1.Size = new Size(681, 502);
+		this.flowLayoutPanel1.TabIndex = 9;
+		// 
+		// panel4
+		// 
+		this.panel4.AllowDrop = true;
+		this.panel4.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Left) 
+					| AnchorStyles.Right)));
+		this.panel4.BackColor = Color.Transparent;
+		this.panel4.Controls.Add(this.groupBoxActions);
+		this.panel4.Controls.Add(this.dropDownPictureBoxActions);
+		this.panel4.Controls.Add(this.labelActions);
+		this.panel4.Location = new Point(3, 3);
+		this.panel4.Name = "panel4";
+		this.panel4.Size = new Size(648, 42);
+		this.panel4.TabIndex = 0;
+		// 
+		// labelActions
+		// 
+		this.labelActions.Font = new Font("Arial", 8.25f, FontStyle.Bold, GraphicsUnit.Point, ((byte)(177)));
+		this.labelActions.ForeColor = SystemColors.ControlDarkDark;
+		this.labelActions.Location = new Point(3, 15);
+		this.labelActions.Name = "labelActions";
+		this.labelActions.Size = new Size(598, 20);
+		this.labelActions.TabIndex = 1;
+		this.labelActions.Text = "Here you can define unlimited number of actions you want to perform on the matche" +
+			"d file";
+		this.labelActions.TextAlign = ContentAlignment.MiddleCenter;
+		// 
+		// groupBoxActions
+		// 
+		this.groupBoxActions.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Left) 
+					| AnchorStyles.Right)));
+		this.groupBoxActions.Location = new Point(0, -4);
+		this.groupBoxActions.Name = "groupBoxActions";
+		this.groupBoxActions.Size = new Size(643, 10);
+		this.groupBoxActions.TabIndex = 0;
+		this.groupBoxActions.TabStop = false;
+		// 
+		// dropDownPictureBoxActions
+		// 
+		this.dropDownPictureBoxActions.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Right)));
+		this.dropDownPictureBoxActions.SetHoverImage(Resources2.GetDownHoverImage());
+		this.dropDownPictureBoxActions.BackgroundImage = Resources2.GetDownImage();
+		this.dropDownPictureBoxActions.BackgroundImageLayout = ImageLayout.Stretch;
+		this.dropDownPictureBoxActions.Cursor = Cursors.Hand;
+		this.dropDownPictureBoxActions.Location = new Point(626, 15);
+		this.dropDownPictureBoxActions.Name = "dropDownPictureBoxActions";
+		this.dropDownPictureBoxActions.Size = new Size(20, 20);
+		this.dropDownPictureBoxActions.SizeMode = PictureBoxSizeMode.StretchImage;
+		this.dropDownPictureBoxActions.SetPopupText(null);
+		this.dropDownPictureBoxActions.SetPopupEnabled(true);
+		this.dropDownPictureBoxActions.SetRelativeOffset(false);
+		this.dropDownPictureBoxActions.SetPopupOffset(new Point(0, 0));
+		this.dropDownPictureBoxActions.SetPopupSize(new Size(0, 0));
+		this.dropDownPictureBoxActions.TabIndex = 12;
+		this.dropDownPictureBoxActions.TabStop = false;
+		this.dropDownPictureBoxActions.Click += new EventHandler(this.BtnAdd2_Click);
+		// 
+		// tabControl
+		// 
+		this.tabControl.Anchor = ((AnchorStyles)((((AnchorStyles.Top | AnchorStyles.Bottom) 
+					| AnchorStyles.Left) 
+					| AnchorStyles.Right)));
+		this.tabControl.Controls.Add(this.tabPageRules);
+		this.tabControl.Controls.Add(this.tabPageActions);
+		this.tabControl.Location = new Point(9, 50);
+		this.tabControl.Name = "tabControl";
+		this.tabControl.Padding = new Point(0, 0);
+		this.tabControl.SelectedIndex = 0;
+		this.tabControl.Size = new Size(696, 559);
+		this.tabControl.TabIndex = 2;
+		// 
+		// tabPageRules
+		// 
+		this.tabPageRules.Controls.Add(this.label5);
+		this.tabPageRules.Controls.Add(this.panel1);
+		this.tabPageRules.Controls.Add(this.flowLayoutPanel);
+		this.tabPageRules.Controls.Add(this.matchPattern);
+		this.tabPageRules.Location = new Point(4, 22);
+		this.tabPageRules.Margin = new Padding(0);
+		this.tabPageRules.Name = "tabPageRules";
+		this.tabPageRules.Size = new Size(688, 533);
+		this.tabPageRules.TabIndex = 0;
+		this.tabPageRules.Text = "Rules";
+		this.tabPageRules.UseVisualStyleBackColor = true;
+		// 
+		// label5
+		// 
+		this.label5.AutoSize = true;
+		this.label5.Location = new Point(450, 10);
+		this.label5.Name = "label5";
+		this.label5.Size = new Size(40, 13);
+		this.label5.TabIndex = 3;
+		this.label5.Text = "That have any of the following rules [Empty Rules Ignored]";
+		// 
+		// panel1
+		// 
+		this.panel1.Controls.Add(this.rbRx);
+		this.panel1.Controls.Add(this.rbPart);
+		this.panel1.Controls.Add(this.rbCont);
+		this.panel1.Location = new Point(496, 3);
+		this.panel1.Name = "panel1";
+		this.panel1.Size = new Size(170, 26);
+		this.panel1.TabIndex = 0;
+		// 
+		// rbRx
+		// 
+		this.rbRx.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Right)));
+		this.rbRx.AutoSize = true;
+		this.rbRx.Location = new Point(119, 5);
+		this.rbRx.Name = "rbRx";
+		this.rbRx.Size = new Size(47, 17);
+		this.rbRx.TabIndex = 2;
+		this.rbRx.TabStop = true;
+		this.rbRx.Text = "Regex";
+		this.rbRx.UseVisualStyleBackColor = true;
+		this.rbRx.CheckedChanged += new EventHandler(this.RbRx_CheckedChanged);
+		// 
+		// rbPart
+		// 
+		this.rbPart.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Right)));
+		this.rbPart.AutoSize = true;
+		this.rbPart.Location = new Point(54, 5);
+		this.rbPart.Name = "rbPart";
+		this.rbPart.Size = new Size(59, 17);
+		this.rbPart.TabIndex = 1;
+		this.rbPart.TabStop = true;
+		this.rbPart.Text = "Contains";
+		this.rbPart.UseVisualStyleBackColor = true;
+		this.rbPart.CheckedChanged += new EventHandler(this.RbRx_CheckedChanged);
+		// 
+		// rbCont
+		// 
+		this.rbCont.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Right)));
+		this.rbCont.AutoSize = true;
+		this.rbCont.Location = new Point(2, 5);
+		this.rbCont.Name = "rbCont";
+		this.rbCont.Size = new Size(46, 17);
+		this.rbCont.TabIndex = 0;
+		this.rbCont.TabStop = true;
+		this.rbCont.Text = "Equal";
+		this.rbCont.UseVisualStyleBackColor = true;
+		this.rbCont.CheckedChanged += new EventHandler(this.RbRx_CheckedChanged);
+		// 
+		// matchPattern
+		// 
+		this.matchPattern.AutoSize = true;
+		this.matchPattern.Location = new Point(3, 10);
+		this.matchPattern.Name = "matchPattern";
+		this.matchPattern.Size = new Size(259, 13);
+		this.matchPattern.TabIndex = 2;
+		this.matchPattern.Text = "Match file against the file name using this method and pattern";
+		// 
+		// tabPageActions
+		// 
+		this.tabPageActions.Controls.Add(this.flowLayoutPanel1);
+		this.tabPageActions.Controls.Add(this.label6);
+		this.tabPageActions.Location = new Point(4, 22);
+		this.tabPageActions.Margin = new Padding(0);
+		this.tabPageActions.Name = "tabPageActions";
+		this.tabPageActions.Size = new Size(688, 533);
+		this.tabPageActions.TabIndex = 0;
+		this.tabPageActions.Text = "Actions";
+		this.tabPageActions.UseVisualStyleBackColor = true;
+		// 
+		// label1
+		// 
+		this.label1.ForeColor = Color.White;
+		this.label1.Location = new Point(6, 2);
+		this.label1.Margin = new Padding(0);
+		this.label1.Name = "label1";
+		this.label1.Size = new Size(641, 19);
+		this.label1.TabIndex = 0;
+		this.label1.Text = "Pattern Name (Optional)";
+		// 
+		// PatternEditor
+		// 
+		this.AutoScaleDimensions = new SizeF(6f, 13f);
+		this.AutoScaleMode = AutoScaleMode.Font;
+		this.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+		this.BackColor = Color.Transparent;
+		this.Controls.Add(this.label1);
+		this.Controls.Add(this.tabControl);
+		this.Controls.Add(this.textBoxName);
+		this.MaximumSize = new Size(750, 1500);
+		this.Name = "FilePatternEditor";
+		this.Size = new Size(709, 609);
+		this.flowLayoutPanel.ResumeLayout(false);
+		this.containerPanel.ResumeLayout(false);
+		((System.ComponentModel.ISupportInitialize)(this.dropDownPictureBox1)).EndInit();
+		this.flowLayoutPanel1.ResumeLayout(false);
+		this.panel4.ResumeLayout(false);
+		((System.ComponentModel.ISupportInitialize)(this.dropDownPictureBoxActions)).EndInit();
+		this.tabControl.ResumeLayout(false);
+		this.tabPageRules.ResumeLayout(false);
+		this.tabPageRules.PerformLayout();
+		this.panel1.ResumeLayout(false);
+		this.panel1.PerformLayout();
+		this.tabPageActions.ResumeLayout(false);
+		this.tabPageActions.PerformLayout();
+		this.ResumeLayout(false);
+		this.PerformLayout();
+	}
+	
+	public void AddChanged(EventHandler changed)
+	{
+		EventHandler eh;
+		EventHandler current = this.changed;
+		// Lock-free update: the combined list is stored only if the field still holds the value it
+		// was built from. Otherwise the loop retries with the newer value, so a concurrent add or
+		// remove is not lost.
+		do
+		{
+			eh = current;
+			EventHandler combined = (EventHandler)Delegate.Combine(eh, changed);
+			current = Interlocked.CompareExchange<EventHandler>(
+				ref this.changed, combined, eh);
+		} while (current != eh);
+	}
+	
+	public void RemoveChanged(EventHandler changed)
+	{
+		EventHandler eh;
+		EventHandler current = this.changed;
+		// Delegate.Remove matches by target and method, so the fresh delegate instances passed in
+		// the delete handlers still detach the ones added earlier. Removing a handler that was
+		// never added leaves the list unchanged.
+		do
+		{
+			eh = current;
+			EventHandler removed = (EventHandler)Delegate.Remove(eh, changed);
+			current = Interlocked.CompareExchange<EventHandler>(
+				ref this.changed, removed, eh);
+		} while (current != eh);
+	}
+	
+	public FilePattern GetPattern()
+	{
+		return this.filePattern;
+	}
+	
+	private void Initialize()
+	{
+		this.textBoxName.Text = this.filePattern.Name;
+		this.rbCont.Checked = this.filePattern.MatchLevel == MatchLevels.EXACT;
+		this.rbPart.Checked = this.filePattern.MatchLevel == MatchLevels.PARTIAL;
+		this.rbRx.Checked = this.filePattern.MatchLevel == MatchLevels.REGEX;
+		
+		foreach (Rule r in this.filePattern.Rules)
+		{
+			// The panel holding the add button starts as the only child, so Count-1 is the number
+			// of rules added so far and each rule is appended. For example, with two rules loaded,
+			// Controls holds 3 and the next rule goes to position 2.
+			this.AddRuleControl(r, flowLayoutPanel.Controls.Count-1);
+		}
+		foreach (IAction a in this.filePattern.Actions)
+		{
+			this.AddActionControl(a, flowLayoutPanel1.Controls.Count-1);
+		}
+	}
+	
+	private void ChildControl_CheckChanged(object sender, EventArgs e)
+	{
+		if (this.changed != null)
+		{
+			this.changed(this, EventArgs.Empty);
+		}
+	}
+	
+	private void AddRuleControl(Rule rule, int position)
+	{
+		RuleEditorControl ruleControl = new RuleEditorControl(rule, this, this.typeManager);
+		ruleControl.AddRuleChanged(new RuleChangedHandler(this.RuleControl_DeleteRuleEvent));
+		ruleControl.AddRuleAdded(new RuleChangedHandler(this.RuleControl_InsertRuleUpEvent));
+		ruleControl.AddChanged(new EventHandler(this.ChildControl_CheckChanged));
+		ruleControl.AddRuleDeleted(new EditorActionHandler(this.RuleControl_MoveUpEvent));
+		ruleControl.AddRuleMoved(new EditorActionHandler(this.RuleControl_MoveDownEvent));
+		// The first rule is always read-only. A rule taking slot 0 turns that off on the previous
+		// first rule, which at this point is still ruleControls[0].
+		if (position == 0)
+		{
+			if (this.ruleControls.Count > 0)
+			{
+				this.ruleControls[0].SetReadOnly(false);
+			}
+			ruleControl.SetReadOnly(true);
+		}
+		this.ruleControls.Insert(position, ruleControl);
+		this.flowLayoutPanel.Controls.Add(ruleControl);
+		this.flowLayoutPanel.Controls.SetChildIndex(ruleControl, position);
+		// The add-button panel must stay the last child. The move handlers rely on this when they
+		// use child indexes as ruleControls indexes and treat Count-2 as the last rule.
+		this.flowLayoutPanel.Controls.SetChildIndex(this.containerPanel, flowLayoutPanel.Controls.Count-1);
+	}
+	
+	private void RuleControl_InsertRuleUpEvent(RuleEditorControl sender, Rule rule)
+	{
+		int position = this.ruleControls.IndexOf(sender) + 1;
+		this.AddRuleControl(rule, position);
+		if (this.changed != null)
+		{
+			this.changed(this, EventArgs.Empty);
+		}
+	}
+	
+	private void RuleControl_DeleteRuleEvent(RuleEditorControl sender, Rule rule)
+	{
+		this.ruleControls.Remove(sender);
+		sender.RemoveRuleChanged(new RuleChangedHandler(this.RuleControl_DeleteRuleEvent));
+		sender.RemoveRuleAdded(new RuleChangedHandler(this.RuleControl_InsertRuleUpEvent));
+		sender.RemoveChanged(new EventHandler(this.ChildControl_CheckChanged));
+		sender.RemoveRuleDeleted(new EditorActionHandler(this.RuleControl_MoveUpEvent));
+		sender.RemoveRuleMoved(new EditorActionHandler(this.RuleControl_MoveDownEvent));
+		if (this.ruleControls.Count > 0)
+		{
+			// Whichever rule is now first is made read-only. Re-applying this to an unchanged
+			// first rule has no effect.
+			this.ruleControls[0].SetReadOnly(true);
+		}
+		this.flowLayoutPanel.Controls.Remove(sender);
+		this.flowLayoutPanel.Controls.SetChildIndex(this.containerPanel, flowLayoutPanel.Controls.Count-1);
+		if (this.changed != null)
+		{
+			this.changed(this, EventArgs.Empty);
+		}
+	}
+	
+	private void RuleControl_MoveUpEvent(RuleEditorControl sender)
+	{
+		int pos1 = this.flowLayoutPanel.Controls.GetChildIndex(sender);
+		if (pos1 <= 0)
+		{
+			return;
+		}
+		
+		int pos2 = pos1 - 1;
+		//swap them
+		this.flowLayoutPanel.Controls.SetChildIndex(sender, pos2);
+		// This runs before the list is reordered, so ruleControls[0] is still the rule being
+		// displaced from the top.
+		if (pos2 == 0)
+		{
+			this.ruleControls[0].SetReadOnly(false);
+			sender.SetReadOnly(true);
+		}
+		this.ruleControls.Remove(sender);
+		this.ruleControls.Insert(pos2, sender);
+	}
+	
+	private void RuleControl_MoveDownEvent(RuleEditorControl sender)
+	{
+		int pos1 = this.flowLayoutPanel.Controls.GetChildIndex(sender);
+		// Count-2 is the last rule, because the add-button panel sits after it. For example, 3
+		// rules give Count 4, and index 2 cannot move down.
+		if (pos1 >= flowLayoutPanel.Controls.Count -2)
+		{
+			return;
+		}
+		int pos2 = pos1 + 1;
+		//swap them
+		this.flowLayoutPanel.Controls.SetChildIndex(sender, pos2);
+		this.ruleControls.Remove(sender);
+		this.ruleControls.Insert(pos2, sender);
+		// This runs after the reorder, so ruleControls[0] is the rule that moved up into the first
+		// slot.
+		if (pos1 == 0)
+		{
+			this.ruleControls[0].SetReadOnly(true);
+			sender.SetReadOnly(false);
+		}
+	}
+	
+	private void AddActionControl(IAction action, int position)
+	{
+		ActionRow actionControl = new ActionRow(action, this.typeManager);
+    	actionControl.AddDeleteActionEvent(new ActionRowHandler(this.ActionControl_DeleteActionEvent));
+    	actionControl.AddCheckChangedEvent(new EventHandler(this.ActionControl_CheckChanged));
+    	actionControl.AddInsertActionUpEvent(new ActionRowHandler( this.ActionControl_InsertActionUpEvent));
+    	actionControl.AddMoveUpEvent(new ActionRowHandler( this.ActionControl_MoveUpEvent));
+		actionControl.AddMoveDownEvent(new ActionRowHandler( this.ActionControl_MoveDownEvent));
+    	this.actionControls.Insert(position, actionControl);
+		this.flowLayoutPanel1.Controls.Add(actionControl);
+		this.flowLayoutPanel1.Controls.SetChildIndex(actionControl, position);
+		this.flowLayoutPanel1.Controls.SetChildIndex(this.panel4, flowLayoutPanel1.Controls.Count-1);
+	}
+	
+	private void ActionControl_CheckChanged(object source, EventArgs e)
+	{
+		if (this.changed != null)
+		{
+			this.changed(this, EventArgs.Empty);
+		}
+	}
+	
+	private void ActionControl_InsertActionUpEvent(ActionRow sender)
+	{
+		int position = this.actionControls.IndexOf(sender) + 1;
+		// Adds a new action of the same type as the sender, directly after it.
+		this.AddActionControl(sender.GetAction().ActionType.CreateAction(), position);
+		if (this.changed != null)
+		{
+			this.changed(this, EventArgs.Empty);
+		}
+	}
+	
+	private void ActionControl_DeleteActionEvent(ActionRow sender)
+	{
+		this.actionControls.Remove(sender);
+		sender.RemoveDeleteActionEvent(new ActionRowHandler(this.ActionControl_DeleteActionEvent));
+		sender.RemoveInsertActionUpEvent(new ActionRowHandler(this.ActionControl_InsertActionUpEvent));
+		sender.RemoveCheckChangedEvent(new EventHandler(this.ActionControl_CheckChanged));
+		sender.RemoveMoveUpEvent(new ActionRowHandler(this.ActionControl_MoveUpEvent));
+		sender.RemoveMoveDownEvent(new ActionRowHandler(this.ActionControl_MoveDownEvent));
+		this.flowLayoutPanel1.Controls.Remove(sender);
+		this.flowLayoutPanel1.Controls.SetChildIndex(this.panel4, flowLayoutPanel1.Controls.Count-1);
+		if (this.changed != null)
+		{
+			this.changed(this, EventArgs.Empty);
+		}
+	}
+	
+	private void ActionControl_MoveUpEvent(ActionRow sender)
+	{
+		int position = this.flowLayoutPanel1.Controls.GetChildIndex(sender);
+		if (position > 0)
+		{
+			this.flowLayoutPanel1.Controls.SetChildIndex(sender, position-1);
+			this.actionControls.Remove(sender);
+			this.actionControls.Insert(position-1, sender);
+		}
+	}
+	
+	private void ActionControl_MoveDownEvent(ActionRow sender)
+	{
+		int position = this.flowLayoutPanel1.Controls.GetChildIndex(sender);
+		// Count-2 is the last action, because panel4 sits after it.
+		if (position < flowLayoutPanel1.Controls.Count-2)
+		{
+			this.flowLayoutPanel1.Controls.SetChildIndex(sender, position+1);
+			this.actionControls.Remove(sender);
+			this.actionControls.Insert(position+1, sender);
+		}
+	}
+	
+	public void Save()
+	{
+		string error;
+		if (!this.IsOK(out error))
+		{
+			// Stops at the first invalid entry, before anything is written to the pattern, so a
+			// failed save leaves filePattern untouched.
+			throw new Exception(error);
+		}
+		foreach (RuleEditorControl ruleControl in this.ruleControls)
+		{
+			ruleControl.ApplyToRule();
+		}
+		foreach (ActionRow actionControl in this.actionControls)
+		{
+			actionControl.SaveAction();
+		}
+		// This is the parameterless overload. It copies the name, match level and current editor
+		// order into filePattern.
+		this.TextBoxName_TextChanged();
+		if (this.filePattern.Rules.Count > 0)
+		{
+			// The first rule's operator is forced to NOTHING whatever its editor held.
+			this.filePattern.Rules[0].BooleanOperator = BooleanOperator.NOTHING;
+		}
+	}
+	
+	private bool IsOK(out string error)
+	{
+		error = string.Empty;
+		if (this.textBoxName.Text.Length == 0)
+		{
+			error = "File Pattern does not have a name!";
+			return false;
+		}
+		foreach (RuleEditorControl ruleControl in this.ruleControls)
+		{
+			if (!ruleControl.TryValidate(out error))
+			{
+				if (this.tabControl != null)
+				{
+					// Switches to the tab holding the failing editor before focusing it: 0 for
+					// rules, 1 for actions.
+					this.tabControl.SelectedIndex = 0;
+				}
+				ruleControl.Focus();
+				return false;
+			}
+		}
+		foreach (ActionRow actionControl in this.actionControls)
+		{
+			if (!actionControl.IsOK(out error))
+			{
+				if (this.tabControl != null)
+				{
+					this.tabControl.SelectedIndex = 1;
+				}
+				actionControl.Focus();
+				return false;
+			}
+		}
+		return true;
+	}
+	
+	public MatchLevels GetMatchLevel()
+	{
+		if (this.rbCont.Checked)
+		{
+			return MatchLevels.EXACT;
+		}
+		else if (this.rbPart.Checked)
+		{
+			return MatchLevels.PARTIAL;
+		}
+		else
+		{
+			// If no radio button is checked, the method falls back to REGEX.
+			return MatchLevels.REGEX;
+		}
+	}
+	
+	private void TextBoxName_TextChanged()
+	{
+		this.filePattern.Name = this.textBoxName.Text;
+		// Rules and Actions are cleared and rebuilt from the editors, so their order follows the
+		// on-screen order after any moves.
+		this.filePattern.Rules.Clear();
+		this.filePattern.MatchLevel = this.GetMatchLevel();
+		foreach(RuleEditorControl ruleControl in this.ruleControls)
+		{
+			this.filePattern.Rules.Add(ruleControl.GetRule());
+		}
+		this.filePattern.Actions.Clear();
+		foreach (ActionRow actionControl in this.actionControls)
+		{
+			this.filePattern.Actions.Add(actionControl.GetAction());
+		}
+	}
+	
+	private void BtnAdd_Click(object sender, EventArgs e)
+	{
+		this.AddRuleControl(new Rule(), this.ruleControls.Count);
+		
+		if (this.changed != null)
+		{
+			this.changed(this, EventArgs.Empty);
+		}
+	}
+	
+	private void BtnAdd2_Click(object sender, EventArgs e)
+	{
+		this.AddActionControl(null, this.actionControls.Count);
+		if (this.changed != null)
+		{
+			this.changed(this, EventArgs.Empty);
+		}
+	}
+	
+	private void TextBoxName_TextChanged(object sender, EventArgs e)
+	{
+		if (this.changed != null)
+		{
+			this.changed(this, EventArgs.Empty);
+		}
+	}
+
+    public string GetName()
+    {
+        return this.textBoxName.Text;
+    }
+	
+	private void RbRx_CheckedChanged(object sender, EventArgs e)
+	{
+		if (this.changed != null)
+		{
+			this.changed(this, EventArgs.Empty);
+		}
+		// All three radio buttons share this handler. A switch raises it twice, once for the
+		// button that clears and once for the one that checks. During Initialize it runs before
+		// any rule editors exist, so nothing is validated then.
+		this.ruleControls.ForEach(ruleControl=>ruleControl.ValidateAndShowError());
+	}
+}
