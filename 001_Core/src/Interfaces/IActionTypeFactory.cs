@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace Interfaces
+{
+    public interface IActionTypeFactory
+    {
+        ICollection<IActionType> ActionTypes { get; }
+    }
+}

@@ -1,0 +1,18 @@
+#!/bin/bash
+# Builds the solution and runs every test under Mono on a virtual display, with settings kept
+# in a temporary folder. Prints "N passed, N failed" and fails when a test or the build fails.
+set -e
+cd "$(dirname "$0")"
+dotnet build FileOrganizer.sln -nologo -v q
+packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
+export XDG_CONFIG_HOME=$(mktemp -d) MONO_IOMAP=all
+set +e
+xvfb-run -a mono "$packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe" \
+  tests/FileOrganizer.Tests/bin/Debug/net48/FileOrganizer.Tests.dll -parallel none -noshadow | tee /tmp/xunit.log
+code=${PIPESTATUS[0]}
+total=$(grep -oE "Total: [0-9]+" /tmp/xunit.log | tail -1 | grep -oE "[0-9]+")
+failed=$(grep -oE "Failed: [0-9]+" /tmp/xunit.log | tail -1 | grep -oE "[0-9]+")
+skipped=$(grep -oE "Skipped: [0-9]+" /tmp/xunit.log | tail -1 | grep -oE "[0-9]+")
+echo "$((${total:-0} - ${failed:-0} - ${skipped:-0})) passed, ${failed:-0} failed"
+[ -n "$total" ] || code=1
+exit $code
