@@ -4,11 +4,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.ComponentModel;
 using System.Threading;
-using GeneralService.Threading;
 using Interfaces;
 using Common.Entities;
-using Interfaces.Actions;
-using Core.Plugins;
 using Common;
 
 public sealed class PatternEditor : UserControl

@@ -7,6 +7,10 @@ using System.Drawing;
 using Common;
 using Interfaces;
 
+public delegate void RuleChangedHandler(RuleEditorControl sender, Rule rule);
+
+public delegate void EditorActionHandler(RuleEditorControl sender);
+
 /// <summary>
 /// One editor row that is bound to a single Rule. The constructor fills the editors from the rule,
 /// and ApplyToRule writes them back. Change notifications are held back while the control fills
