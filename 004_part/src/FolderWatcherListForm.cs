@@ -284,13 +284,13 @@ public sealed class FolderWatcherListForm : Form
 	#region checking for double watch
 
 	// this is called from the folder settings form to check for existing watchers
-	private bool li_FolderWatcherSaved(FolderWatcher watcher, string folderPath, FolderWatcher.ScanModes scanMode, bool recursive, bool enabled, bool trackEvents)
+	private bool li_FolderWatcherSaved(FolderWatcher watcher, string folderPath, FolderWatcher.ScanModes scanMode, bool trackNew, bool trackRenamed, bool trackDeleted)
 	{
 		// first check the watchers already in the list
 		FolderWatcher folderInList = _folders.Find(delegate(FolderWatcher item) {
 			// Paths are compared with exact, case-sensitive string equality. Returning true
-			// reports a duplicate.
-			return item.Path == folderPath;
+			// reports a duplicate. The watcher being edited is not its own duplicate.
+			return item != watcher && item.Path == folderPath;
 		});
 
 		// we found a matching watcher, so warn the user
@@ -299,7 +299,7 @@ public sealed class FolderWatcherListForm : Form
 
 		// then check the watchers added in this dialog
 		folderInList = _foldersToAdd.Find(delegate(FolderWatcher item) {
-			return item.Path == folderPath;
+			return item != watcher && item.Path == folderPath;
 		});
 
 		return folderInList != null;
