@@ -613,4 +613,68 @@ internal sealed class Resources2
         object obj = GetResourceManager().GetObject(StringResolver.ResolveString(-1590908854), resourceCulture); 
         return ((System.Drawing.Bitmap)(obj)); 
     }
+    private static System.Drawing.Bitmap GetBitmap(string name)
+    { return ((System.Drawing.Bitmap)(GetResourceManager().GetObject(name, resourceCulture))); }
+
+    private static System.Drawing.Icon GetIcon(string name)
+    { return ((System.Drawing.Icon)(GetResourceManager().GetObject(name, resourceCulture))); }
+
+    private static string GetString(string name)
+    { return GetResourceManager().GetString(name, resourceCulture); }
+
+    internal static System.Drawing.Bitmap AddButtonBackground { get { return GetBitmap("AddButtonBackground"); } }
+
+    internal static System.Drawing.Bitmap AddSource32 { get { return GetBitmap("AddSource32"); } }
+
+    internal static string ApplicationName { get { return GetString("ApplicationName"); } }
+
+    internal static string caption1 { get { return GetString("caption1"); } }
+
+    internal static string lbString23 { get { return GetString("lbString23"); } }
+
+    internal static string lbString42 { get { return GetString("lbString42"); } }
+
+    internal static System.Drawing.Bitmap AddRowHoverImage() { return GetBitmap("AddRowHoverImage"); }
+
+    internal static System.Drawing.Bitmap AddRowImage() { return GetBitmap("AddRowImage"); }
+
+    internal static string AsteriskedProductName() { return GetString("AsteriskedProductName"); }
+
+    internal static System.Drawing.Bitmap DeleteIcon() { return GetBitmap("DeleteIcon"); }
+
+    internal static System.Drawing.Bitmap DeleteIconBack() { return GetBitmap("DeleteIconBack"); }
+
+    internal static System.Drawing.Icon GetApplicationIcon() { return GetIcon("ApplicationIcon"); }
+
+    internal static System.Drawing.Bitmap GetDownHoverImage() { return GetBitmap("DownHoverImage"); }
+
+    internal static System.Drawing.Bitmap GetDownImage() { return GetBitmap("DownImage"); }
+
+    internal static string GetEvaluationText() { return GetString("EvaluationText"); }
+
+    internal static string GetFolderBrowserDescription() { return GetString("FolderBrowserDescription"); }
+
+    internal static string GetLicensedToFormat() { return GetString("LicensedToFormat"); }
+
+    internal static System.Drawing.Bitmap GetLogoImage() { return GetBitmap("LogoImage"); }
+
+    internal static System.Drawing.Icon GetOptionsIcon() { return GetIcon("OptionsIcon"); }
+
+    internal static string GetTrialDaysFormat() { return GetString("TrialDaysFormat"); }
+
+    internal static string GetTrialExpiredText() { return GetString("TrialExpiredText"); }
+
+    internal static System.Drawing.Bitmap InfoImage() { return GetBitmap("InfoImage"); }
+
+    internal static System.Drawing.Bitmap MoveDownHoverImage() { return GetBitmap("MoveDownHoverImage"); }
+
+    internal static System.Drawing.Bitmap MoveUpHoverImage() { return GetBitmap("MoveUpHoverImage"); }
+
+    internal static string NewPatternInitialName() { return GetString("NewPatternInitialName"); }
+
+    internal static System.Drawing.Bitmap RemoveRowHoverImage() { return GetBitmap("RemoveRowHoverImage"); }
+
+    internal static System.Drawing.Bitmap RemoveRowImage() { return GetBitmap("RemoveRowImage"); }
+
+    internal static string RemoveTitle() { return GetString("RemoveTitle"); }
 }

@@ -1,0 +1,52 @@
+using System.Drawing;
+
+/// <summary>
+/// The two colours of the forms' vertical background gradient, under every name the forms use.
+/// </summary>
+public static class ThemeColors
+{
+	public static Color GradientBegin
+	{
+		get { return Color.FromArgb(255, 255, 255); }
+	}
+
+	public static Color GradientStart
+	{
+		get { return GradientBegin; }
+	}
+
+	public static Color GradientEnd
+	{
+		get { return Color.FromArgb(214, 225, 240); }
+	}
+
+	public static Color GetGradientTop()
+	{
+		return GradientBegin;
+	}
+
+	public static Color GetGradientBottom()
+	{
+		return GradientEnd;
+	}
+
+	public static Color BackgroundGradientTop()
+	{
+		return GradientBegin;
+	}
+
+	public static Color BackgroundGradientBottom()
+	{
+		return GradientEnd;
+	}
+
+	public static Color GetBackgroundColour1()
+	{
+		return GradientBegin;
+	}
+
+	public static Color GetBackgroundColour2()
+	{
+		return GradientEnd;
+	}
+}
