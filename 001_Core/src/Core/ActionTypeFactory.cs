@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Core.ActionTypes.AddToPlaylist;
-using Core.ActionTypes.Atrib;
 using Core.ActionTypes.Copy;
 using Core.ActionTypes.Delete;
 using Core.ActionTypes.Facebook;

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Core.Properties;
 using Interfaces;
 
 namespace Core.ActionTypes.Copy

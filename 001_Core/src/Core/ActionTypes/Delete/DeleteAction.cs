@@ -1,6 +1,5 @@
 using System.IO;
 using Microsoft.VisualBasic.FileIO;
-using Core.Properties;
 using Interfaces;
 
 namespace Core.ActionTypes.Delete

@@ -1,5 +1,5 @@
 using System;
-using Core.Interfaces;
+using Interfaces;
 using System.IO;
 
 namespace Core.ActionTypes.ImageResize
