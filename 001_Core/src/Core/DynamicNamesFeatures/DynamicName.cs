@@ -534,14 +534,14 @@ namespace Core.DynamicNamesFeatures
     }
 
     /// <summary>
-    /// Base for every tag; a tag matches when the key equals FullName, ignoring case, including the
-    /// angle brackets.
+    /// Base for every tag; a tag matches when the key equals Name, ignoring case and the angle
+    /// brackets.
     /// </summary>
     public abstract class DynamicName : IHelper
     {
         public virtual bool IsMatching(string key)
         {
-            return String.Compare(FullName, key, true) == 0;
+            return String.Compare(Name, Strip(key), true) == 0;
         }
 
         public abstract string Replace(string key, string fileName);
