@@ -150,7 +150,7 @@ namespace Common
                 OnError(new System.IO.ErrorEventArgs(new Exception(errorMessage.ToString())));
             }
             //Set up event watchers for folder watcher
-            folderWatcherEngine.FileFound += new FileFoundEventHandler(FolderWatcherEngine_FileFound);
+            folderWatcherEngine.FileFound += new FileFoundEventHandler(ActiveFileWatch);
             // loadOnly is true here so the initial load neither scans existing files nor writes
             // settings back; CheckStartup does the first scan instead.
             ReloadWatchingSettings(true);
@@ -164,8 +164,7 @@ namespace Common
             // 60 * 60 * 1000 = 3,600,000 ms. The Windows Forms timer ticks on the UI thread, which
             // only starts the scan threads.
             this.doEveryHour.Interval = 3600000; // (Milliseconds for 1Hour)
-            // The tick reuses the FileFound handler, which ignores its arguments and rescans the
-            // watchers that apply today.
+            // The tick's handler ignores its arguments and rescans the watchers that apply today.
             this.doEveryHour.Tick += new EventHandler(FolderWatcherEngine_FileFound);
         }
 
@@ -203,7 +202,7 @@ namespace Common
             //Check to see if the file has been or needs to be ignored.
             if (settings.AllowIgnore)
             {
-                if (settings.IgnoredItems.Exists(delegate(Entities.IgnoredItem io) { return io.FileName == fileName; }))
+                if (settings.IgnoredItems.Exists(delegate(Entities.IgnoredItem io) { return io.Name == fileName; }))
                     return false;
             }
 
@@ -328,8 +327,8 @@ namespace Common
             {
                 DateTime LastProcessDateTime = DateTime.Now;
                 string fileShort = Path.GetFileName(fileName);
-                // Process data is stored per file-name key here, while ActiveWatch reads it keyed
-                // by the watcher folder's name.
+                // Process data is stored under the file's short name, the key ActiveWatch and the
+                // Last handled rule read it by.
                 List<ProcessData> ListOfFiles = IO.FolderWatcherScan(fileShort);
                 ProcessData myProcessData = ListOfFiles.Find(delegate(ProcessData processData) { return processData.FileName == fileName; });
                 if (myProcessData == null)
@@ -618,7 +617,7 @@ namespace Common
                 string watchDirectory = fw.Path;
                 DirectoryInfo di = new DirectoryInfo(watchDirectory);
 
-                SearchOption kk = fw.Subfolders ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly;
+                SearchOption kk = fw.Recursive ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly;
 
                 FileInfo[] files = new FileInfo[] { };
 
@@ -631,17 +630,13 @@ namespace Common
                     //Needed to handle the scenario that a FolderWatch path is a DRIVE that doesn't exist
                 }
 
-                List<ProcessData> ListOfFiles = new List<Entities.ProcessData>();
-                string fileShort = System.IO.Path.GetFileName(fw.Path);
-                ListOfFiles = IO.FolderWatcherScan(fileShort);
-
                 foreach (FileInfo fi in files)
                 {
                     // Counted before the check; files that need no handling give the slot back in
                     // the else branch.
                     Interlocked.Increment(ref fw.Processing);
                     FileInfo fiFile = new FileInfo(fi.FullName);
-                    ProcessData match = ListOfFiles.Find(delegate(ProcessData processData) { return fiFile.FullName == processData.FileName; });
+                    ProcessData match = IO.FolderWatcherScan(fiFile.Name).Find(delegate(ProcessData processData) { return fiFile.FullName == processData.FileName; });
 
                     // Handles files never processed or written to since their last recorded
                     // processing.
@@ -778,7 +773,7 @@ namespace Common
             // down.
             if (saveNeeded)
                 SaveSettings(IO.SettingTypes.All);
-            folderWatcherEngine.FileFound -= new FileFoundEventHandler(FolderWatcherEngine_FileFound);
+            folderWatcherEngine.FileFound -= new FileFoundEventHandler(ActiveFileWatch);
             folderWatcherEngine.UnloadWatchers();
             doEveryHour.Tick -= new EventHandler(FolderWatcherEngine_FileFound);
             // Running scan threads and lock waits poll Exit; the short sleep gives them a moment
@@ -797,7 +792,7 @@ namespace Common
         public void AddToIgnoreList(IgnoredItem ignoredItem)
         {
             //Check to see if this item is already in the ignoredItems collection.
-            if (Settings.IgnoredItems.Find(delegate(IgnoredItem ii) { return ii.FileName == ignoredItem.FileName; }) != null)
+            if (Settings.IgnoredItems.Find(delegate(IgnoredItem ii) { return ii.Name == ignoredItem.Name; }) != null)
                 return;
 
             //Add

@@ -11,14 +11,12 @@ namespace Common.Entities
     public class FolderWatcher
     {
         private bool _recursive;
-        private int _processing;
         private string _path = string.Empty;
         private bool _enabled = true;
         private bool _isNew = true;
         private List<Guid> _patternsId = new List<Guid>();
         private ScanModes _scanMode = ScanModes.Continuously;
         private bool _scanOnStart = true;
-        private object _lock = new object();
 
         /// <summary>
         /// Flags, so days combine, e.g. Monday | Friday = 17. The engine only creates a live
@@ -35,7 +33,25 @@ namespace Common.Entities
             Friday = 16,
             Saturday = 32,
             Sunday = 64,
-            Continuously = 128
+            Continuously = 128,
+            Disabled = None,
+            OnlyNew = Continuously,
+            Routine = Continuously,
+            Automatic = Continuously,
+            AttributeOrRight = Monday,
+            LastAccessTime = Tuesday,
+            CreateTime = Wednesday,
+            LastWriteTime = Thursday,
+            FileName = Friday,
+            DirectoryName = Saturday,
+            Size = Sunday,
+            Daily = Monday | Tuesday | Wednesday | Thursday | Friday | Saturday | Sunday,
+            Manual = 256,
+            OnAccess = 512,
+            Monthly = 1024,
+            Weekly = 2048,
+            Hourly = 4096,
+            OnStartup = 8192
         }
 
         /// <summary>
@@ -152,26 +168,15 @@ namespace Common.Entities
         }
 
         /// <summary>
-        /// Count of handlings in progress for this folder; each get and set takes the lock so other
-        /// threads see the current value.
+        /// Count of handlings in progress for this folder; a field, so Interlocked can change it
+        /// for all threads at once.
         /// </summary>
-        public int Processing
-        {
-            get
-            {
-                lock (_lock)
-                {
-                    return _processing;
-                }
-            }
-            set
-            {
-                lock (_lock)
-                {
-                    _processing = value;
-                }
-            }
-        }
+        public int Processing;
+
+        /// <summary>
+        /// Most handlings of this folder at once; 0 means no limit.
+        /// </summary>
+        public int MaxProcessingThreads { get; set; }
 
         public bool IsProcessing
         {

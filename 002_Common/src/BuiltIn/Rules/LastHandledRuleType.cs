@@ -104,10 +104,9 @@ namespace Common.BuiltIn.Rules
             try
             {
                 var filePath = file.FullName;
-                // The lookup uses the file name without its folder, so files with the same name in
-                // different folders share one record.
+                // Records are kept under the file's short name and hold its full path.
                 var processInfo = ProcessDataStore.ReadProcessInfo(Path.GetFileName(filePath));
-                var data = processInfo.Find(f => f.FileName == Path.GetFileName(filePath));
+                var data = processInfo.Find(f => f.FileName == filePath);
                 if (rule.Predicate == "never")
                 {
                     return data == null;
