@@ -114,6 +114,8 @@ namespace Common
         {
             BuiltIn.Rules.LastHandledRuleType lastHandledRuleType = new BuiltIn.Rules.LastHandledRuleType();
             ruleTypeManager.AddRuleType(lastHandledRuleType);
+            foreach (IRuleType ruleType in new RuleTypeFactory().RuleTypes)
+                ruleTypeManager.AddRuleType(ruleType);
         }
         /// <summary>
         /// Registers the action types.
@@ -121,6 +123,8 @@ namespace Common
         private void RegisterActionTypes() {
             BuiltIn.Actions.AddToIgnore.AddToIgnoreActionType addToIgnoreActionType = new BuiltIn.Actions.AddToIgnore.AddToIgnoreActionType(this);
             ruleTypeManager.AddActionType(addToIgnoreActionType);
+            foreach (IActionType actionType in new ActionTypeFactory().ActionTypes)
+                ruleTypeManager.AddActionType(actionType);
         }
 
         #endregion
