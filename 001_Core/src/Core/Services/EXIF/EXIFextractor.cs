@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
-using System.IO;
 using System.Text;
 
 namespace Core.Services.EXIF
@@ -20,8 +19,7 @@ namespace Core.Services.EXIF
         /// </summary>
         public EXIFextractor(string fileName, string separator, string itemSeparator)
         {
-            using (FileStream stream = File.OpenRead(fileName))
-            using (Image image = Image.FromStream(stream, false, false))
+            using (Image image = Image.FromFile(fileName))
             {
                 foreach (PropertyItem item in image.PropertyItems)
                 {
