@@ -6,13 +6,14 @@ cd "$(dirname "$0")"
 dotnet build FileOrganizer.sln -nologo -v q
 packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 export XDG_CONFIG_HOME=$(mktemp -d) MONO_IOMAP=all
+log=$(mktemp)
 set +e
 xvfb-run -a mono "$packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe" \
-  tests/FileOrganizer.Tests/bin/Debug/net48/FileOrganizer.Tests.dll -parallel none -noshadow | tee /tmp/xunit.log
+  tests/FileOrganizer.Tests/bin/Debug/net48/FileOrganizer.Tests.dll -parallel none -noshadow | tee "$log"
 code=${PIPESTATUS[0]}
-total=$(grep -oE "Total: [0-9]+" /tmp/xunit.log | tail -1 | grep -oE "[0-9]+")
-failed=$(grep -oE "Failed: [0-9]+" /tmp/xunit.log | tail -1 | grep -oE "[0-9]+")
-skipped=$(grep -oE "Skipped: [0-9]+" /tmp/xunit.log | tail -1 | grep -oE "[0-9]+")
+total=$(grep -aoE "Total: [0-9]+" "$log" | tail -1 | grep -aoE "[0-9]+")
+failed=$(grep -aoE "Failed: [0-9]+" "$log" | tail -1 | grep -aoE "[0-9]+")
+skipped=$(grep -aoE "Skipped: [0-9]+" "$log" | tail -1 | grep -aoE "[0-9]+")
 echo "$((${total:-0} - ${failed:-0} - ${skipped:-0})) passed, ${failed:-0} failed"
 [ -n "$total" ] || code=1
 exit $code
