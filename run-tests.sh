@@ -5,7 +5,10 @@ set -e
 cd "$(dirname "$0")"
 dotnet build FileOrganizer.sln -nologo -v q
 packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
-export XDG_CONFIG_HOME=$(mktemp -d) MONO_IOMAP=all
+export XDG_CONFIG_HOME=$(mktemp -d) MONO_IOMAP=all MONO_REGISTRY_PATH=$(mktemp -d)
+# Mono keeps a registry of its own (the machine hive under MONO_REGISTRY_PATH): a temporary one here,
+# holding the start-up Run key as Windows does.
+mkdir -p "$MONO_REGISTRY_PATH/LocalMachine/software/microsoft/windows/currentversion/run"
 set +e
 xvfb-run -a mono "$packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe" \
   tests/FileOrganizer.Tests/bin/Debug/net48/FileOrganizer.Tests.dll -parallel none -noshadow | tee /tmp/xunit.log

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.IO;
 using System.Net;
 using System.Xml;
@@ -67,7 +68,7 @@ namespace GeneralService
         {
             WebClient wc = new WebClient();
             productName = productName.ToLower();
-            string repsonse = wc.DownloadString(String.Format(@"{0}", productName));
+            string repsonse = wc.DownloadString(new Uri(new Uri(AppDomain.CurrentDomain.BaseDirectory), String.Format(ConfigurationManager.AppSettings["UpdateAddress"], productName)));
 
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;
