@@ -68,7 +68,7 @@ namespace GeneralService
         {
             WebClient wc = new WebClient();
             productName = productName.ToLower();
-            string repsonse = wc.DownloadString(new Uri(new Uri(AppDomain.CurrentDomain.BaseDirectory), String.Format(ConfigurationManager.AppSettings["UpdateAddress"], productName)));
+            string repsonse = wc.DownloadString(new Uri(new Uri(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile), String.Format(ConfigurationManager.AppSettings["UpdateAddress"], productName)));
 
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;
