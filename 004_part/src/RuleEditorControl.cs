@@ -557,17 +557,17 @@ public sealed class RuleEditorControl : UserControl
 
     private void moveDownButton_Click(object sender, EventArgs e)
     {
-        if (this.ruleDeleted != null)
+        if (this.ruleMoved != null)
         {
-            this.ruleDeleted(this);
+            this.ruleMoved(this);
         }
     }
 
     private void moveUpButton_Click(object sender, EventArgs e)
     {
-        if (this.ruleMoved != null)
+        if (this.ruleDeleted != null)
         {
-            this.ruleMoved(this);
+            this.ruleDeleted(this);
         }
     }
 
