@@ -1,0 +1,201 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+public sealed partial class MainForm
+{
+	private Timer progressTimer;
+
+	private void InitializeComponent()
+	{
+		components = new Container();
+		notifyIcon = new NotifyIcon(components);
+		trayMenu = new ContextMenuStrip(components);
+		toolTip = new ToolTip(components);
+		progressTimer = new Timer(components);
+		openMenuItem = new ToolStripMenuItem("&Open", null, OpenMenuItemClick);
+		firstSeparator = new ToolStripSeparator();
+		optionsMenuItem = new ToolStripMenuItem("&Patterns...", null, PatternsClick);
+		settingsMenuItem = new ToolStripMenuItem("&Settings...", null, SettingsClick);
+		secondSeparator = new ToolStripSeparator();
+		checkNowMenuItem = new ToolStripMenuItem("&Check now", null, CheckNowClick);
+		thirdSeparator = new ToolStripSeparator();
+		helpMenuItem = new ToolStripMenuItem("&Help", null, HelpClick);
+		updatesMenuItem = new ToolStripMenuItem("Check for &updates...", null, UpdatesClick);
+		aboutMenuItem = new ToolStripMenuItem("&About...", null, AboutClick);
+		fourthSeparator = new ToolStripSeparator();
+		exitMenuItem = new ToolStripMenuItem("E&xit", null, ExitClick);
+		headerPanel = new Panel();
+		logoPictureBox = new PictureBox();
+		titleLabel = new Label();
+		buttonsPanel = new Panel();
+		actionButton1 = new HoverImageBox();
+		actionButton2 = new HoverImageBox();
+		actionButton3 = new HoverImageBox();
+		actionButton4 = new HoverImageBox();
+		actionButton5 = new HoverImageBox();
+		actionButton6 = new HoverImageBox();
+		actionButton7 = new HoverImageBox();
+		actionButton8 = new HoverImageBox();
+		actionButton9 = new HoverImageBox();
+		actionButton10 = new HoverImageBox();
+		actionButton11 = new HoverImageBox();
+		actionButton12 = new HoverImageBox();
+		actionButton13 = new HoverImageBox();
+		statusPanel = new Panel();
+		statusPictureBox = new PictureBox();
+		statusLabel = new Label();
+		progressBar = new ProgressBar();
+		detailsLabel = new Label();
+		resultLabel = new Label();
+		countLabel = new Label();
+		sizeLabel = new Label();
+		timeLabel = new Label();
+		detailsLinkLabel = new LinkLabel();
+		autoCheckBox = new CheckBox();
+		footerLabel = new Label();
+		footerPictureBox = new PictureBox();
+		// 
+		// trayMenu and notifyIcon
+		// 
+		trayMenu.Name = "trayMenu";
+		trayMenu.Items.AddRange(new ToolStripItem[] { openMenuItem, firstSeparator, optionsMenuItem, settingsMenuItem, secondSeparator, checkNowMenuItem, thirdSeparator, helpMenuItem, updatesMenuItem, aboutMenuItem, fourthSeparator, exitMenuItem });
+		openMenuItem.Font = new Font(openMenuItem.Font, FontStyle.Bold);
+		notifyIcon.ContextMenuStrip = trayMenu;
+		notifyIcon.Icon = Resources2.GetApplicationIcon();
+		notifyIcon.Text = Resources2.ApplicationName;
+		notifyIcon.Visible = true;
+		notifyIcon.DoubleClick += OpenMenuItemClick;
+		progressTimer.Interval = 500;
+		progressTimer.Tick += ProgressTimerTick;
+		// 
+		// headerPanel
+		// 
+		headerPanel.BackColor = ThemeColors.GradientBegin;
+		headerPanel.Controls.Add(logoPictureBox);
+		headerPanel.Controls.Add(titleLabel);
+		headerPanel.Dock = DockStyle.Top;
+		headerPanel.Name = "headerPanel";
+		headerPanel.Size = new Size(560, 64);
+		logoPictureBox.Image = Resources2.GetLogoImage();
+		logoPictureBox.Location = new Point(12, 8);
+		logoPictureBox.Name = "logoPictureBox";
+		logoPictureBox.Size = new Size(48, 48);
+		logoPictureBox.SizeMode = PictureBoxSizeMode.Zoom;
+		titleLabel.AutoSize = true;
+		titleLabel.Font = new Font(Font.FontFamily, 14f, FontStyle.Bold);
+		titleLabel.Location = new Point(70, 20);
+		titleLabel.Name = "titleLabel";
+		titleLabel.Text = Resources2.ApplicationName;
+		// 
+		// buttonsPanel: two rows of six, the thirteenth sits in the status panel
+		// 
+		buttonsPanel.BackColor = ThemeColors.GradientEnd;
+		buttonsPanel.Dock = DockStyle.Top;
+		buttonsPanel.Name = "buttonsPanel";
+		buttonsPanel.Size = new Size(560, 150);
+		SetupButton(actionButton1, "Patterns", PatternsClick, buttonsPanel, new Point(10, 10));
+		SetupButton(actionButton2, "Folders", FoldersClick, buttonsPanel, new Point(100, 10));
+		SetupButton(actionButton3, "Wizard", WizardClick, buttonsPanel, new Point(190, 10));
+		SetupButton(actionButton4, "Settings", SettingsClick, buttonsPanel, new Point(280, 10));
+		SetupButton(actionButton5, "Check now", CheckNowClick, buttonsPanel, new Point(370, 10));
+		SetupButton(actionButton6, "Log", LogClick, buttonsPanel, new Point(460, 10));
+		SetupButton(actionButton7, "Help", HelpClick, buttonsPanel, new Point(10, 80));
+		SetupButton(actionButton8, "About", AboutClick, buttonsPanel, new Point(100, 80));
+		SetupButton(actionButton9, "Licence", LicenseClick, buttonsPanel, new Point(190, 80));
+		SetupButton(actionButton10, "Updates", UpdatesClick, buttonsPanel, new Point(280, 80));
+		SetupButton(actionButton11, "To tray", ToTrayClick, buttonsPanel, new Point(370, 80));
+		SetupButton(actionButton12, "Exit", ExitClick, buttonsPanel, new Point(460, 80));
+		// 
+		// statusPanel
+		// 
+		statusPanel.AutoScroll = true;
+		statusPanel.Dock = DockStyle.Fill;
+		statusPanel.Name = "statusPanel";
+		statusPictureBox.Image = Resources2.InfoImage();
+		statusPictureBox.Location = new Point(12, 10);
+		statusPictureBox.Name = "statusPictureBox";
+		statusPictureBox.Size = new Size(16, 16);
+		statusPictureBox.SizeMode = PictureBoxSizeMode.Zoom;
+		SetupLabel(statusLabel, "statusLabel", new Point(34, 10));
+		statusLabel.Font = new Font(Font, FontStyle.Bold);
+		progressBar.Location = new Point(34, 32);
+		progressBar.Name = "progressBar";
+		progressBar.Size = new Size(300, 14);
+		progressBar.Style = ProgressBarStyle.Marquee;
+		SetupLabel(detailsLabel, "detailsLabel", new Point(34, 52));
+		SetupLabel(resultLabel, "resultLabel", new Point(34, 72));
+		SetupLabel(countLabel, "countLabel", new Point(34, 92));
+		SetupLabel(sizeLabel, "sizeLabel", new Point(34, 112));
+		SetupLabel(timeLabel, "timeLabel", new Point(34, 132));
+		detailsLinkLabel.AutoSize = true;
+		detailsLinkLabel.Location = new Point(460, 92);
+		detailsLinkLabel.Name = "detailsLinkLabel";
+		detailsLinkLabel.Text = "Details";
+		detailsLinkLabel.LinkClicked += DetailsLinkLabelLinkClicked;
+		autoCheckBox.AutoSize = true;
+		autoCheckBox.Checked = true;
+		autoCheckBox.Location = new Point(12, 158);
+		autoCheckBox.Name = "autoCheckBox";
+		autoCheckBox.Text = "Watch folders automatically";
+		autoCheckBox.CheckedChanged += AutoCheckBoxCheckedChanged;
+		SetupButton(actionButton13, "Clear", ClearClick, statusPanel, new Point(460, 150));
+		actionButton13.Size = new Size(80, 30);
+		statusPanel.Controls.AddRange(new Control[] { statusPictureBox, statusLabel, progressBar, detailsLabel, resultLabel, countLabel, sizeLabel, timeLabel, detailsLinkLabel, autoCheckBox });
+		// 
+		// footer
+		// 
+		footerLabel.Dock = DockStyle.Bottom;
+		footerLabel.Name = "footerLabel";
+		footerLabel.Size = new Size(560, 20);
+		footerLabel.Text = "Version " + Application.ProductVersion.Split('+')[0] + "    Alt+X exits";
+		footerLabel.TextAlign = ContentAlignment.MiddleCenter;
+		footerPictureBox.BackColor = ThemeColors.GradientEnd;
+		footerPictureBox.Dock = DockStyle.Bottom;
+		footerPictureBox.Name = "footerPictureBox";
+		footerPictureBox.Size = new Size(560, 4);
+		// 
+		// MainForm
+		// 
+		ClientSize = new Size(560, 480);
+		Controls.Add(statusPanel);
+		Controls.Add(buttonsPanel);
+		Controls.Add(headerPanel);
+		Controls.Add(footerPictureBox);
+		Controls.Add(footerLabel);
+		FormBorderStyle = FormBorderStyle.FixedSingle;
+		Icon = Resources2.GetApplicationIcon();
+		MaximizeBox = false;
+		Name = "MainForm";
+		StartPosition = FormStartPosition.CenterScreen;
+		Text = Resources2.ApplicationName;
+		Load += MainFormLoad;
+		Shown += MainFormShown;
+		FormClosing += MainFormFormClosing;
+		FormClosed += MainFormFormClosed;
+		helpProvider.HelpNamespace = Utility.GetHtmlHelpFile();
+		helpProvider.SetShowHelp(this, true);
+	}
+
+	private void SetupButton(HoverImageBox button, string text, EventHandler click, Control parent, Point location)
+	{
+		button.BackgroundImage = Resources2.AddButtonBackground;
+		button.BackgroundImageLayout = ImageLayout.Stretch;
+		button.BorderStyle = BorderStyle.FixedSingle;
+		button.Cursor = Cursors.Hand;
+		button.Location = location;
+		button.Size = new Size(80, 60);
+		button.Text = text;
+		button.Click += click;
+		button.Paint += ActionButtonPaint;
+		parent.Controls.Add(button);
+	}
+
+	private static void SetupLabel(Label label, string name, Point location)
+	{
+		label.AutoSize = true;
+		label.Location = location;
+		label.Name = name;
+	}
+}

@@ -1,0 +1,359 @@
+using Common;
+using Common.Entities;
+using Interfaces;
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Text;
+using System.Windows.Forms;
+
+public sealed partial class MainForm
+{
+	private void ApplySettings()
+	{
+		bool showHints = actionEngine.Settings.ShowHints;
+		toolTip.Active = showHints;
+		foreach (HoverImageBox button in new HoverImageBox[] { actionButton1, actionButton2, actionButton3, actionButton4, actionButton5, actionButton6, actionButton7, actionButton8, actionButton9, actionButton10, actionButton11, actionButton12, actionButton13 })
+		{
+			button.SetPopupEnabled(showHints);
+		}
+	}
+
+	private void SetupToolTips()
+	{
+		SetPopup(actionButton1, "Edit the file patterns: the rules a file must match and the actions run on it.");
+		SetPopup(actionButton2, "Choose the folders that are watched and how often they are scanned.");
+		SetPopup(actionButton3, "Set up a pattern and a watched folder step by step.");
+		SetPopup(actionButton4, "Notifications, start-up and the ignore list.");
+		SetPopup(actionButton5, "Scan every watched folder now.");
+		SetPopup(actionButton6, "Open the log of handled files.");
+		SetPopup(actionButton7, "Open the help.");
+		SetPopup(actionButton8, "Version and licence details.");
+		SetPopup(actionButton9, "Enter or buy a licence.");
+		SetPopup(actionButton10, "Look for a newer version.");
+		SetPopup(actionButton11, "Hide this window; the program keeps watching from the tray.");
+		SetPopup(actionButton12, "Stop watching and close the program (Alt+X).");
+		toolTip.SetToolTip(actionButton13, "Clear the counts.");
+		toolTip.SetToolTip(autoCheckBox, "Handle files as soon as they land in a watched folder.");
+		toolTip.SetToolTip(detailsLinkLabel, "List the files handled, skipped and failed.");
+	}
+
+	private void SetPopup(HoverImageBox button, string text)
+	{
+		button.SetPopupText(text);
+		button.SetRelativeOffset(true);
+		button.SetPopupOffset(new System.Drawing.Point(0, button.Parent.Top + button.Height + 2));
+		button.SetPopupSize(new System.Drawing.Size(260, 36));
+	}
+
+	private void UpdateStatus()
+	{
+		isBusy = pendingItems.Count > 0;
+		progressBar.Visible = isBusy;
+		statusLabel.Text = isBusy ? "Handling files" : (autoCheckBox.Checked ? "Watching folders" : "Not watching (scans only)");
+		countLabel.Text = string.Format("Handled {0}, skipped {1}, failed {2}, pending {3}", processedItems.Count, skippedItems.Count, failedItems.Count, pendingItems.Count);
+		long size = 0;
+		foreach (string file in processedItems)
+		{
+			if (File.Exists(file))
+			{
+				size += new FileInfo(file).Length;
+			}
+		}
+		sizeLabel.Text = string.Format("Size handled: {0:N0} KB", (size + 1023) / 1024);
+		timeLabel.Text = "Last update: " + DateTime.Now.ToLongTimeString();
+	}
+
+	private void ExitApplication()
+	{
+		isClosing = true;
+		Close();
+	}
+
+	#region Engine
+
+	private void MainFormLoad(object sender, EventArgs e)
+	{
+		actionEngine.ErrorOccured += ActionEngineErrorOccured;
+		actionEngine.ActionStarted += ActionEngineActionStarted;
+		actionEngine.ActionCompleted += ActionEngineActionCompleted;
+		actionEngine.ActionCompletedWarning += ActionEngineActionCompletedWarning;
+		actionEngine.ActionFailed += ActionEngineActionFailed;
+		actionEngine.CurrentActions.ItemAdded += CurrentActionsItemAdded;
+		actionEngine.CurrentActions.ItemRemoved += CurrentActionsItemRemoved;
+		actionEngine.CurrentActions.ListItemCleared += CurrentActionsCleared;
+		progressTimer.Start();
+		actionEngine.Initialize();
+	}
+
+	/// <summary>
+	/// The engine raises its events on worker threads; the form is changed on its own thread only.
+	/// </summary>
+	private void OnFormThread(MethodInvoker method)
+	{
+		if (!isClosing && IsHandleCreated)
+		{
+			BeginInvoke(method);
+		}
+	}
+
+	private void ActionEngineErrorOccured(object sender, ErrorEventArgs e)
+	{
+		OnFormThread(delegate { MessageBox.Show(this, e.GetException().Message, Resources2.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning); });
+	}
+
+	private void ActionEngineActionStarted(object sender, FileHandlingMessageEventArgs e)
+	{
+		OnFormThread(delegate
+		{
+			pendingItems.Add(e.InputFileName);
+			detailsLabel.Text = e.InputFileName;
+			ShowResult(Settings.Notification.OnDiscover, "File found", e.FilePattern.Name + ": " + e.InputFileName, ToolTipIcon.Info);
+		});
+	}
+
+	private void ActionEngineActionCompleted(object sender, FileHandlingMessageEventArgs e)
+	{
+		OnFormThread(delegate
+		{
+			pendingItems.Remove(e.InputFileName);
+			processedItems.Add(e.OutputFileName);
+			ShowResult(Settings.Notification.OnSuccess, "File handled", e.FilePattern.Name + ": " + e.OutputFileName, ToolTipIcon.Info);
+		});
+	}
+
+	private void ActionEngineActionCompletedWarning(object sender, FileHandlingMessageEventArgs e)
+	{
+		OnFormThread(delegate
+		{
+			pendingItems.Remove(e.InputFileName);
+			skippedItems.Add(e.InputFileName);
+			ShowResult(Settings.Notification.OnWarning, "File skipped", e.FilePattern.Name + ": " + e.InputFileName, ToolTipIcon.Warning);
+		});
+	}
+
+	private void ActionEngineActionFailed(object sender, FileHandlingMessageEventArgs e)
+	{
+		OnFormThread(delegate
+		{
+			pendingItems.Remove(e.InputFileName);
+			failedItems.Add(e.InputFileName);
+			ShowResult(Settings.Notification.OnFailure, "File failed", e.FilePattern.Name + ": " + e.InputFileName, ToolTipIcon.Error);
+		});
+	}
+
+	private void ShowResult(Settings.Notification notification, string title, string text, ToolTipIcon icon)
+	{
+		resultLabel.Text = title + ": " + text;
+		UpdateStatus();
+		if (actionEngine.Settings.ShouldNotify(notification))
+		{
+			notifyIcon.ShowBalloonTip(3000, title, text, icon);
+		}
+	}
+
+	private void CurrentActionsItemAdded(object sender, ActionArgs item)
+	{
+		OnFormThread(delegate
+		{
+			ActionProgressPanel panel = new ActionProgressPanel(item);
+			panel.Dock = DockStyle.Bottom;
+			statusPanel.Controls.Add(panel);
+		});
+	}
+
+	private void CurrentActionsItemRemoved(object sender, ActionArgs item)
+	{
+		OnFormThread(delegate
+		{
+			foreach (Control control in statusPanel.Controls)
+			{
+				ActionProgressPanel panel = control as ActionProgressPanel;
+				if (panel != null && panel.GetArgs() == item)
+				{
+					statusPanel.Controls.Remove(panel);
+					panel.Dispose();
+					return;
+				}
+			}
+		});
+	}
+
+	private void CurrentActionsCleared(object sender)
+	{
+		OnFormThread(delegate
+		{
+			for (int i = statusPanel.Controls.Count - 1; i >= 0; i--)
+			{
+				if (statusPanel.Controls[i] is ActionProgressPanel)
+				{
+					statusPanel.Controls[i].Dispose();
+				}
+			}
+		});
+	}
+
+	private void ProgressTimerTick(object sender, EventArgs e)
+	{
+		foreach (Control control in statusPanel.Controls)
+		{
+			ActionProgressPanel panel = control as ActionProgressPanel;
+			if (panel != null)
+			{
+				panel.UpdateProgress();
+			}
+		}
+	}
+
+	#endregion
+
+	#region Window and tray
+
+	private void MainFormShown(object sender, EventArgs e)
+	{
+		if (startMinimized)
+		{
+			Hide();
+		}
+	}
+
+	private void OpenMenuItemClick(object sender, EventArgs e)
+	{
+		Show();
+		WindowState = FormWindowState.Normal;
+		Activate();
+	}
+
+	private void ToTrayClick(object sender, EventArgs e)
+	{
+		Hide();
+	}
+
+	/// <summary>
+	/// Started for the tray (/tray), closing the window only hides it; exit ends the program.
+	/// </summary>
+	private void MainFormFormClosing(object sender, FormClosingEventArgs e)
+	{
+		if (!isClosing && startMinimized && e.CloseReason == CloseReason.UserClosing)
+		{
+			e.Cancel = true;
+			Hide();
+		}
+	}
+
+	private void MainFormFormClosed(object sender, FormClosedEventArgs e)
+	{
+		isClosing = true;
+		progressTimer.Stop();
+		notifyIcon.Visible = false;
+		actionEngine.Dispose();
+	}
+
+	private void ExitClick(object sender, EventArgs e)
+	{
+		ExitApplication();
+	}
+
+	private void ActionButtonPaint(object sender, PaintEventArgs e)
+	{
+		Control button = (Control)sender;
+		TextRenderer.DrawText(e.Graphics, button.Text, Font, button.ClientRectangle, ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+	}
+
+	#endregion
+
+	#region Status
+
+	private void AutoCheckBoxCheckedChanged(object sender, EventArgs e)
+	{
+		actionEngine.Enable(autoCheckBox.Checked);
+		UpdateStatus();
+	}
+
+	private void CheckNowClick(object sender, EventArgs e)
+	{
+		actionEngine.PerformActiveWatch(false);
+	}
+
+	private void ClearClick(object sender, EventArgs e)
+	{
+		processedItems.Clear();
+		skippedItems.Clear();
+		failedItems.Clear();
+		resultLabel.Text = string.Empty;
+		UpdateStatus();
+	}
+
+	private void DetailsLinkLabelLinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+	{
+		StringBuilder details = new StringBuilder();
+		details.AppendLine("Handled:").AppendLine(string.Join(Environment.NewLine, processedItems.ToArray()));
+		details.AppendLine("Skipped:").AppendLine(string.Join(Environment.NewLine, skippedItems.ToArray()));
+		details.AppendLine("Failed:").AppendLine(string.Join(Environment.NewLine, failedItems.ToArray()));
+		MessageBox.Show(this, details.ToString(), Resources2.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+	}
+
+	private void LogClick(object sender, EventArgs e)
+	{
+		if (File.Exists(IO.LogFile))
+		{
+			Process.Start(IO.LogFile);
+		}
+	}
+
+	#endregion
+
+	#region Screens: each opens its form once the form is in the build
+
+	/// <summary>
+	/// Shows an editor; when it returns OK the settings are saved and the watchers reloaded.
+	/// </summary>
+	private void ShowEditor(Form editor)
+	{
+		using (editor)
+		{
+			if (editor.ShowDialog(this) != DialogResult.OK)
+			{
+				return;
+			}
+		}
+		actionEngine.SaveSettings(IO.SettingTypes.All);
+		actionEngine.ReloadWatchingSettings();
+		ApplySettings();
+	}
+
+	private void PatternsClick(object sender, EventArgs e)
+	{
+	}
+
+	private void FoldersClick(object sender, EventArgs e)
+	{
+	}
+
+	private void SettingsClick(object sender, EventArgs e)
+	{
+	}
+
+	private void WizardClick(object sender, EventArgs e)
+	{
+	}
+
+	private void AboutClick(object sender, EventArgs e)
+	{
+	}
+
+	private void LicenseClick(object sender, EventArgs e)
+	{
+	}
+
+	private void UpdatesClick(object sender, EventArgs e)
+	{
+	}
+
+	private void HelpClick(object sender, EventArgs e)
+	{
+		Help.ShowHelp(this, helpProvider.HelpNamespace);
+	}
+
+	#endregion
+}

@@ -1,0 +1,16 @@
+using System;
+using System.Windows.Forms;
+
+internal static class Program
+{
+	/// <summary>
+	/// /tray, which the start-up Run key passes, starts the program minimized to the tray.
+	/// </summary>
+	[STAThread]
+	private static void Main(string[] args)
+	{
+		Application.EnableVisualStyles();
+		Application.SetCompatibleTextRenderingDefault(false);
+		Application.Run(new MainForm(Array.Exists(args, delegate(string arg) { return string.Equals(arg, "/tray", StringComparison.OrdinalIgnoreCase); })));
+	}
+}
