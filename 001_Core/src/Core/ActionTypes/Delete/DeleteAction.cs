@@ -10,7 +10,7 @@ namespace Core.ActionTypes.Delete
 	/// </summary>
 	public class DeleteAction : BaseAction, IAction
 	{
-		public enum DeleteModes { FileOnly, ContainingFolder }
+		public enum DeleteModes { FileOnly, DeleteFileMoveToRecycleBin = FileOnly, ContainingFolder }
 
 		IActionType actionType;
 		DeleteModes deleteMode;
