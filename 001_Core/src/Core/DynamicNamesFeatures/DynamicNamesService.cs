@@ -80,12 +80,12 @@ namespace Core.DynamicNamesFeatures
 
         private static string GetValidDirectoryRegex()
         {
-            return String.Format(@"^[a-zA-Z]:\\((({0}|[^<>:""/\\|?*]+)\\?)+)?$", TagRegex);
+            return String.Format(@"^([a-zA-Z]:\\|/)((({0}|[^<>:""/\\|?*]+)[\\/]?)+)?$", TagRegex);
         }
 
         private static string GetValidFileNameRegex()
         {
-            return String.Format(@"^[a-zA-Z]:\\((({0}|[^<>:""/\\|?*]+)\\?)+)(\.([a-zA-Z0-9%^\{{\}}\'\-_!#£$£%&()@~¬`;\[\]=+,\.]+))?$", TagRegex);
+            return String.Format(@"^([a-zA-Z]:\\|/)?((({0}|[^<>:""/\\|?*]+)[\\/]?)+)(\.([a-zA-Z0-9%^\{{\}}\'\-_!#£$£%&()@~¬`;\[\]=+,\.]+))?$", TagRegex);
         }
 
         internal IEnumerable<CommandBase> GetExtractors()
