@@ -195,9 +195,11 @@ namespace Core.ActionTypes.Unpack
             // The input file is passed on unchanged as the output, so the next action still works
             // on the archive and not on the extracted files.
             actionArgs.OutputFile = inputFile;
-            // Tokens such as "%SameAsInput%" are resolved against the current input file, so one
-            // setting can yield a different folder for each file in the batch.
-            var targetDir = this.GetDynamicNamesService().ReplacePathTokens(this.targetDirectory, inputFile, false);
+            // "%SameAsInput%" (the editor's same-as-input choice) is the input file's folder; tokens
+            // are resolved against the current input file, so one setting can yield a different
+            // folder for each file in the batch.
+            var targetDir = this.targetDirectory == "%SameAsInput%" ? System.IO.Path.GetDirectoryName(inputFile)
+                : this.GetDynamicNamesService().ReplacePathTokens(this.targetDirectory, inputFile, false);
             // The folder check runs before extraction, so a missing folder with CreateFolder off
             // fails the action without opening the archive.
             if (!System.IO.Directory.Exists(targetDir))
