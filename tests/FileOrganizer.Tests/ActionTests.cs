@@ -1,13 +1,28 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.Threading;
+using Core;
 using Core.ActionTypes.AddToPlaylist;
 using Core.ActionTypes.Ask;
+using Core.ActionTypes.Copy;
 using Core.ActionTypes.Delete;
+using Core.ActionTypes.ImageResize;
+using Core.ActionTypes.LaunchApp;
+using Core.ActionTypes.Open;
+using Core.ActionTypes.ProcessOtherFile;
+using Core.ActionTypes.Rename;
+using Core.ActionTypes.Unpack;
 using Core.ActionTypes.Wait;
+using Core.DynamicNamesFeatures;
+using Core.Services;
+using ICSharpCode.SharpZipLib.Zip;
 using Interfaces;
 using Xunit;
 
@@ -20,6 +35,7 @@ namespace FileOrganizer.Tests
         public ActionTests()
         {
             Directory.CreateDirectory(dir);
+            ServiceLocator.Register(new DynamicNamesService());
         }
 
         public void Dispose()
@@ -29,16 +45,17 @@ namespace FileOrganizer.Tests
 
         private static IList<IActionType> Types()
         {
-            return new List<IActionType>
-            {
-                new DeleteActionType(), new RecycleActionType(), new WaitActionType(),
-                new AskActionType(), new AddToPlaylistActionType()
-            };
+            return new List<IActionType>(new ActionTypeFactory().ActionTypes);
+        }
+
+        private static IActionType ProcessOtherFileType()
+        {
+            return Types().Single(t => t.CreateAction() is ProcessOtherFileAction);
         }
 
         private static T Type<T>()
         {
-            return Types().OfType<T>().Single();
+            return (T)Types().Single(t => t.GetType() == typeof(T));
         }
 
         private string NewFile(string name)
@@ -162,13 +179,189 @@ namespace FileOrganizer.Tests
             Assert.Equal(new[] { Path.Combine(dir, "a.mp3"), Path.Combine(dir, "b.mp3") }, File.ReadAllLines(playlist));
         }
 
+        [Fact]
+        public void CopyToAFolderWithEachChoiceWhenTheFileExists()
+        {
+            string file = NewFile("a.txt");
+            string target = Path.Combine(dir, "out");
+            CopyAction action = (CopyAction)Type<CopyActionType>().CreateAction();
+            action.TargetFolder = target;
+            ActionArgs args;
+
+            Assert.True(Run(action, file, out args));
+            Assert.Equal("a.txt", File.ReadAllText(Path.Combine(target, "a.txt")));
+            Assert.True(File.Exists(file));
+
+            File.WriteAllText(file, "changed");
+            action.OverwriteFile = CopyAction.DestinationFileExistsAction.DoNothing;
+            Assert.False(Run(action, file, out args));
+            Assert.Equal("a.txt", File.ReadAllText(Path.Combine(target, "a.txt")));
+
+            action.OverwriteFile = CopyAction.DestinationFileExistsAction.Rename;
+            Assert.True(Run(action, file, out args));
+            Assert.Equal("changed", File.ReadAllText(Path.Combine(target, "a-Copy(2).txt")));
+
+            action.OverwriteFile = CopyAction.DestinationFileExistsAction.Overwrite;
+            Assert.True(Run(action, file, out args));
+            Assert.Equal("changed", File.ReadAllText(Path.Combine(target, "a.txt")));
+        }
+
+        [Fact]
+        public void MoveToATokenFolderHandsTheNewFileOn()
+        {
+            string file = NewFile("a.txt");
+            CopyAction action = (CopyAction)Type<MoveActionType>().CreateAction();
+            action.TargetFolder = Path.Combine(dir, "<File Name>");
+            ActionArgs args;
+
+            Assert.True(Run(action, file, out args));
+            Assert.False(File.Exists(file));
+            Assert.Equal(Path.Combine(dir, "a", "a.txt"), args.OutputFile.Replace('\\', '/'));
+            Assert.True(File.Exists(args.OutputFile));
+
+            action.TargetFolder = "out";
+            Assert.Throws<Exception>(() => Run(action, NewFile("b.txt"), out args));
+        }
+
+        [Fact]
+        public void RenameWithATokenAndWhenTheNameIsTaken()
+        {
+            RenameAction action = (RenameAction)Type<RenameActionType>().CreateAction();
+            action.NewName = "<File Name>.bak";
+            ActionArgs args;
+
+            Assert.True(Run(action, NewFile("a.txt"), out args));
+            Assert.True(File.Exists(Path.Combine(dir, "a.bak")));
+            Assert.True(File.Exists(args.OutputFile));
+
+            Assert.False(Run(action, NewFile("a.txt"), out args));
+            Assert.True(File.Exists(Path.Combine(dir, "a.txt")));
+
+            action.DestinationExists = RenameAction.DestinationExistsAction.Rename;
+            Assert.True(Run(action, Path.Combine(dir, "a.txt"), out args));
+            Assert.True(File.Exists(Path.Combine(dir, "a (2).bak")));
+        }
+
         /// <summary>
-        /// Gives each settable property of the action a value other than its default.
+        /// A shell script that leaves "ran" beside itself, plus an argument when given one.
+        /// </summary>
+        private string NewScript(string name)
+        {
+            string file = Path.Combine(dir, name);
+            File.WriteAllText(file, "#!/bin/sh\necho ran $1 > \"$0.ran\"\n");
+            Process.Start("chmod", "+x " + file).WaitForExit();
+            return file;
+        }
+
+        private static string WaitForText(string file)
+        {
+            for (int i = 0; i < 100 && !File.Exists(file); i++) Thread.Sleep(100);
+            Thread.Sleep(100);
+            return File.ReadAllText(file).Trim();
+        }
+
+        [Fact]
+        public void OpenRunsTheFileItselfOrWithTheChosenProgram()
+        {
+            OpenAction action = (OpenAction)Type<OpenActionType>().CreateAction();
+            action.Application = "<File>";
+            action.Commandline = "";
+            ActionArgs args;
+
+            string script = NewScript("a.sh");
+            Assert.True(Run(action, script, out args));
+            Assert.Equal("ran", WaitForText(script + ".ran"));
+
+            action.Application = "/bin/sh";
+            action.Commandline = "<File>";
+            script = NewScript("b.sh");
+            Assert.True(Run(action, script, out args));
+            Assert.Equal("ran", WaitForText(script + ".ran"));
+
+            action.Application = Path.Combine(dir, "missing");
+            Assert.Throws<Exception>(() => Run(action, script, out args));
+            Assert.Equal(ActionState.FatalError, args.State);
+        }
+
+        [Fact]
+        public void LaunchAppPassesTheFileOnItsCommandLine()
+        {
+            string script = NewScript("launch.sh");
+            LaunchAppAction action = (LaunchAppAction)Type<LaunchAppActionType>().CreateAction();
+            action.Application = script;
+            action.Commandline = "<File Name>";
+            ActionArgs args;
+
+            Assert.True(Run(action, NewFile("a.txt"), out args));
+            Assert.Equal("ran a", WaitForText(script + ".ran"));
+
+            action.Application = Path.Combine(dir, "missing");
+            Assert.Throws<Exception>(() => Run(action, NewFile("b.txt"), out args));
+        }
+
+        [Fact]
+        public void ImageResizeScalesButTheHiddenMimeTableFindsNoEncoder()
+        {
+            string png = Path.Combine(dir, "a.png");
+            using (Bitmap bitmap = new Bitmap(40, 20)) bitmap.Save(png, ImageFormat.Png);
+            ImageResizeAction action = (ImageResizeAction)Type<ImageResizeActionType>().CreateAction();
+            ActionArgs args;
+
+            using (Image image = Image.FromFile(png))
+            using (Image resized = action.ResizeImage(image, 20, 10, false))
+                Assert.Equal(new Size(20, 10), resized.Size);
+
+            Exception ex = Assert.Throws<Exception>(() => Run(action, png, out args));
+            Assert.Equal(new Guid(-1910263562, 0, 0, new byte[8]).ToString(), ex.Message);
+        }
+
+        [Fact]
+        public void UnpackExtractsAZipKeepingExistingFilesUnlessOverwriting()
+        {
+            string source = Directory.CreateDirectory(Path.Combine(dir, "src")).FullName;
+            File.WriteAllText(Path.Combine(source, "a.txt"), "zipped");
+            string zip = Path.Combine(dir, "a.zip");
+            new FastZip().CreateZip(zip, source, true, "");
+            Directory.Delete(source, true);
+            UnpackAction action = (UnpackAction)Type<UnpackActionType>().CreateAction();
+            action.TargetDirectory = Path.Combine(dir, "<File Name>");
+            ActionArgs args;
+
+            Assert.True(Run(action, zip, out args));
+            Assert.Equal("zipped", File.ReadAllText(Path.Combine(dir, "a", "a.txt")));
+
+            action.TargetDirectory = "%SameAsInput%";
+            File.WriteAllText(Path.Combine(dir, "a.txt"), "kept");
+            Assert.True(Run(action, zip, out args));
+            Assert.Equal("kept", File.ReadAllText(Path.Combine(dir, "a.txt")));
+            action.Overwrite = true;
+            Assert.True(Run(action, zip, out args));
+            Assert.Equal("zipped", File.ReadAllText(Path.Combine(dir, "a.txt")));
+        }
+
+        [Fact]
+        public void ProcessOtherFileSwitchesTheNextActionsOnlyToAFileThatExists()
+        {
+            string other = NewFile("a.log");
+            ProcessOtherFileAction action = (ProcessOtherFileAction)ProcessOtherFileType().CreateAction();
+            action.NextFileToProcess = Path.Combine(dir, "<File Name>.log");
+            ActionArgs args;
+
+            Assert.True(Run(action, NewFile("a.txt"), out args));
+            Assert.Equal(other, args.OutputFile);
+
+            Assert.False(Run(action, NewFile("b.txt"), out args));
+            Assert.Equal(Path.Combine(dir, "b.txt"), args.OutputFile);
+        }
+
+        /// <summary>
+        /// Gives each settable property of the action a value other than its default (but Move,
+        /// which the copy and move types fix themselves).
         /// </summary>
         private static void SetValues(IAction action)
         {
             int i = 1;
-            foreach (PropertyInfo p in action.GetType().GetProperties().Where(p => p.CanWrite))
+            foreach (PropertyInfo p in action.GetType().GetProperties().Where(p => p.CanWrite && p.Name != "Move"))
             {
                 Type t = p.PropertyType;
                 if (t == typeof(bool)) p.SetValue(action, !(bool)p.GetValue(action));
@@ -191,7 +384,7 @@ namespace FileOrganizer.Tests
                 IAction read = type.Read(bytes);
 
                 Assert.Same(type, read.ActionType);
-                Assert.Equal(bytes, type.BytesToWrite(read));
+                Assert.True(bytes.SequenceEqual(type.BytesToWrite(read)), type.GetType().Name);
             }
         }
 
@@ -212,20 +405,46 @@ namespace FileOrganizer.Tests
             }
         }
 
-        [Fact]
-        public void PlaylistEditorChecksTheFolderAndSavesTheFile()
+        private static T Field<T>(object owner, string name)
         {
-            AddToPlaylistAction action = (AddToPlaylistAction)Type<AddToPlaylistActionType>().CreateAction();
-            IActionControl control = Type<AddToPlaylistActionType>().GetControl(action);
-            TextBox box = control.UserControl.Controls.OfType<TextBox>().Single();
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
 
-            Assert.False(control.IsValid());
-            box.Text = Path.Combine(dir, "missing", "list.m3u");
-            Assert.False(control.IsValid());
-            box.Text = Path.Combine(dir, "list.m3u");
-            Assert.True(control.IsValid());
-            control.SaveChanges();
-            Assert.Equal(box.Text, action.PlayListFileName);
+        [Fact]
+        public void EditorsRefuseAnEmptyTargetAndSaveAGoodOne()
+        {
+            // Action type, its target box, a check box that hides the box, a good target, the property it goes to.
+            var cases = new[]
+            {
+                Tuple.Create((IActionType)Type<CopyActionType>(), "textFolderMove", (string)null, dir, "TargetFolder"),
+                Tuple.Create((IActionType)Type<MoveActionType>(), "textFolderMove", (string)null, dir, "TargetFolder"),
+                Tuple.Create((IActionType)Type<RenameActionType>(), "NewNameTb", (string)null, "<File Name>.bak", "NewName"),
+                Tuple.Create((IActionType)Type<OpenActionType>(), "txtApp", "chkOpenWith", "/bin/sh", "Application"),
+                Tuple.Create((IActionType)Type<LaunchAppActionType>(), "txtApp", (string)null, "/bin/sh", "Application"),
+                Tuple.Create((IActionType)Type<UnpackActionType>(), "txtbxTargetFolder", "chkTargetIsSameAsInput", dir, "TargetDirectory"),
+                Tuple.Create(ProcessOtherFileType(), "FilenameTb", (string)null, NewFile("a.txt"), "NextFileToProcess"),
+                Tuple.Create((IActionType)Type<ImageResizeActionType>(), "txtTargetFolder", "chkOriginalFileNotNeeded", dir, "TargetFolder"),
+                Tuple.Create((IActionType)Type<AddToPlaylistActionType>(), "textFile", (string)null, Path.Combine(dir, "list.m3u"), "PlayListFileName")
+            };
+            foreach (var c in cases)
+            {
+                IAction action = c.Item1.CreateAction();
+                IActionControl control = c.Item1.GetControl(action);
+                using (Form form = new Form())
+                {
+                    form.Controls.Add(control.UserControl);
+                    form.Show();
+                    if (c.Item3 != null) Field<CheckBox>(control, c.Item3).Checked = false;
+                    TextBox box = Field<TextBox>(control, c.Item2);
+
+                    box.Text = "";
+                    Assert.False(control.IsValid(), c.Item1.GetType().Name);
+                    box.Text = c.Item4;
+                    Assert.True(control.IsValid(), c.Item1.GetType().Name);
+                    control.SaveChanges();
+                    Assert.Equal(c.Item4, action.GetType().GetProperty(c.Item5).GetValue(action));
+                }
+            }
         }
     }
 }
