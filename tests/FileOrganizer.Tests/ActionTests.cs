@@ -446,5 +446,28 @@ namespace FileOrganizer.Tests
                 }
             }
         }
+
+        [Fact]
+        public void TokenButtonInsertsTheChosenTagAtTheCaret()
+        {
+            IActionControl control = Type<RenameActionType>().GetControl(Type<RenameActionType>().CreateAction());
+            using (Form form = new Form())
+            {
+                form.Controls.Add(control.UserControl);
+                form.Show();
+                TextBox box = Field<TextBox>(control, "NewNameTb");
+                box.Text = "x.bak";
+                box.Select(1, 0);
+                var tokens = Field<Core.HelperTextBox.QuickDynamicNameAccessLabel>(control, "quickDynamicNameAccessLabel1");
+
+                tokens.Controls.OfType<Button>().Single().PerformClick();
+                ContextMenuStrip menu = Field<ContextMenuStrip>(tokens, "menu");
+                Assert.Equal(new DynamicNamesService().Tags.Count(), menu.Items.Count);
+                menu.Items.Cast<ToolStripItem>().Single(item => item.Text == "<File Name>").PerformClick();
+
+                Assert.Equal("x<File Name>.bak", box.Text);
+                menu.Close();
+            }
+        }
     }
 }

@@ -17,7 +17,7 @@ namespace Core.HelperTextBox
         public QuickDynamicNameAccessLabel()
         {
             button.Text = "<>";
-            button.Dock = DockStyle.Fill;
+            button.Size = new System.Drawing.Size(26, 20);
             button.Click += new EventHandler(button_Click);
             Controls.Add(button);
         }
