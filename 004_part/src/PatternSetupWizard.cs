@@ -5,6 +5,7 @@ using Common;
 using Common.Entities;
 using Common.Entities.Actions;
 using Interfaces;
+using ImportOptions = WizardState;
 
 /// <summary>
 /// Walks the user through the setup pages, then builds or rebuilds the single file pattern named
@@ -47,9 +48,9 @@ internal sealed class PatternSetupWizard : WizardStepBase
             switch (step)
             {
                 case 0:
-                { result = _RunTheScreen<ChooseFolderPage, ImportOptions>(_form, _data); }break;
+                { result = _RunTheScreen<LicenseKeyForm, ImportOptions>(_form, _data); }break;
                 case 1:
-                { result = _RunTheScreen<ChoosePatternPage, ImportOptions>(_form, _data); }break;
+                { result = _RunTheScreen<ModeSelectForm, ImportOptions>(_form, _data); }break;
                 case 2:
                 { result = _RunTheScreen<ChooseActionsPage, ImportOptions>(_form, _data); }break;
                 case 3:
@@ -57,7 +58,7 @@ internal sealed class PatternSetupWizard : WizardStepBase
                 case 4:
                 { result = _RunTheScreen<CachePolicyForm, ImportOptions>(_form, _data); _OK(true);}break;
                 case 5:
-                { result = _RunTheScreen<CompletionPage, ImportOptions>(_form, _data); }break;
+                { result = _RunTheScreen<MessageForm, ImportOptions>(_form, _data); }break;
             }
 
             if (result != DialogResult.Yes)
@@ -193,6 +194,7 @@ internal sealed class PatternSetupWizard : WizardStepBase
                 new Core.ActionTypes.Delete.DeleteAction(actionType)
                     {
                         DeleteContainingFolderWhenEmpty = false,
+                        Recycle = true,
                         DeleteMode = Core.ActionTypes.Delete.DeleteAction.DeleteModes.DeleteFileMoveToRecycleBin
                     };
             filePattern.Actions.Add(deleteAction);
@@ -212,7 +214,7 @@ internal sealed class PatternSetupWizard : WizardStepBase
             // are avoided.
             folderWatcher = _actionEngine.Settings.FolderWatchers.Find(fw => 
                 string.Compare(fw.Path, _data.GetWatchingFolderPath(), true) == 0 &&
-                fw.ScanMode == ScanModes.Routine);
+                fw.ScanMode == FolderWatcher.ScanModes.Routine);
             if (folderWatcher == null)
             {
                 FolderWatcher rpw = new FolderWatcher(_data.GetWatchingFolderPath(), true)
@@ -255,6 +257,6 @@ internal sealed class PatternSetupWizard : WizardStepBase
 
     private bool _FindFolderWatcher(FolderWatcher fw)
     { return (string.Compare(fw.Path, _data.GetWatchingFolderPath(), true) == 0 &&
-              fw.ScanMode == ScanModes.Routine); }
+              fw.ScanMode == FolderWatcher.ScanModes.Routine); }
     #endregion
 }

@@ -10,7 +10,7 @@ namespace Core.ActionTypes.Delete
 	/// </summary>
 	public class DeleteAction : BaseAction, IAction
 	{
-		public enum DeleteModes { FileOnly, ContainingFolder }
+		public enum DeleteModes { FileOnly, ContainingFolder, DeleteFileMoveToRecycleBin = FileOnly }
 
 		IActionType actionType;
 		DeleteModes deleteMode;

@@ -438,8 +438,8 @@ namespace Core.ActionTypes.ImageResize
         /// Names other than Automatic double as extension keys in GetMimeTypeFromExtension, so
         /// renaming a member changes which mime type it resolves to.
         /// </summary>
-        public enum Codecs { Automatic, JPEG, BMP, GIF, PNG, TIFF };
+        public enum Codecs { Automatic, JPEG, BMP, GIF, PNG, TIFF, Jpeg = JPEG };
 
-        public enum ResizeUnits { Percents, Pixels };
+        public enum ResizeUnits { Percents, Pixels, Percentage = Percents };
     }
 }
