@@ -1,0 +1,179 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Common;
+using Common.Entities;
+using GeneralService;
+using Microsoft.Win32;
+using Xunit;
+
+namespace FileOrganizer.Tests
+{
+    public class DialogTests
+    {
+        private const string RunKey = @"Software\Microsoft\Windows\CurrentVersion\Run";
+
+        private static T Get<T>(object form, string field)
+        {
+            return (T)form.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+        }
+
+        /// <summary>
+        /// Runs the action and closes the message box it shows, returning the box's text.
+        /// </summary>
+        private static string CloseMessageBox(Action action)
+        {
+            string text = null;
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                foreach (Form open in Application.OpenForms)
+                {
+                    if (open.GetType().Name == "MessageBoxForm")
+                    {
+                        timer.Stop();
+                        text = Get<string>(open, "msgbox_text");
+                        open.Close();
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+            action();
+            timer.Dispose();
+            return text;
+        }
+
+        private static string RunValue()
+        {
+            using (RegistryKey key = Registry.LocalMachine.OpenSubKey(RunKey))
+            {
+                return (string)key.GetValue(Application.ProductName);
+            }
+        }
+
+        [Fact]
+        public void ResetShowsTheDefaultsAndNotificationsMapToTheirFlags()
+        {
+            Settings settings = new Settings { NotificationType = Settings.Notification.OnDiscover | Settings.Notification.OnFailure, WaitForLock = 2, ShowHints = false };
+            using (SettingsForm form = new SettingsForm(settings))
+            {
+                form.Show();
+                Assert.True(Get<CheckBox>(form, "showNotificationsCheckBox").Checked);
+                Assert.True(Get<CheckBox>(form, "fourthOptionCheckBox").Checked);
+                form.GetType().GetMethod("ResetLinkClicked", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, null });
+                Assert.Equal(30, Get<NumericUpDown>(form, "intervalUpDown").Value);
+                Assert.Equal(2, settings.WaitForLock);
+                Get<CheckBox>(form, "fourthOptionCheckBox").Checked = false;
+                Get<Button>(form, "okButton").PerformClick();
+            }
+            Assert.Equal(Settings.Notification.OnSuccess | Settings.Notification.OnWarning | Settings.Notification.OnFailure, settings.NotificationType);
+            Assert.Equal(30, settings.WaitForLock);
+            Assert.True(settings.ShowHints);
+        }
+
+        [Fact]
+        public void AnIgnoredItemIsRemovedOnlyWhenOkIsPressed()
+        {
+            Settings settings = new Settings();
+            settings.IgnoredItems.Add(new IgnoredItem("first.txt", true));
+            settings.IgnoredItems.Add(new IgnoredItem("second", false));
+            using (SettingsForm form = new SettingsForm(settings))
+            {
+                form.Show();
+                using (Form list = (Form)form.GetType().GetMethod("CreateIgnoredItemsForm", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null))
+                {
+                    list.Show();
+                    ListBox listBox = (ListBox)list.Controls[0];
+                    Assert.Equal(2, listBox.Items.Count);
+                    listBox.SetSelected(0, true);
+                    ((Button)list.Controls[1]).PerformClick();
+                    Assert.Equal(1, listBox.Items.Count);
+                }
+                Assert.Equal(2, settings.IgnoredItems.Count);
+                Get<Button>(form, "okButton").PerformClick();
+            }
+            Assert.Equal("second", Assert.Single(settings.IgnoredItems).Name);
+        }
+
+        [Fact]
+        public void AboutShowsAnEvaluationAndItsTrialDay()
+        {
+            AboutForm about = AboutForm.GetInstance();
+            Assert.Equal("Evaluation version", Get<Label>(about, "licenseLabel").Text);
+            Assert.Equal(string.Format("Day {0} of your 30-day trial.", LicenseDetails.EvalDays), Get<Label>(about, "trialLabel").Text);
+        }
+
+        [Fact]
+        public void LicenceCountsTrialDaysFromTheFirstStartAndEnds()
+        {
+            // The settings folder is named after the program's product name.
+            string firstStart = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "FileOrganizer", "FirstStart");
+            Assert.Equal(1, LicenseDetails.EvalDays);
+            File.WriteAllText(firstStart, DateTime.Today.AddDays(-4).ToString("yyyy-MM-dd"));
+            using (LicenseForm form = new LicenseForm())
+            {
+                Assert.Equal("Day 5 of your 30-day trial.", Get<Label>(form, "lbBuyDesc").Text);
+            }
+            File.WriteAllText(firstStart, DateTime.Today.AddDays(-30).ToString("yyyy-MM-dd"));
+            using (LicenseForm form = new LicenseForm())
+            {
+                Assert.Equal("Your trial has ended.", Get<Label>(form, "lbBuyDesc").Text);
+            }
+            File.Delete(firstStart);
+        }
+
+        [Fact]
+        public void LicenceRefusesAnyActivationAndAnEmptyNameAndStaysOpen()
+        {
+            using (LicenseForm form = new LicenseForm(true))
+            {
+                form.Show();
+                Get<TextBox>(form, "tbActivationCode").Text = "ANY-CODE-1234";
+                Button activate = Get<Button>(form, "btnActivate");
+                Assert.Contains("name", CloseMessageBox(activate.PerformClick));
+                Assert.Equal(DialogResult.None, form.DialogResult);
+                Get<TextBox>(form, "tbCustName").Text = "Someone";
+                Assert.Contains("not accepted", CloseMessageBox(activate.PerformClick));
+                Assert.Equal(DialogResult.None, form.DialogResult);
+                Assert.Contains("No payment", CloseMessageBox(Get<Button>(form, "btnBuyNow").PerformClick));
+            }
+        }
+
+        [Fact]
+        public void UpdateCheckListsOnlyNewerVersionsFromTheFeed()
+        {
+            string feed = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "fileorganizer-updates.xml");
+            File.WriteAllText(feed, "<Products>"
+                + "<Product Version=\"0.9.0\" UpgradeFile=\"http://127.0.0.1/old.zip\"><Fix Description=\"Old fix\"/></Product>"
+                + "<Product Version=\"1.0.0\" UpgradeFile=\"http://127.0.0.1/same.zip\"/>"
+                + "<Product Version=\"1.2.0\" UpgradeFile=\"http://127.0.0.1/new.zip\"><Fix Description=\"Copy keeps dates\"/><EnhancedFeature Description=\"Faster scans\"/></Product>"
+                + "</Products>");
+            try
+            {
+                List<UpdateChecker.VersionInfo> versions = new UpdateChecker().GetLatestVersionsInfo("FileOrganizer", "1.0.0");
+                Assert.Equal("http://127.0.0.1/new.zip", Assert.Single(versions).UpgradeFile);
+                using (UpdateForm form = new UpdateForm(versions, true))
+                {
+                    string changes = Get<TextBox>(form, "changesTextBox").Text;
+                    Assert.Contains("1.2.0", changes);
+                    Assert.Contains("Copy keeps dates", changes);
+                    Assert.Contains("Faster scans", changes);
+                    Assert.DoesNotContain("Old fix", changes);
+                    form.Show();
+                    Get<CheckBox>(form, "dontRemindCheckBox").Checked = true;
+                    Assert.True(form.DontRemind);
+                }
+
+                File.WriteAllText(feed, "this is not a feed");
+                Assert.ThrowsAny<System.Xml.XmlException>(() => new UpdateChecker().GetLatestVersionsInfo("FileOrganizer", "1.0.0"));
+            }
+            finally
+            {
+                File.Delete(feed);
+            }
+        }
+    }
+}
