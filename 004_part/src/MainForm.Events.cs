@@ -303,35 +303,54 @@ public sealed partial class MainForm
 
 	#endregion
 
-	#region Screens: each opens its form once the form is in the build
+	#region Screens: one handler each
 
 	/// <summary>
-	/// Shows an editor; when it returns OK the settings are saved and the watchers reloaded.
+	/// Shows an editor; true when it closes with OK (or Yes, which some editors return for saved).
 	/// </summary>
-	private void ShowEditor(Form editor)
+	private bool IsAccepted(Form editor)
 	{
 		using (editor)
 		{
-			if (editor.ShowDialog(this) != DialogResult.OK)
-			{
-				return;
-			}
+			DialogResult result = editor.ShowDialog(this);
+			return result == DialogResult.OK || result == DialogResult.Yes;
 		}
-		actionEngine.SaveSettings(IO.SettingTypes.All);
+	}
+
+	/// <summary>
+	/// After an editor's OK the settings are saved and the watchers reloaded (keeping the auto box's state).
+	/// </summary>
+	private void SaveAndReload(IO.SettingTypes settingTypes)
+	{
+		actionEngine.SaveSettings(settingTypes);
 		actionEngine.ReloadWatchingSettings();
+		actionEngine.Enable(autoCheckBox.Checked);
 		ApplySettings();
 	}
 
 	private void PatternsClick(object sender, EventArgs e)
 	{
+		PatternEditorForm editor = new PatternEditorForm(actionEngine.Settings.Patterns, actionEngine.RuleTypeManager);
+		if (IsAccepted(editor) || editor.GetSaved())
+		{
+			SaveAndReload(IO.SettingTypes.Patterns);
+		}
 	}
 
 	private void FoldersClick(object sender, EventArgs e)
 	{
+		if (IsAccepted(new FolderWatcherListForm(actionEngine.Settings.FolderWatchers, actionEngine.Settings.Patterns)))
+		{
+			SaveAndReload(IO.SettingTypes.FolderWatchers);
+		}
 	}
 
 	private void SettingsClick(object sender, EventArgs e)
 	{
+		if (IsAccepted(new SettingsForm(actionEngine.Settings)))
+		{
+			SaveAndReload(IO.SettingTypes.Settings | IO.SettingTypes.IgnoredItems);
+		}
 	}
 
 	private void WizardClick(object sender, EventArgs e)
@@ -340,10 +359,15 @@ public sealed partial class MainForm
 
 	private void AboutClick(object sender, EventArgs e)
 	{
+		AboutForm.GetInstance().ShowDialog(this);
 	}
 
 	private void LicenseClick(object sender, EventArgs e)
 	{
+		using (LicenseForm form = new LicenseForm())
+		{
+			form.ShowDialog(this);
+		}
 	}
 
 	private void UpdatesClick(object sender, EventArgs e)
