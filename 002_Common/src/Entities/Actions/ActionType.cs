@@ -1,0 +1,16 @@
+using Core.ActionTypes.Delete;
+using Core.ActionTypes.Facebook;
+using Core.ActionTypes.ImageResize;
+
+namespace Common.Entities.Actions
+{
+    /// <summary>
+    /// The IDs of the action types the setup wizard adds, as registered from ActionTypeFactory.
+    /// </summary>
+    public static class ActionType
+    {
+        public static readonly string ResizeImage = new ImageResizeActionType().ID.ToString();
+        public static readonly string UploadFacebookImage = new FacebookUploadImageType().ID.ToString();
+        public static readonly string Delete = new DeleteActionType().ID.ToString();
+    }
+}

@@ -1,0 +1,241 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Common;
+using Common.Entities;
+using Core;
+using Core.ActionTypes.Copy;
+using Interfaces;
+using Xunit;
+
+namespace FileOrganizer.Tests
+{
+    public class EngineTests : IDisposable
+    {
+        static readonly Guid CopyTypeId = new Guid("4B58FC7A-33C3-4b39-BA51-2265B8228758");
+        static readonly Guid AddToIgnoreTypeId = new Guid("5F0E60FB-A2D7-41d4-9EBB-7B2DFA057A93");
+        static readonly Guid LastHandledTypeId = new Guid("87e63910-4fc2-11e1-91fc-001fe2875b24");
+
+        readonly string root = Path.Combine(Path.GetTempPath(), "engine-" + Guid.NewGuid());
+        readonly string watched;
+        readonly string target;
+        readonly List<string> started = new List<string>();
+        readonly List<string> completed = new List<string>();
+        readonly List<string> failed = new List<string>();
+
+        public EngineTests()
+        {
+            // Every test starts from no saved settings, log or process data.
+            if (Directory.Exists(IO.Folder))
+                Directory.Delete(IO.Folder, true);
+            watched = Directory.CreateDirectory(Path.Combine(root, "in")).FullName;
+            target = Path.Combine(root, "out");
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(root, true);
+        }
+
+        ActionEngine NewEngine()
+        {
+            ActionEngine engine = new ActionEngine();
+            engine.ActionStarted += (s, e) => { lock (started) started.Add(e.InputFileName); };
+            engine.ActionCompleted += (s, e) => { lock (completed) completed.Add(e.InputFileName); };
+            engine.ActionFailed += (s, e) => { lock (failed) failed.Add(e.InputFileName); };
+            return engine;
+        }
+
+        static CopyAction Copy(ActionEngine engine, string folder)
+        {
+            CopyAction copy = (CopyAction)engine.RuleTypeManager.GetActionType(CopyTypeId).CreateAction();
+            copy.TargetFolder = folder;
+            copy.CreateFolder = true;
+            return copy;
+        }
+
+        static Rule NewRule(ActionEngine engine, string ruleTypeId, BooleanOperator booleanOperator, string predicate, string value, string unit = null)
+        {
+            return new Rule { RuleType = engine.RuleTypeManager.GetRuleType(new Guid(ruleTypeId)), BooleanOperator = booleanOperator, Predicate = predicate, Value = value, Unit = unit };
+        }
+
+        /// <summary>
+        /// A pattern for .txt files running the given actions, added to the engine's settings.
+        /// </summary>
+        static FilePattern AddTxtPattern(ActionEngine engine, params IAction[] actions)
+        {
+            FilePattern pattern = new FilePattern { Name = "Text files", MatchLevel = MatchLevels.EXACT };
+            pattern.Rules.Add(NewRule(engine, RuleTypeFactory.FileExtension, BooleanOperator.None, "Equals", "txt"));
+            pattern.Actions.AddRange(actions);
+            engine.Settings.Patterns.Add(pattern);
+            return pattern;
+        }
+
+        string NewFile(string folder, string name)
+        {
+            string file = Path.Combine(folder, name);
+            File.WriteAllText(file, name);
+            return file;
+        }
+
+        static bool WaitFor(Func<bool> condition)
+        {
+            DateTime end = DateTime.Now.AddSeconds(20);
+            while (!condition())
+            {
+                if (DateTime.Now > end)
+                    return false;
+                Thread.Sleep(100);
+            }
+            return true;
+        }
+
+        [Fact]
+        public void SavedSettingsAreReadBackByANewEngine()
+        {
+            ActionEngine engine = NewEngine();
+            Assert.True(engine.Settings.IsNew);
+            FilePattern pattern = AddTxtPattern(engine, Copy(engine, target));
+            pattern.Rules.Add(NewRule(engine, RuleTypeFactory.FileSize, BooleanOperator.Or, "Greater-Than", "2", "KB"));
+            FolderWatcher watcher = new FolderWatcher(watched, true) { ScanMode = FolderWatcher.ScanModes.Monday | FolderWatcher.ScanModes.Friday, MaxProcessingThreads = 3 };
+            watcher.PatternsId.Add(pattern.Id);
+            engine.Settings.FolderWatchers.Add(watcher);
+            engine.Settings.IgnoredItems.Add(new IgnoredItem(Path.Combine(watched, "skip"), false));
+            engine.Settings.WaitForLock = 5;
+            IO.WriteSettings(engine.Settings, IO.SettingTypes.All, engine.RuleTypeManager);
+
+            Settings read = NewEngine().Settings;
+
+            Assert.Empty(IO.Errors);
+            Assert.Equal(5, read.WaitForLock);
+            FilePattern readPattern = read.Patterns.Single();
+            Assert.Equal(new object[] { pattern.Id, pattern.Name, pattern.MatchLevel }, new object[] { readPattern.Id, readPattern.Name, readPattern.MatchLevel });
+            Assert.Equal(pattern.Rules.Select(r => string.Join("|", r.RuleType.ID, r.BooleanOperator, r.Predicate, r.Value, r.Unit)),
+                readPattern.Rules.Select(r => string.Join("|", r.RuleType.ID, r.BooleanOperator, r.Predicate, r.Value, r.Unit)));
+            IAction readAction = readPattern.Actions.Single();
+            Assert.Equal(CopyTypeId, readAction.ActionType.ID);
+            Assert.Equal(pattern.Actions[0].ActionType.BytesToWrite(pattern.Actions[0]), readAction.ActionType.BytesToWrite(readAction));
+            FolderWatcher readWatcher = read.FolderWatchers.Single();
+            Assert.Equal(new object[] { watched, true, watcher.ScanMode, 3, pattern.Id },
+                new object[] { readWatcher.Path, readWatcher.Recursive, readWatcher.ScanMode, readWatcher.MaxProcessingThreads, readWatcher.PatternsId.Single() });
+            Assert.Equal(Path.Combine(watched, "skip"), read.IgnoredItems.Single(i => i.IsFolder).Name);
+        }
+
+        [Fact]
+        public void FileDroppedInAContinuouslyWatchedFolderIsCopiedLoggedAndRecorded()
+        {
+            ActionEngine engine = NewEngine();
+            AddTxtPattern(engine, Copy(engine, target));
+            engine.Settings.FolderWatchers.Add(new FolderWatcher(watched, false));
+            engine.Initialize();
+
+            string file = NewFile(watched, "dropped.txt");
+
+            Assert.True(WaitFor(() => File.Exists(Path.Combine(target, "dropped.txt")) && completed.Count == 1));
+            Assert.Equal(new[] { file }, started);
+            Assert.True(WaitFor(() => IO.FolderWatcherScan("dropped.txt").Any(d => d.FileName == file)));
+            Assert.Contains(file, File.ReadAllText(IO.LogFile));
+
+            // A scan skips the handled file until it is written to again.
+            engine.PerformActiveWatch(false);
+            Thread.Sleep(1500);
+            Assert.Single(started);
+            File.SetLastWriteTime(file, DateTime.Now.AddMinutes(1));
+            engine.PerformActiveWatch(false);
+            Assert.True(WaitFor(() => started.Count == 2));
+            engine.Dispose();
+        }
+
+        [Fact]
+        public void InitializeScansTheFoldersMarkedScanOnStartAndCheckNowScansTheRest()
+        {
+            string other = Directory.CreateDirectory(Path.Combine(root, "other")).FullName;
+            string onStart = NewFile(watched, "first.txt");
+            string later = NewFile(other, "second.txt");
+            ActionEngine engine = NewEngine();
+            AddTxtPattern(engine, Copy(engine, target));
+            engine.Settings.FolderWatchers.Add(new FolderWatcher(watched, false) { ScanMode = FolderWatcher.ScanModes.Disabled });
+            engine.Settings.FolderWatchers.Add(new FolderWatcher(other, false) { ScanMode = FolderWatcher.ScanModes.Disabled, ScanOnStart = false });
+
+            engine.Initialize();
+            Assert.True(WaitFor(() => completed.Count == 1));
+            Thread.Sleep(1000);
+            Assert.Equal(new[] { onStart }, completed);
+
+            engine.PerformActiveWatch(false);
+            Assert.True(WaitFor(() => File.Exists(Path.Combine(target, "second.txt"))));
+            Assert.Contains(later, completed);
+            engine.Dispose();
+        }
+
+        [Fact]
+        public void FailingActionRaisesActionFailedAndStopsTheChainUnlessAllowedToContinue()
+        {
+            ActionEngine engine = NewEngine();
+            CopyAction failing = Copy(engine, Path.Combine(root, "<No Such Tag>"));
+            failing.ContinueToNextActionIfFails = false;
+            AddTxtPattern(engine, failing, Copy(engine, target));
+            engine.Initialize();
+            string file = NewFile(watched, "fails.txt");
+            FolderWatcher watcher = new FolderWatcher(watched, false);
+
+            Assert.True(engine.TryPerformAction(file, watcher));
+            Assert.Equal(new[] { file }, failed);
+            Assert.False(File.Exists(Path.Combine(target, "fails.txt")));
+            Assert.Empty(IO.FolderWatcherScan("fails.txt"));
+
+            failing.ContinueToNextActionIfFails = true;
+            Assert.True(engine.TryPerformAction(file, watcher));
+            Assert.Equal(2, failed.Count);
+            Assert.True(File.Exists(Path.Combine(target, "fails.txt")));
+            Assert.Contains("\tError\t", File.ReadAllText(IO.LogFile));
+            engine.Dispose();
+        }
+
+        [Fact]
+        public void AddToIgnoreActionMakesTheEngineSkipTheFileAfterwards()
+        {
+            ActionEngine engine = NewEngine();
+            IAction addToIgnore = engine.RuleTypeManager.GetActionType(AddToIgnoreTypeId).CreateAction();
+            AddTxtPattern(engine, addToIgnore);
+            string file = NewFile(watched, "ignore.txt");
+            FolderWatcher watcher = new FolderWatcher(watched, false);
+
+            Assert.True(engine.TryPerformAction(file, watcher));
+            Assert.Equal(file, engine.Settings.IgnoredItems.Single().Name);
+            Assert.False(engine.TryPerformAction(file, watcher));
+            Assert.Single(started);
+        }
+
+        [Fact]
+        public void PatternJoinsRulesWithAndInsideGroupsAndOrBetweenThem()
+        {
+            ActionEngine engine = NewEngine();
+            FilePattern pattern = AddTxtPattern(engine);
+            pattern.Rules.Add(NewRule(engine, RuleTypeFactory.FileName, BooleanOperator.And, "Starts With", "a"));
+            pattern.Rules.Add(NewRule(engine, RuleTypeFactory.FileExtension, BooleanOperator.Or, "Equals", "log"));
+
+            Assert.True(pattern.IsMatching(NewFile(watched, "apple.txt"), engine.RuleTypeManager));
+            Assert.False(pattern.IsMatching(NewFile(watched, "banana.txt"), engine.RuleTypeManager));
+            Assert.True(pattern.IsMatching(NewFile(watched, "banana.log"), engine.RuleTypeManager));
+        }
+
+        [Fact]
+        public void LastHandledRuleSeesTheFileTheEngineHandled()
+        {
+            ActionEngine engine = NewEngine();
+            AddTxtPattern(engine, Copy(engine, target));
+            string handled = NewFile(watched, "handled.txt");
+            string other = NewFile(watched, "other.txt");
+            engine.TryPerformAction(handled, new FolderWatcher(watched, false));
+            IRuleType lastHandled = engine.RuleTypeManager.GetRuleType(LastHandledTypeId);
+
+            Assert.True(lastHandled.IsMatching(new Rule { Predicate = "within", Value = "1", Unit = "hours" }, new FileInfo(handled)));
+            Assert.False(lastHandled.IsMatching(new Rule { Predicate = "never" }, new FileInfo(handled)));
+            Assert.True(lastHandled.IsMatching(new Rule { Predicate = "never" }, new FileInfo(other)));
+            Assert.False(lastHandled.IsMatching(new Rule { Predicate = "within", Value = "1", Unit = "hours" }, new FileInfo(other)));
+        }
+    }
+}
