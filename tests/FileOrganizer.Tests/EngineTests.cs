@@ -128,7 +128,7 @@ namespace FileOrganizer.Tests
         {
             ActionEngine engine = NewEngine();
             AddTxtPattern(engine, Copy(engine, target));
-            engine.Settings.FolderWatchers.Add(new FolderWatcher(watched, false));
+            engine.Settings.FolderWatchers.Add(new FolderWatcher(watched, false) { ScanOnStart = false });
             engine.Initialize();
 
             string file = NewFile(watched, "dropped.txt");
