@@ -615,7 +615,7 @@ namespace Common
             // the caller or the UI thread.
             Thread thread = new Thread(delegate()
             {
-                if (Exit)
+                if (Exit || !fw.Enabled)
                     return;
                 //process matched directories 
                 string watchDirectory = fw.Path;

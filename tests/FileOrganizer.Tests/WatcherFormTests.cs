@@ -3,8 +3,13 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
+using Common;
 using Common.Entities;
+using Core.ActionTypes.Delete;
+using Core.RuleTypes;
+using Interfaces;
 using Xunit;
 
 namespace FileOrganizer.Tests
@@ -51,7 +56,7 @@ namespace FileOrganizer.Tests
         void Run(FolderWatcherListForm list, string handler)
         {
             HashSet<Form> seen = new HashSet<Form>();
-            using (Timer timer = new Timer { Interval = 50 })
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 })
             {
                 timer.Tick += delegate
                 {
@@ -242,6 +247,55 @@ namespace FileOrganizer.Tests
             Call(list, "btnOK_Click", list, EventArgs.Empty);
             Assert.Equal(DialogResult.Yes, list.DialogResult);
             Assert.Equal(new[] { kept }, folders);
+        }
+        [Fact]
+        public void FileDroppedIntoAnAddedWatcherIsHandledButNotIntoADisabledOne()
+        {
+            string off = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
+            try
+            {
+                using (ActionEngine engine = new ActionEngine())
+                {
+                    FilePattern pattern = new FilePattern { Name = "Text" };
+                    pattern.Rules.Add(new Rule { RuleType = new StringComparisonRuleType(Guid.NewGuid(), "Name", "", MatchLevels.On, f => f.Name), Predicate = "Ends With", Value = ".txt" });
+                    pattern.Actions.Add(new DeleteActionType().CreateAction());
+                    engine.Settings.Patterns.Add(pattern);
+                    engine.Initialize();
+
+                    FolderWatcherListForm list = new FolderWatcherListForm(engine.Settings.FolderWatchers, engine.Settings.Patterns);
+                    lists.Add(list);
+                    fill = w => ((TextBox)Get(w, "_textBoxPath")).Text = dir;
+                    Run(list, "btnAdd_Click");
+                    fill = w =>
+                    {
+                        ((TextBox)Get(w, "_textBoxPath")).Text = off;
+                        Check(w, "_radioButtonDisabled", true);
+                    };
+                    Run(list, "btnAdd_Click");
+                    Call(list, "btnOK_Click", list, EventArgs.Empty);
+                    Assert.Equal(DialogResult.Yes, list.DialogResult);
+                    // One file is in the disabled folder when the watchers are reloaded, one comes later.
+                    string handled = Path.Combine(dir, "a.txt");
+                    string skipped = Path.Combine(off, "b.txt");
+                    string dropped = Path.Combine(off, "c.txt");
+                    File.WriteAllText(skipped, "b");
+                    engine.ReloadWatchingSettings();
+                    File.WriteAllText(handled, "a");
+                    File.WriteAllText(dropped, "c");
+                    for (int i = 0; i < 100 && File.Exists(handled); i++)
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(100);
+                    }
+                    Thread.Sleep(500);
+                    Assert.False(File.Exists(handled));
+                    Assert.True(File.Exists(skipped) && File.Exists(dropped));
+                }
+            }
+            finally
+            {
+                Directory.Delete(off, true);
+            }
         }
     }
 }
