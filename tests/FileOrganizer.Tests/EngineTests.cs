@@ -124,6 +124,25 @@ namespace FileOrganizer.Tests
         }
 
         [Fact]
+        public void ActionOfAnUnknownTypeIsLeftOutAndReportedByInitialize()
+        {
+            ActionEngine engine = NewEngine();
+            AddTxtPattern(engine, Copy(engine, target));
+            IO.WriteSettings(engine.Settings, IO.SettingTypes.All, engine.RuleTypeManager);
+            string settingsFile = Path.Combine(IO.Folder, "Settings.xml");
+            File.WriteAllText(settingsFile, File.ReadAllText(settingsFile).Replace(CopyTypeId.ToString(), Guid.Empty.ToString()));
+
+            ActionEngine reading = NewEngine();
+            List<string> errors = new List<string>();
+            reading.ErrorOccured += (s, e) => errors.Add(e.GetException().Message);
+            reading.Initialize();
+
+            Assert.Empty(reading.Settings.Patterns.Single().Actions);
+            Assert.Contains("Text files", errors.Single());
+            reading.Dispose();
+        }
+
+        [Fact]
         public void FileDroppedInAContinuouslyWatchedFolderIsCopiedLoggedAndRecorded()
         {
             ActionEngine engine = NewEngine();
