@@ -1,7 +1,7 @@
+using Common;
 using System;
 using System.Globalization;
 using System.IO;
-using System.Windows.Forms;
 
 /// <summary>
 /// Stand-in for the licence state the vendor's activation would keep: this copy is always an
@@ -26,11 +26,10 @@ public static class LicenseDetails
 	{
 		get
 		{
-			string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), Application.ProductName);
-			string file = Path.Combine(folder, "FirstStart");
+			string file = Path.Combine(IO.Folder, "FirstStart");
 			if (!File.Exists(file))
 			{
-				Directory.CreateDirectory(folder);
+				Directory.CreateDirectory(IO.Folder);
 				File.WriteAllText(file, DateTime.Today.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
 			}
 			DateTime firstStart = DateTime.ParseExact(File.ReadAllText(file).Trim(), "yyyy-MM-dd", CultureInfo.InvariantCulture);

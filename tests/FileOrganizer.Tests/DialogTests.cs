@@ -46,12 +46,56 @@ namespace FileOrganizer.Tests
             return text;
         }
 
-        private static string RunValue()
+        /// <summary>
+        /// The Run key's values; the engine names its value after the product of the assembly
+        /// that asks, which under the test runner is not the program's.
+        /// </summary>
+        private static string[] RunValues()
         {
             using (RegistryKey key = Registry.LocalMachine.OpenSubKey(RunKey))
             {
-                return (string)key.GetValue(Application.ProductName);
+                return Array.ConvertAll(key.GetValueNames(), name => (string)key.GetValue(name));
             }
+        }
+
+        [Fact]
+        public void SettingsChangedAreSavedReadBackAndWriteTheRunKey()
+        {
+            // Mono keeps the machine hive under MONO_REGISTRY_PATH; run-tests.sh points it at a
+            // temporary folder, so the real one is never touched.
+            string store = Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH");
+            Assert.True(store != null && store.StartsWith(Path.GetTempPath()), "MONO_REGISTRY_PATH must be a temporary folder");
+            ActionEngine engine = new ActionEngine();
+            using (SettingsForm form = new SettingsForm(engine.Settings))
+            {
+                form.Show();
+                Get<CheckBox>(form, "runAtStartupCheckBox").Checked = true;
+                Get<CheckBox>(form, "showNotificationsCheckBox").Checked = false;
+                Get<CheckBox>(form, "updatesCheckBox").Checked = false;
+                Get<CheckBox>(form, "firstOptionCheckBox").Checked = false;
+                Get<CheckBox>(form, "secondOptionCheckBox").Checked = false;
+                Get<CheckBox>(form, "thirdOptionCheckBox").Checked = false;
+                Get<NumericUpDown>(form, "intervalUpDown").Value = 5;
+                Get<Button>(form, "okButton").PerformClick();
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+            }
+            engine.SaveSettings(IO.SettingTypes.All);
+            Assert.EndsWith("\" /tray", Assert.Single(RunValues()));
+
+            Settings read = new ActionEngine().Settings;
+            Assert.Equal(Settings.Notification.None, read.NotificationType);
+            Assert.False(read.CheckForUpdates || read.ApplyRulesOnExistingFiles || read.AllowIgnore || read.ShowHints);
+            Assert.Equal(5, read.WaitForLock);
+
+            using (SettingsForm form = new SettingsForm(engine.Settings))
+            {
+                form.Show();
+                Get<CheckBox>(form, "runAtStartupCheckBox").Checked = false;
+                Get<Button>(form, "okButton").PerformClick();
+            }
+            engine.SaveSettings(IO.SettingTypes.All);
+            Assert.Empty(RunValues());
+            Assert.False(new ActionEngine().Settings.LaunchOnStartup);
         }
 
         [Fact]
@@ -109,8 +153,7 @@ namespace FileOrganizer.Tests
         [Fact]
         public void LicenceCountsTrialDaysFromTheFirstStartAndEnds()
         {
-            // The settings folder is named after the program's product name.
-            string firstStart = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "FileOrganizer", "FirstStart");
+            string firstStart = Path.Combine(IO.Folder, "FirstStart");
             Assert.Equal(1, LicenseDetails.EvalDays);
             File.WriteAllText(firstStart, DateTime.Today.AddDays(-4).ToString("yyyy-MM-dd"));
             using (LicenseForm form = new LicenseForm())
