@@ -280,6 +280,8 @@ namespace FileOrganizer.Tests
                     string dropped = Path.Combine(off, "c.txt");
                     File.WriteAllText(skipped, "b");
                     engine.ReloadWatchingSettings();
+                    List<FolderWatcher> saved = IO.ReadGeneralSettings(engine.RuleTypeManager).FolderWatchers;
+                    Assert.Equal(new[] { dir + " 128 True", off + " 0 False" }, saved.Select(w => w.Path + " " + (int)w.ScanMode + " " + w.Enabled));
                     File.WriteAllText(handled, "a");
                     File.WriteAllText(dropped, "c");
                     for (int i = 0; i < 100 && File.Exists(handled); i++)
