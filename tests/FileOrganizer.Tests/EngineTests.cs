@@ -27,9 +27,8 @@ namespace FileOrganizer.Tests
 
         public EngineTests()
         {
-            // Every test starts from no saved settings, log or process data.
-            if (Directory.Exists(IO.Folder))
-                Directory.Delete(IO.Folder, true);
+            // Every test starts from no saved settings, log or process data, and leaves none.
+            ClearSettings();
             watched = Directory.CreateDirectory(Path.Combine(root, "in")).FullName;
             target = Path.Combine(root, "out");
         }
@@ -37,6 +36,13 @@ namespace FileOrganizer.Tests
         public void Dispose()
         {
             Directory.Delete(root, true);
+            ClearSettings();
+        }
+
+        static void ClearSettings()
+        {
+            if (Directory.Exists(IO.Folder))
+                Directory.Delete(IO.Folder, true);
         }
 
         ActionEngine NewEngine()
