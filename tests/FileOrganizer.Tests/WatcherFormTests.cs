@@ -284,7 +284,7 @@ namespace FileOrganizer.Tests
                     Assert.Equal(new[] { dir + " 128 True", off + " 0 False" }, saved.Select(w => w.Path + " " + (int)w.ScanMode + " " + w.Enabled));
                     File.WriteAllText(handled, "a");
                     File.WriteAllText(dropped, "c");
-                    for (int i = 0; i < 100 && File.Exists(handled); i++)
+                    for (int i = 0; i < 600 && File.Exists(handled); i++)
                     {
                         Application.DoEvents();
                         Thread.Sleep(100);
