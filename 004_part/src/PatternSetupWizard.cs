@@ -152,7 +152,7 @@ internal sealed class PatternSetupWizard : WizardStepBase
                         Codec = Core.ActionTypes.ImageResize.ImageResizeAction.Codecs.Jpeg
                     };
             // Square uses the value as both width and height in pixels, aspect kept. For example,
-            // 800 fits within 800x800. Otherwise Width holds a percentage and Height is 0.
+            // 800 fits within 800x800. Otherwise Width and Height hold the same percentage.
             if (_data.GetResizeImage() == CacheMode._Square)
             {
                 resizeAction.ResizeUnit = Core.ActionTypes.ImageResize.ImageResizeAction.ResizeUnits.Pixels;
@@ -164,7 +164,7 @@ internal sealed class PatternSetupWizard : WizardStepBase
             {
                 resizeAction.ResizeUnit = Core.ActionTypes.ImageResize.ImageResizeAction.ResizeUnits.Percentage;
                 resizeAction.Width = (int)_data.GetResizeValue();
-                resizeAction.Height = 0;
+                resizeAction.Height = (int)_data.GetResizeValue();
             }
             resizeAction.Quality = 80;
             resizeAction.MoveNewFileToNextAction = true;
