@@ -553,8 +553,7 @@ namespace Common
         }
 
         /// <summary>
-        /// Gives back the slot counted by ActiveWatch before handling; files queued through
-        /// ActiveFileWatch were never counted.
+        /// Gives back the slot counted by ActiveWatch or ActiveFileWatch before handling.
         /// </summary>
         private void DoSingleItemHandling(object state)
         {
@@ -680,6 +679,8 @@ namespace Common
                 }
                 throw new Exception("The action engine has exited.");
             }
+            if (fw != null)
+                Interlocked.Increment(ref fw.Processing);
             WaitCallback wc = new WaitCallback(DoSingleItemHandling);
             ThreadPool.QueueUserWorkItem(wc, new WatchRequest(fileName, fw));
         }

@@ -153,12 +153,14 @@ namespace FileOrganizer.Tests
         {
             ActionEngine engine = NewEngine();
             AddTxtPattern(engine, Copy(engine, target));
-            engine.Settings.FolderWatchers.Add(new FolderWatcher(watched, false) { ScanOnStart = false });
+            FolderWatcher watcher = new FolderWatcher(watched, false) { ScanOnStart = false };
+            engine.Settings.FolderWatchers.Add(watcher);
             engine.Initialize();
 
             string file = NewFile(watched, "dropped.txt");
 
             Assert.True(WaitFor(() => File.Exists(Path.Combine(target, "dropped.txt")) && completed.Count == 1));
+            Assert.Equal(0, watcher.Processing);
             Assert.Equal(new[] { file }, started);
             Assert.True(WaitFor(() => IO.FolderWatcherScan("dropped.txt").Any(d => d.FileName == file)));
             Assert.Contains(file, File.ReadAllText(IO.LogFile));
