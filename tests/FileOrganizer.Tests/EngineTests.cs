@@ -27,9 +27,8 @@ namespace FileOrganizer.Tests
 
         public EngineTests()
         {
-            // Every test starts from no saved settings, log or process data.
-            if (Directory.Exists(IO.Folder))
-                Directory.Delete(IO.Folder, true);
+            // Every test starts from no saved settings, log or process data, and leaves none.
+            ClearSettings();
             watched = Directory.CreateDirectory(Path.Combine(root, "in")).FullName;
             target = Path.Combine(root, "out");
         }
@@ -37,6 +36,13 @@ namespace FileOrganizer.Tests
         public void Dispose()
         {
             Directory.Delete(root, true);
+            ClearSettings();
+        }
+
+        static void ClearSettings()
+        {
+            if (Directory.Exists(IO.Folder))
+                Directory.Delete(IO.Folder, true);
         }
 
         ActionEngine NewEngine()
@@ -147,12 +153,14 @@ namespace FileOrganizer.Tests
         {
             ActionEngine engine = NewEngine();
             AddTxtPattern(engine, Copy(engine, target));
-            engine.Settings.FolderWatchers.Add(new FolderWatcher(watched, false) { ScanOnStart = false });
+            FolderWatcher watcher = new FolderWatcher(watched, false) { ScanOnStart = false };
+            engine.Settings.FolderWatchers.Add(watcher);
             engine.Initialize();
 
             string file = NewFile(watched, "dropped.txt");
 
             Assert.True(WaitFor(() => File.Exists(Path.Combine(target, "dropped.txt")) && completed.Count == 1));
+            Assert.Equal(0, watcher.Processing);
             Assert.Equal(new[] { file }, started);
             Assert.True(WaitFor(() => IO.FolderWatcherScan("dropped.txt").Any(d => d.FileName == file)));
             Assert.Contains(file, File.ReadAllText(IO.LogFile));
