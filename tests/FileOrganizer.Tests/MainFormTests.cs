@@ -60,6 +60,7 @@ namespace FileOrganizer.Tests
             form.Close();
             form.Dispose();
             Directory.Delete(folder, true);
+            IO.WriteSettings(new Settings(), IO.SettingTypes.All, new TypeManager());
         }
 
         Control Find(string name)
