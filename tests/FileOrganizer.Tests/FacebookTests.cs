@@ -1,6 +1,11 @@
 using System;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
+using Common;
+using Common.Entities;
+using Common.Entities.Actions;
+using Core;
 using Core.ActionTypes.Facebook;
 using Core.DynamicNamesFeatures;
 using Core.Services;
@@ -19,10 +24,7 @@ namespace FileOrganizer.Tests
         public FacebookTests()
         {
             // What an earlier sign-in leaves: the service's account and the token the program kept.
-            if (Directory.Exists(Service))
-            {
-                Directory.Delete(Service, true);
-            }
+            Dispose();
             Directory.CreateDirectory(Service);
             File.WriteAllLines(Path.Combine(Service, "account"), new[] { "token-1", "Jane Roe" });
             File.WriteAllText(Path.Combine(AppData, "FacebookAccessToken"), "token-1");
@@ -33,7 +35,14 @@ namespace FileOrganizer.Tests
 
         public void Dispose()
         {
-            Directory.Delete(dir, true);
+            // Nothing saved here is left to other tests.
+            foreach (string folder in new[] { dir, AppData, IO.Folder })
+            {
+                if (Directory.Exists(folder))
+                {
+                    Directory.Delete(folder, true);
+                }
+            }
         }
 
         private string NewImage(string name)
@@ -59,16 +68,35 @@ namespace FileOrganizer.Tests
         }
 
         [Fact]
-        public void UploadCreatesTheAlbumAndStoresTheImageUnderItsFileName()
+        public void ASavedUploadPatternRunByTheEngineCreatesTheAlbumWithTheImage()
         {
             string image = NewImage("beach.jpg");
-            ActionArgs args;
+            ActionEngine engine = new ActionEngine();
+            FilePattern pattern = new FilePattern { Name = "Images", MatchLevel = MatchLevels.EXACT };
+            pattern.Rules.Add(new Rule { RuleType = engine.RuleTypeManager.GetRuleType(new Guid(RuleTypeFactory.FileExtension)), Predicate = "Equals", Value = "jpg" });
+            var upload = (FacebookUploadImageAction)engine.RuleTypeManager.GetActionType(new Guid(ActionType.UploadFacebookImage)).CreateAction();
+            upload.TargetAlbum = "Holiday";
+            pattern.Actions.Add(upload);
+            engine.Settings.Patterns.Add(pattern);
+            FolderWatcher watcher = new FolderWatcher(dir, false) { ScanMode = FolderWatcher.ScanModes.Disabled };
+            watcher.PatternsId.Add(pattern.Id);
+            engine.Settings.FolderWatchers.Add(watcher);
+            IO.WriteSettings(engine.Settings, IO.SettingTypes.All, engine.RuleTypeManager);
 
-            Assert.True(Run(NewAction("Holiday", string.Empty, true), image, out args));
+            ActionEngine started = new ActionEngine();
+            bool completed = false;
+            started.ActionCompleted += (s, e) => completed = true;
+            started.Initialize();
 
-            Assert.Equal(File.ReadAllBytes(image), File.ReadAllBytes(Path.Combine(Service, "Holiday", "beach.jpg")));
-            Assert.Contains("Holiday", args.Message);
-            Assert.Contains("Jane Roe", args.Message);
+            string stored = Path.Combine(Service, "Holiday", "beach.jpg");
+            for (int i = 0; i < 200 && !completed; i++)
+            {
+                Thread.Sleep(100);
+            }
+            started.Dispose();
+            Assert.True(completed);
+            Assert.Equal(File.ReadAllBytes(image), File.ReadAllBytes(stored));
+            Assert.Contains("Jane Roe", File.ReadAllText(IO.LogFile));
         }
 
         [Fact]
