@@ -355,6 +355,7 @@ public sealed partial class MainForm
 
 	private void WizardClick(object sender, EventArgs e)
 	{
+		new PatternSetupWizard(this, actionEngine).Run();
 	}
 
 	private void AboutClick(object sender, EventArgs e)

@@ -22,6 +22,7 @@ namespace FileOrganizer.Tests
         private static readonly string AppData = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "FileOrganizer");
         private static readonly string Service = Path.Combine(AppData, "Facebook");
         private readonly string dir = Path.Combine(Path.GetTempPath(), "wizard-" + Guid.NewGuid().ToString("N"));
+        private Func<bool> handled = () => true;
 
         public WizardTests()
         {
@@ -120,14 +121,15 @@ namespace FileOrganizer.Tests
         /// <summary>
         /// Starts the wizard from MainForm's wizard button and answers each page as it comes with
         /// the next answer. Returns the pages in the order they came; a page beyond the answers is
-        /// cancelled, and the whole run is bounded in time.
+        /// cancelled, and the whole run is bounded in time. MainForm stays open until the files
+        /// the test waits for are handled.
         /// </summary>
-        private static List<string> RunWizard(params Action<Form>[] answers)
+        private List<string> RunWizard(params Action<Form>[] answers)
         {
             List<string> pages = new List<string>();
             Form answered = null;
             DateTime end = DateTime.Now.AddSeconds(60);
-            using (Form main = new Form())
+            using (MainForm main = new MainForm(false))
             using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 })
             {
                 main.Show();
@@ -148,12 +150,13 @@ namespace FileOrganizer.Tests
                     answers[pages.Count - 1](page);
                 };
                 timer.Start();
-                using (ActionEngine engine = new ActionEngine())
-                {
-                    engine.Initialize();
-                    ((WizardStepBase)Activator.CreateInstance(typeof(WizardStepBase).Assembly.GetType("PatternSetupWizard"), main, engine)).Run();
-                }
+                Click(Get<Control>(main, "actionButton3"));
                 timer.Stop();
+                while (!handled() && DateTime.Now < end)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(50);
+                }
                 main.Close();
             }
             return pages;
@@ -253,14 +256,11 @@ namespace FileOrganizer.Tests
             File.WriteAllText(Path.Combine(AppData, "FacebookAccessToken"), "token-1");
             File.WriteAllBytes(Path.Combine(dir, "a.jpg"), new byte[] { 0xFF, 0xD8, 1, 2, 3 });
 
+            // The engine saves the file's process data last, once its actions are logged.
+            handled = () => File.Exists(Path.Combine(IO.Folder, "ProcessData.xml"));
             RunWizard(Folder(true, true), Next, Keep(true), Album("Now"), Resize("dontResizeRadioButton", 1), Next);
 
-            // The engine saves the file's process data last, once its actions are logged.
             string album = Path.Combine(Service, "Now");
-            for (int i = 0; i < 100 && !File.Exists(Path.Combine(IO.Folder, "ProcessData.xml")); i++)
-            {
-                Thread.Sleep(100);
-            }
             Assert.Single(Directory.GetFiles(album));
             Assert.True(File.Exists(Path.Combine(dir, "a.jpg")));
         }
