@@ -11,7 +11,6 @@ using Core;
 using Core.ActionTypes.Delete;
 using Core.ActionTypes.Facebook;
 using Core.ActionTypes.ImageResize;
-using Interfaces;
 using Xunit;
 
 namespace FileOrganizer.Tests
