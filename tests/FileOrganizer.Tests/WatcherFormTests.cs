@@ -30,10 +30,23 @@ namespace FileOrganizer.Tests
         DialogResult answer = DialogResult.OK;
         Action<WatchSettingsForm> fill = w => { };
 
+        public WatcherFormTests()
+        {
+            // Every test starts from no saved settings or process data, and leaves none.
+            ClearSettings();
+        }
+
         public void Dispose()
         {
             lists.ForEach(f => f.Dispose());
             Directory.Delete(dir, true);
+            ClearSettings();
+        }
+
+        static void ClearSettings()
+        {
+            if (Directory.Exists(IO.Folder))
+                Directory.Delete(IO.Folder, true);
         }
 
         static object Get(object o, string field)
