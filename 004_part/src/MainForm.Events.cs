@@ -215,6 +215,10 @@ public sealed partial class MainForm
 		{
 			Hide();
 		}
+		if (actionEngine.Settings.CheckForUpdates)
+		{
+			CheckForUpdates(true);
+		}
 	}
 
 	private void OpenMenuItemClick(object sender, EventArgs e)
@@ -372,6 +376,44 @@ public sealed partial class MainForm
 
 	private void UpdatesClick(object sender, EventArgs e)
 	{
+		CheckForUpdates(false);
+	}
+
+	/// <summary>
+	/// Shows the newer versions the feed lists. The automatic check at start stays quiet when
+	/// nothing is newer or the feed can't be read; its form offers "don't remind me".
+	/// </summary>
+	private void CheckForUpdates(bool automatic)
+	{
+		System.Collections.Generic.List<GeneralService.UpdateChecker.VersionInfo> versions;
+		try
+		{
+			versions = new GeneralService.UpdateChecker().GetLatestVersionsInfo(Application.ProductName, Application.ProductVersion);
+		}
+		catch (Exception ex)
+		{
+			if (!automatic)
+			{
+				MessageBox.Show(this, ex.Message, Resources2.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+			}
+			return;
+		}
+		if (versions.Count == 0)
+		{
+			if (!automatic)
+			{
+				MessageBox.Show(this, "This is the latest version.", Resources2.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+			}
+			return;
+		}
+		using (UpdateForm form = new UpdateForm(versions, automatic))
+		{
+			form.ShowDialog(this);
+			if (form.DontRemind)
+			{
+				actionEngine.SetCheckForUpdates(false);
+			}
+		}
 	}
 
 	private void HelpClick(object sender, EventArgs e)

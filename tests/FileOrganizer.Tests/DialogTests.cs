@@ -21,9 +21,10 @@ namespace FileOrganizer.Tests
         }
 
         /// <summary>
-        /// Runs the action and closes the message box it shows, returning the box's text.
+        /// Runs the action and closes the first form of the given type it opens, returning what
+        /// read takes from that form; pumps messages for a while if the form comes later.
         /// </summary>
-        private static string CloseMessageBox(Action action)
+        private static string CloseDialog(string typeName, Func<Form, string> read, Action action)
         {
             string text = null;
             Timer timer = new Timer { Interval = 100 };
@@ -31,10 +32,10 @@ namespace FileOrganizer.Tests
             {
                 foreach (Form open in Application.OpenForms)
                 {
-                    if (open.GetType().Name == "MessageBoxForm")
+                    if (open.GetType().Name == typeName)
                     {
                         timer.Stop();
-                        text = Get<string>(open, "msgbox_text");
+                        text = read(open);
                         open.Close();
                         return;
                     }
@@ -42,8 +43,18 @@ namespace FileOrganizer.Tests
             };
             timer.Start();
             action();
+            for (int i = 0; i < 100 && text == null; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
             timer.Dispose();
             return text;
+        }
+
+        private static string CloseMessageBox(Action action)
+        {
+            return CloseDialog("MessageBoxForm", box => Get<string>(box, "msgbox_text"), action);
         }
 
         /// <summary>
@@ -79,7 +90,7 @@ namespace FileOrganizer.Tests
                 Get<Button>(form, "okButton").PerformClick();
                 Assert.Equal(DialogResult.OK, form.DialogResult);
             }
-            engine.SaveSettings(IO.SettingTypes.All);
+            engine.SaveSettings(IO.SettingTypes.Settings | IO.SettingTypes.IgnoredItems);
             Assert.EndsWith("\" /tray", Assert.Single(RunValues()));
 
             Settings read = new ActionEngine().Settings;
@@ -93,7 +104,7 @@ namespace FileOrganizer.Tests
                 Get<CheckBox>(form, "runAtStartupCheckBox").Checked = false;
                 Get<Button>(form, "okButton").PerformClick();
             }
-            engine.SaveSettings(IO.SettingTypes.All);
+            engine.SaveSettings(IO.SettingTypes.Settings | IO.SettingTypes.IgnoredItems);
             Assert.Empty(RunValues());
             Assert.False(new ActionEngine().Settings.LaunchOnStartup);
         }
@@ -185,37 +196,75 @@ namespace FileOrganizer.Tests
             }
         }
 
+        private static readonly string Feed = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "fileorganizer-updates.xml");
+
+        private static void WriteFeed(string newest)
+        {
+            File.WriteAllText(Feed, "<Products>"
+                + "<Product Version=\"0.9.0\" UpgradeFile=\"http://127.0.0.1/old.zip\"><Fix Description=\"Old fix\"/></Product>"
+                + "<Product Version=\"1.0.0\" UpgradeFile=\"http://127.0.0.1/same.zip\"/>"
+                + newest
+                + "</Products>");
+        }
+
         [Fact]
         public void UpdateCheckListsOnlyNewerVersionsFromTheFeed()
         {
-            string feed = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "fileorganizer-updates.xml");
-            File.WriteAllText(feed, "<Products>"
-                + "<Product Version=\"0.9.0\" UpgradeFile=\"http://127.0.0.1/old.zip\"><Fix Description=\"Old fix\"/></Product>"
-                + "<Product Version=\"1.0.0\" UpgradeFile=\"http://127.0.0.1/same.zip\"/>"
-                + "<Product Version=\"1.2.0\" UpgradeFile=\"http://127.0.0.1/new.zip\"><Fix Description=\"Copy keeps dates\"/><EnhancedFeature Description=\"Faster scans\"/></Product>"
-                + "</Products>");
+            WriteFeed("<Product Version=\"1.2.0\" UpgradeFile=\"http://127.0.0.1/new.zip\"><Fix Description=\"Copy keeps dates\"/><EnhancedFeature Description=\"Faster scans\"/></Product>");
             try
             {
                 List<UpdateChecker.VersionInfo> versions = new UpdateChecker().GetLatestVersionsInfo("FileOrganizer", "1.0.0");
                 Assert.Equal("http://127.0.0.1/new.zip", Assert.Single(versions).UpgradeFile);
-                using (UpdateForm form = new UpdateForm(versions, true))
+                using (UpdateForm form = new UpdateForm(versions, false))
                 {
                     string changes = Get<TextBox>(form, "changesTextBox").Text;
                     Assert.Contains("1.2.0", changes);
                     Assert.Contains("Copy keeps dates", changes);
                     Assert.Contains("Faster scans", changes);
                     Assert.DoesNotContain("Old fix", changes);
-                    form.Show();
-                    Get<CheckBox>(form, "dontRemindCheckBox").Checked = true;
-                    Assert.True(form.DontRemind);
                 }
 
-                File.WriteAllText(feed, "this is not a feed");
+                File.WriteAllText(Feed, "this is not a feed");
                 Assert.ThrowsAny<System.Xml.XmlException>(() => new UpdateChecker().GetLatestVersionsInfo("FileOrganizer", "1.0.0"));
             }
             finally
             {
-                File.Delete(feed);
+                File.Delete(Feed);
+            }
+        }
+
+        /// <summary>
+        /// At start the program shows what is newer and takes "don't remind me"; its updates
+        /// item then says when nothing is newer and shows the error of a feed it can't read.
+        /// </summary>
+        [Fact]
+        public void MainFormChecksAtStartAndFromItsUpdatesItem()
+        {
+            IO.WriteSettings(new Settings(), IO.SettingTypes.All, new TypeManager());
+            WriteFeed("<Product Version=\"1.2.0\" UpgradeFile=\"http://127.0.0.1/new.zip\"><Fix Description=\"Copy keeps dates\"/></Product>");
+            MainForm main = new MainForm(false);
+            try
+            {
+                string changes = CloseDialog("UpdateForm", update =>
+                {
+                    Get<CheckBox>(update, "dontRemindCheckBox").Checked = true;
+                    return Get<TextBox>(update, "changesTextBox").Text;
+                }, main.Show);
+                Assert.Contains("Copy keeps dates", changes);
+                Assert.False(Get<ActionEngine>(main, "actionEngine").Settings.CheckForUpdates);
+
+                MethodInfo updatesClick = typeof(MainForm).GetMethod("UpdatesClick", BindingFlags.Instance | BindingFlags.NonPublic);
+                WriteFeed(string.Empty);
+                Assert.Equal("This is the latest version.", CloseMessageBox(() => updatesClick.Invoke(main, new object[] { null, null })));
+                File.Delete(Feed);
+                Assert.Contains("fileorganizer-updates.xml", CloseMessageBox(() => updatesClick.Invoke(main, new object[] { null, null })));
+            }
+            finally
+            {
+                main.Close();
+                main.Dispose();
+                File.Delete(Feed);
+                IO.WriteSettings(new Settings(), IO.SettingTypes.All, new TypeManager());
             }
         }
     }
