@@ -553,8 +553,7 @@ namespace Common
         }
 
         /// <summary>
-        /// Gives back the slot counted by ActiveWatch before handling; files queued through
-        /// ActiveFileWatch were never counted.
+        /// Gives back the slot counted by ActiveWatch or ActiveFileWatch before handling.
         /// </summary>
         private void DoSingleItemHandling(object state)
         {
@@ -615,7 +614,7 @@ namespace Common
             // the caller or the UI thread.
             Thread thread = new Thread(delegate()
             {
-                if (Exit)
+                if (Exit || !fw.Enabled)
                     return;
                 //process matched directories 
                 string watchDirectory = fw.Path;
@@ -680,6 +679,8 @@ namespace Common
                 }
                 throw new Exception("The action engine has exited.");
             }
+            if (fw != null)
+                Interlocked.Increment(ref fw.Processing);
             WaitCallback wc = new WaitCallback(DoSingleItemHandling);
             ThreadPool.QueueUserWorkItem(wc, new WatchRequest(fileName, fw));
         }

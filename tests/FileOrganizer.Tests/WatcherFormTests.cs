@@ -3,8 +3,13 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
+using Common;
 using Common.Entities;
+using Core.ActionTypes.Delete;
+using Core.RuleTypes;
+using Interfaces;
 using Xunit;
 
 namespace FileOrganizer.Tests
@@ -25,10 +30,23 @@ namespace FileOrganizer.Tests
         DialogResult answer = DialogResult.OK;
         Action<WatchSettingsForm> fill = w => { };
 
+        public WatcherFormTests()
+        {
+            // Every test starts from no saved settings or process data, and leaves none.
+            ClearSettings();
+        }
+
         public void Dispose()
         {
             lists.ForEach(f => f.Dispose());
             Directory.Delete(dir, true);
+            ClearSettings();
+        }
+
+        static void ClearSettings()
+        {
+            if (Directory.Exists(IO.Folder))
+                Directory.Delete(IO.Folder, true);
         }
 
         static object Get(object o, string field)
@@ -51,7 +69,7 @@ namespace FileOrganizer.Tests
         void Run(FolderWatcherListForm list, string handler)
         {
             HashSet<Form> seen = new HashSet<Form>();
-            using (Timer timer = new Timer { Interval = 50 })
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 })
             {
                 timer.Tick += delegate
                 {
@@ -242,6 +260,57 @@ namespace FileOrganizer.Tests
             Call(list, "btnOK_Click", list, EventArgs.Empty);
             Assert.Equal(DialogResult.Yes, list.DialogResult);
             Assert.Equal(new[] { kept }, folders);
+        }
+        [Fact]
+        public void FileDroppedIntoAnAddedWatcherIsHandledButNotIntoADisabledOne()
+        {
+            string off = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
+            try
+            {
+                using (ActionEngine engine = new ActionEngine())
+                {
+                    FilePattern pattern = new FilePattern { Name = "Text" };
+                    pattern.Rules.Add(new Rule { RuleType = new StringComparisonRuleType(Guid.NewGuid(), "Name", "", MatchLevels.On, f => f.Name), Predicate = "Ends With", Value = ".txt" });
+                    pattern.Actions.Add(new DeleteActionType().CreateAction());
+                    engine.Settings.Patterns.Add(pattern);
+                    engine.Initialize();
+
+                    FolderWatcherListForm list = new FolderWatcherListForm(engine.Settings.FolderWatchers, engine.Settings.Patterns);
+                    lists.Add(list);
+                    fill = w => ((TextBox)Get(w, "_textBoxPath")).Text = dir;
+                    Run(list, "btnAdd_Click");
+                    fill = w =>
+                    {
+                        ((TextBox)Get(w, "_textBoxPath")).Text = off;
+                        Check(w, "_radioButtonDisabled", true);
+                    };
+                    Run(list, "btnAdd_Click");
+                    Call(list, "btnOK_Click", list, EventArgs.Empty);
+                    Assert.Equal(DialogResult.Yes, list.DialogResult);
+                    // One file is in the disabled folder when the watchers are reloaded, one comes later.
+                    string handled = Path.Combine(dir, "a.txt");
+                    string skipped = Path.Combine(off, "b.txt");
+                    string dropped = Path.Combine(off, "c.txt");
+                    File.WriteAllText(skipped, "b");
+                    engine.ReloadWatchingSettings();
+                    List<FolderWatcher> saved = IO.ReadGeneralSettings(engine.RuleTypeManager).FolderWatchers;
+                    Assert.Equal(new[] { dir + " 128 True", off + " 0 False" }, saved.Select(w => w.Path + " " + (int)w.ScanMode + " " + w.Enabled));
+                    File.WriteAllText(handled, "a");
+                    File.WriteAllText(dropped, "c");
+                    for (int i = 0; i < 600 && File.Exists(handled); i++)
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(100);
+                    }
+                    Thread.Sleep(500);
+                    Assert.False(File.Exists(handled));
+                    Assert.True(File.Exists(skipped) && File.Exists(dropped));
+                }
+            }
+            finally
+            {
+                Directory.Delete(off, true);
+            }
         }
     }
 }
