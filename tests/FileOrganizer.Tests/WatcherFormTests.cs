@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using Common;
 using Common.Entities;
 using Core.ActionTypes.Delete;
-using Core.RuleTypes;
+using Common.BuiltIn.Rules;
 using Interfaces;
 using Xunit;
 
@@ -29,6 +29,7 @@ namespace FileOrganizer.Tests
         readonly List<Form> lists = new List<Form>();
         DialogResult answer = DialogResult.OK;
         Action<WatchSettingsForm> fill = w => { };
+        Action<FolderWatcherListForm> onList = l => { };
 
         public WatcherFormTests()
         {
@@ -68,6 +69,11 @@ namespace FileOrganizer.Tests
         /// <summary>Runs the list form's handler while the timer answers the windows it opens.</summary>
         void Run(FolderWatcherListForm list, string handler)
         {
+            Run(() => Call(list, handler, list, EventArgs.Empty));
+        }
+
+        void Run(Action action)
+        {
             HashSet<Form> seen = new HashSet<Form>();
             using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 })
             {
@@ -78,7 +84,9 @@ namespace FileOrganizer.Tests
                         if (!f.Modal || !f.Visible || !seen.Add(f))
                             continue;
                         WatchSettingsForm w = f as WatchSettingsForm;
-                        if (w != null)
+                        if (f is FolderWatcherListForm)
+                            f.BeginInvoke(new Action(() => onList((FolderWatcherListForm)f)));
+                        else if (w != null)
                             w.BeginInvoke(new Action(delegate
                             {
                                 fill(w);
@@ -95,7 +103,7 @@ namespace FileOrganizer.Tests
                     }
                 };
                 timer.Start();
-                Call(list, handler, list, EventArgs.Empty);
+                action();
             }
         }
 
@@ -262,50 +270,55 @@ namespace FileOrganizer.Tests
             Assert.Equal(new[] { kept }, folders);
         }
         [Fact]
-        public void FileDroppedIntoAnAddedWatcherIsHandledButNotIntoADisabledOne()
+        public void WatchersAddedFromTheMainFormAreSavedAndOnlyTheEnabledOneIsWatched()
         {
             string off = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
             try
             {
+                // Saved settings: one pattern that deletes every file never handled.
                 using (ActionEngine engine = new ActionEngine())
                 {
-                    FilePattern pattern = new FilePattern { Name = "Text" };
-                    pattern.Rules.Add(new Rule { RuleType = new StringComparisonRuleType(Guid.NewGuid(), "Name", "", MatchLevels.On, f => f.Name), Predicate = "Ends With", Value = ".txt" });
+                    FilePattern pattern = new FilePattern { Name = "New files" };
+                    pattern.Rules.Add(new Rule { RuleType = new LastHandledRuleType(), Predicate = "never" });
                     pattern.Actions.Add(new DeleteActionType().CreateAction());
                     engine.Settings.Patterns.Add(pattern);
-                    engine.Initialize();
+                    IO.WriteSettings(engine.Settings, IO.SettingTypes.All, engine.RuleTypeManager);
+                }
+                // One file is in the disabled folder when the watchers are reloaded, one comes later.
+                string handled = Path.Combine(dir, "a.txt");
+                string skipped = Path.Combine(off, "b.txt");
+                string dropped = Path.Combine(off, "c.txt");
+                File.WriteAllText(skipped, "b");
 
-                    FolderWatcherListForm list = new FolderWatcherListForm(engine.Settings.FolderWatchers, engine.Settings.Patterns);
-                    lists.Add(list);
+                MainForm main = new MainForm(false);
+                lists.Add(main);
+                main.Show();
+                onList = list =>
+                {
                     fill = w => ((TextBox)Get(w, "_textBoxPath")).Text = dir;
-                    Run(list, "btnAdd_Click");
+                    Call(list, "btnAdd_Click", list, EventArgs.Empty);
                     fill = w =>
                     {
                         ((TextBox)Get(w, "_textBoxPath")).Text = off;
                         Check(w, "_radioButtonDisabled", true);
                     };
-                    Run(list, "btnAdd_Click");
+                    Call(list, "btnAdd_Click", list, EventArgs.Empty);
                     Call(list, "btnOK_Click", list, EventArgs.Empty);
-                    Assert.Equal(DialogResult.Yes, list.DialogResult);
-                    // One file is in the disabled folder when the watchers are reloaded, one comes later.
-                    string handled = Path.Combine(dir, "a.txt");
-                    string skipped = Path.Combine(off, "b.txt");
-                    string dropped = Path.Combine(off, "c.txt");
-                    File.WriteAllText(skipped, "b");
-                    engine.ReloadWatchingSettings();
-                    List<FolderWatcher> saved = IO.ReadGeneralSettings(engine.RuleTypeManager).FolderWatchers;
-                    Assert.Equal(new[] { dir + " 128 True", off + " 0 False" }, saved.Select(w => w.Path + " " + (int)w.ScanMode + " " + w.Enabled));
-                    File.WriteAllText(handled, "a");
-                    File.WriteAllText(dropped, "c");
-                    for (int i = 0; i < 600 && File.Exists(handled); i++)
-                    {
-                        Application.DoEvents();
-                        Thread.Sleep(100);
-                    }
-                    Thread.Sleep(500);
-                    Assert.False(File.Exists(handled));
-                    Assert.True(File.Exists(skipped) && File.Exists(dropped));
+                };
+                Run(() => typeof(Control).GetMethod("OnClick", Private).Invoke(Get(main, "actionButton2"), new object[] { EventArgs.Empty }));
+
+                List<FolderWatcher> saved = IO.ReadGeneralSettings(new TypeManager()).FolderWatchers;
+                Assert.Equal(new[] { dir + " 128 True", off + " 0 False" }, saved.Select(w => w.Path + " " + (int)w.ScanMode + " " + w.Enabled));
+                File.WriteAllText(handled, "a");
+                File.WriteAllText(dropped, "c");
+                for (int i = 0; i < 600 && File.Exists(handled); i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(100);
                 }
+                Thread.Sleep(500);
+                Assert.False(File.Exists(handled));
+                Assert.True(File.Exists(skipped) && File.Exists(dropped));
             }
             finally
             {
