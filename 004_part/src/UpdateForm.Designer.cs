@@ -86,6 +86,7 @@ public sealed partial class UpdateForm
 		changesTextBox.ScrollBars = ScrollBars.Vertical;
 		changesTextBox.Size = new Size(376, 180);
 		changesTextBox.TabIndex = 1;
+		changesTextBox.TabStop = false;
 		dontRemindCheckBox.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
 		dontRemindCheckBox.AutoSize = true;
 		dontRemindCheckBox.Location = new Point(12, 16);
