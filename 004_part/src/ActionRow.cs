@@ -55,18 +55,20 @@ public class ActionRow : UserControl
 		descriptionLabel = new Label();
 		descriptionLabel.AutoEllipsis = true;
 		descriptionLabel.ForeColor = SystemColors.ControlDarkDark;
-		descriptionLabel.Location = new Point(192, 9);
-		descriptionLabel.Size = new Size(350, 16);
+		descriptionLabel.Location = new Point(290, 9);
+		descriptionLabel.Size = new Size(355, 16);
 		controlPanel = new Panel();
 		controlPanel.Location = new Point(0, 32);
 		controlPanel.Size = new Size(650, 0);
 		Controls.Add(typeComboBox);
 		Controls.Add(descriptionLabel);
 		Controls.Add(controlPanel);
-		AddButton("^", "Move up", 550, delegate { Raise(moveUp); });
-		AddButton("v", "Move down", 574, delegate { Raise(moveDown); });
-		AddButton("+", "Add new action under", 598, delegate { Raise(insertActionUp); });
-		AddButton("x", "Delete this action", 622, delegate { Raise(deleteAction); });
+		AddButton("^", "Move up", 192, delegate { Raise(moveUp); });
+		AddButton("v", "Move down", 216, delegate { Raise(moveDown); });
+		AddButton("+", "Add new action under", 240, delegate { Raise(insertActionUp); });
+		AddButton("x", "Delete this action", 264, delegate { Raise(deleteAction); });
+		AutoScaleDimensions = new SizeF(6f, 13f);
+		AutoScaleMode = AutoScaleMode.Font;
 		BorderStyle = BorderStyle.FixedSingle;
 		Size = new Size(650, 34);
 	}

@@ -22,7 +22,6 @@ namespace FileOrganizer.Tests
 	{
 		const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
 		readonly string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
-		readonly string target;
 		readonly ActionEngine engine = new ActionEngine();
 		readonly List<string> messages = new List<string>();
 		PatternEditorForm form;
@@ -30,7 +29,6 @@ namespace FileOrganizer.Tests
 		public PatternEditorTests()
 		{
 			form = Open(engine);
-			target = "C:" + dir.Replace('/', '\\');
 		}
 
 		public void Dispose()
@@ -38,6 +36,7 @@ namespace FileOrganizer.Tests
 			form.Dispose();
 			engine.Dispose();
 			Directory.Delete(dir, true);
+			IO.WriteSettings(new Settings(), IO.SettingTypes.All, new TypeManager());
 		}
 
 		static PatternEditorForm Open(ActionEngine actionEngine)
@@ -129,7 +128,6 @@ namespace FileOrganizer.Tests
 			return row;
 		}
 
-		/// <summary>The copy action takes a drive path; MONO_IOMAP maps it to the folder.</summary>
 		static ActionRow AddCopy(PatternEditor editor, string target)
 		{
 			ActionRow row = AddAction<CopyActionType>(editor);
@@ -151,7 +149,7 @@ namespace FileOrganizer.Tests
 			((RadioButton)Get(editor, "rbCont")).Checked = true;
 			AddRule(editor, "Extension", "Equals", "txt");
 			JoinWithOr(AddRule(editor, "Name", "Contains", "report"), true);
-			AddCopy(editor, target);
+			AddCopy(editor, dir);
 			AddAction<DeleteActionType>(editor);
 
 			Click(Get(form, "btOk"), DialogResult.OK);
@@ -167,7 +165,7 @@ namespace FileOrganizer.Tests
 				Assert.Equal(MatchLevels.EXACT, pattern.MatchLevel);
 				Assert.Equal(new[] { "Extension Equals txt None", "Name Contains report Or" },
 					pattern.Rules.Select(r => r.RuleType.Name + " " + r.Predicate + " " + r.Value + " " + r.BooleanOperator));
-				Assert.Equal(target, ((CopyAction)pattern.Actions[0]).TargetFolder);
+				Assert.Equal(dir, ((CopyAction)pattern.Actions[0]).TargetFolder);
 				Assert.IsType<DeleteAction>(pattern.Actions[1]);
 
 				using (PatternEditorForm again = Open(reloaded))
@@ -226,7 +224,7 @@ namespace FileOrganizer.Tests
 		{
 			PatternEditor editor = AddPattern("Tidy");
 			AddRule(editor, "Extension", "Equals", "log");
-			AddCopy(editor, target);
+			AddCopy(editor, dir);
 			ActionRow delete = AddAction<DeleteActionType>(editor);
 			Click(delete, "^");
 			Click(delete, "+");
@@ -266,6 +264,51 @@ namespace FileOrganizer.Tests
 
 			Assert.Equal(new[] { "A", "A(1)" }, engine.Settings.Patterns.Select(p => p.Name));
 			Assert.Equal("a", engine.Settings.Patterns[1].Rules.Single().Value);
+		}
+
+		[Fact]
+		public void PatternMadeFromTheMainFormHandlesAFileDroppedIntoAWatchedFolder()
+		{
+			string watched = Directory.CreateDirectory(Path.Combine(dir, "in")).FullName;
+			string copies = Directory.CreateDirectory(Path.Combine(dir, "out")).FullName;
+			engine.Settings.FolderWatchers.Add(new FolderWatcher(watched, false));
+			engine.SaveSettings(IO.SettingTypes.FolderWatchers);
+			MainForm main = new MainForm(false);
+			main.Show();
+			using (Timer timer = new Timer { Interval = 50 })
+			{
+				// The editor is modal: it is filled in and confirmed once it shows.
+				timer.Tick += delegate
+				{
+					PatternEditorForm shown = Application.OpenForms.OfType<PatternEditorForm>().FirstOrDefault(f => f.Modal && f.Visible);
+					if (shown == null)
+						return;
+					timer.Stop();
+					form.Dispose();
+					form = shown;
+					PatternEditor editor = AddPattern("Notes");
+					AddRule(editor, "Extension", "Equals", "txt");
+					AddCopy(editor, copies);
+					Click(Get(form, "btOk"), DialogResult.OK);
+				};
+				timer.Start();
+				typeof(MainForm).GetMethod("PatternsClick", Private).Invoke(main, new object[] { main, EventArgs.Empty });
+			}
+			File.WriteAllText(Path.Combine(watched, "note.txt"), "x");
+
+			DateTime deadline = DateTime.Now.AddSeconds(20);
+			while (!File.Exists(Path.Combine(copies, "note.txt")) && DateTime.Now < deadline)
+			{
+				Application.DoEvents();
+				System.Threading.Thread.Sleep(50);
+			}
+			main.Close();
+			main.Dispose();
+			Assert.Empty(messages);
+			Assert.True(File.Exists(Path.Combine(copies, "note.txt")));
+			Assert.True(File.Exists(Path.Combine(watched, "note.txt")));
+			using (ActionEngine reloaded = new ActionEngine())
+				Assert.Equal("Notes", reloaded.Settings.Patterns.Single().Name);
 		}
 	}
 }
