@@ -77,7 +77,7 @@ public sealed partial class MainForm
 		headerPanel.Controls.Add(titleLabel);
 		headerPanel.Dock = DockStyle.Top;
 		headerPanel.Name = "headerPanel";
-		headerPanel.Size = new Size(560, 64);
+		headerPanel.Size = new Size(600, 64);
 		logoPictureBox.Image = Resources2.GetLogoImage();
 		logoPictureBox.Location = new Point(12, 8);
 		logoPictureBox.Name = "logoPictureBox";
@@ -94,19 +94,19 @@ public sealed partial class MainForm
 		buttonsPanel.BackColor = ThemeColors.GradientEnd;
 		buttonsPanel.Dock = DockStyle.Top;
 		buttonsPanel.Name = "buttonsPanel";
-		buttonsPanel.Size = new Size(560, 150);
+		buttonsPanel.Size = new Size(600, 150);
 		SetupButton(actionButton1, "Patterns", PatternsClick, buttonsPanel, new Point(10, 10));
-		SetupButton(actionButton2, "Folders", FoldersClick, buttonsPanel, new Point(100, 10));
-		SetupButton(actionButton3, "Wizard", WizardClick, buttonsPanel, new Point(190, 10));
-		SetupButton(actionButton4, "Settings", SettingsClick, buttonsPanel, new Point(280, 10));
-		SetupButton(actionButton5, "Check now", CheckNowClick, buttonsPanel, new Point(370, 10));
-		SetupButton(actionButton6, "Log", LogClick, buttonsPanel, new Point(460, 10));
+		SetupButton(actionButton2, "Folders", FoldersClick, buttonsPanel, new Point(107, 10));
+		SetupButton(actionButton3, "Wizard", WizardClick, buttonsPanel, new Point(204, 10));
+		SetupButton(actionButton4, "Settings", SettingsClick, buttonsPanel, new Point(301, 10));
+		SetupButton(actionButton5, "Check now", CheckNowClick, buttonsPanel, new Point(398, 10));
+		SetupButton(actionButton6, "Log", LogClick, buttonsPanel, new Point(495, 10));
 		SetupButton(actionButton7, "Help", HelpClick, buttonsPanel, new Point(10, 80));
-		SetupButton(actionButton8, "About", AboutClick, buttonsPanel, new Point(100, 80));
-		SetupButton(actionButton9, "Licence", LicenseClick, buttonsPanel, new Point(190, 80));
-		SetupButton(actionButton10, "Updates", UpdatesClick, buttonsPanel, new Point(280, 80));
-		SetupButton(actionButton11, "To tray", ToTrayClick, buttonsPanel, new Point(370, 80));
-		SetupButton(actionButton12, "Exit", ExitClick, buttonsPanel, new Point(460, 80));
+		SetupButton(actionButton8, "About", AboutClick, buttonsPanel, new Point(107, 80));
+		SetupButton(actionButton9, "Licence", LicenseClick, buttonsPanel, new Point(204, 80));
+		SetupButton(actionButton10, "Updates", UpdatesClick, buttonsPanel, new Point(301, 80));
+		SetupButton(actionButton11, "To tray", ToTrayClick, buttonsPanel, new Point(398, 80));
+		SetupButton(actionButton12, "Exit", ExitClick, buttonsPanel, new Point(495, 80));
 		// 
 		// statusPanel
 		// 
@@ -130,7 +130,7 @@ public sealed partial class MainForm
 		SetupLabel(sizeLabel, "sizeLabel", new Point(34, 112));
 		SetupLabel(timeLabel, "timeLabel", new Point(34, 132));
 		detailsLinkLabel.AutoSize = true;
-		detailsLinkLabel.Location = new Point(460, 92);
+		detailsLinkLabel.Location = new Point(495, 92);
 		detailsLinkLabel.Name = "detailsLinkLabel";
 		detailsLinkLabel.Text = "Details";
 		detailsLinkLabel.LinkClicked += DetailsLinkLabelLinkClicked;
@@ -140,7 +140,7 @@ public sealed partial class MainForm
 		autoCheckBox.Name = "autoCheckBox";
 		autoCheckBox.Text = "Watch folders automatically";
 		autoCheckBox.CheckedChanged += AutoCheckBoxCheckedChanged;
-		SetupButton(actionButton13, "Clear", ClearClick, statusPanel, new Point(460, 150));
+		SetupButton(actionButton13, "Clear", ClearClick, statusPanel, new Point(495, 150));
 		actionButton13.Size = new Size(80, 30);
 		statusPanel.Controls.AddRange(new Control[] { statusPictureBox, statusLabel, progressBar, detailsLabel, resultLabel, countLabel, sizeLabel, timeLabel, detailsLinkLabel, autoCheckBox });
 		// 
@@ -148,17 +148,17 @@ public sealed partial class MainForm
 		// 
 		footerLabel.Dock = DockStyle.Bottom;
 		footerLabel.Name = "footerLabel";
-		footerLabel.Size = new Size(560, 20);
+		footerLabel.Size = new Size(600, 20);
 		footerLabel.Text = "Version " + Application.ProductVersion.Split('+')[0] + "    Alt+X exits";
 		footerLabel.TextAlign = ContentAlignment.MiddleCenter;
 		footerPictureBox.BackColor = ThemeColors.GradientEnd;
 		footerPictureBox.Dock = DockStyle.Bottom;
 		footerPictureBox.Name = "footerPictureBox";
-		footerPictureBox.Size = new Size(560, 4);
+		footerPictureBox.Size = new Size(600, 4);
 		// 
 		// MainForm
 		// 
-		ClientSize = new Size(560, 480);
+		ClientSize = new Size(600, 480);
 		Controls.Add(statusPanel);
 		Controls.Add(buttonsPanel);
 		Controls.Add(headerPanel);

@@ -101,9 +101,11 @@ namespace FileOrganizer.Tests
         }
 
         [Fact]
-        public void WithoutAutoWatchingAFileWaitsForCheckNow()
+        public void AutoBoxStopsAndRestartsLiveWatchingAndCheckNowScans()
         {
             Start(false);
+            // Mono starts a folder watcher on a thread of its own: it is let start before it is stopped.
+            WaitFor(() => false, 1);
             ((CheckBox)Find("autoCheckBox")).Checked = false;
             File.WriteAllText(Path.Combine(folder, "later.txt"), "x");
 
@@ -111,6 +113,11 @@ namespace FileOrganizer.Tests
             typeof(MainForm).GetMethod("CheckNowClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
             Assert.True(WaitFor(() => Find("countLabel").Text.StartsWith("Handled 1,"), 20));
             Assert.True(File.Exists(Path.Combine(target, "later.txt")));
+
+            ((CheckBox)Find("autoCheckBox")).Checked = true;
+            WaitFor(() => false, 1);
+            File.WriteAllText(Path.Combine(folder, "live.txt"), "x");
+            Assert.True(WaitFor(() => Find("countLabel").Text.StartsWith("Handled 2,"), 20));
         }
     
         [Fact]
