@@ -173,7 +173,7 @@ public sealed partial class MainForm
 		Load += MainFormLoad;
 		Shown += MainFormShown;
 		FormClosing += MainFormFormClosing;
-		FormClosed += MainFormFormClosed;
+		Disposed += MainFormDisposed;
 		helpProvider.HelpNamespace = Utility.GetHtmlHelpFile();
 		helpProvider.SetShowHelp(this, true);
 	}

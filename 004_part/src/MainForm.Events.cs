@@ -245,11 +245,17 @@ public sealed partial class MainForm
 		}
 	}
 
-	private void MainFormFormClosed(object sender, FormClosedEventArgs e)
+	/// <summary>
+	/// Runs once the form and its components (the tray icon among them) are disposed, whether it
+	/// was closed or disposed directly; a second Dispose does not come here again.
+	/// </summary>
+	private void MainFormDisposed(object sender, EventArgs e)
 	{
-		isClosing = true;
-		progressTimer.Stop();
+		Disposed -= MainFormDisposed;
+		// Under Mono a tray icon still marked visible is removed again by its finalizer, which
+		// fails once the display connection is gone.
 		notifyIcon.Visible = false;
+		isClosing = true;
 		actionEngine.Dispose();
 	}
 

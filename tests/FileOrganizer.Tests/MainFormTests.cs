@@ -30,6 +30,7 @@ namespace FileOrganizer.Tests
             using (ActionEngine engine = new ActionEngine())
             {
                 engine.Settings = new Settings();
+                engine.Settings.CheckForUpdates = false;
                 FilePattern pattern = new FilePattern();
                 pattern.Name = "New files";
                 pattern.Rules.Add(new Rule { RuleType = new LastHandledRuleType(), Predicate = "never" });
