@@ -7,8 +7,8 @@ using System.Threading;
 using System.Windows.Forms;
 using Common;
 using Common.Entities;
-using Core.ActionTypes.Delete;
 using Common.BuiltIn.Rules;
+using Core.ActionTypes.Delete;
 using Interfaces;
 using Xunit;
 
@@ -16,8 +16,8 @@ namespace FileOrganizer.Tests
 {
     /// <summary>
     /// The watcher list and its settings dialog, created as the program creates them. A timer
-    /// answers each modal window they open: message boxes with Answer, the settings dialog with
-    /// Fill followed by its OK button.
+    /// answers each modal window they open: message boxes with answer, the settings dialog with
+    /// fill followed by its OK button, the list (opened from the main window) with onList.
     /// </summary>
     public class WatcherFormTests : IDisposable
     {
@@ -26,7 +26,7 @@ namespace FileOrganizer.Tests
         readonly List<FolderWatcher> folders = new List<FolderWatcher>();
         readonly List<FilePattern> patterns = new List<FilePattern> { new FilePattern { Name = "Pictures" }, new FilePattern { Name = "Music" } };
         readonly List<string> messages = new List<string>();
-        readonly List<Form> lists = new List<Form>();
+        readonly List<Form> forms = new List<Form>();
         DialogResult answer = DialogResult.OK;
         Action<WatchSettingsForm> fill = w => { };
         Action<FolderWatcherListForm> onList = l => { };
@@ -39,7 +39,7 @@ namespace FileOrganizer.Tests
 
         public void Dispose()
         {
-            lists.ForEach(f => f.Dispose());
+            forms.ForEach(f => f.Dispose());
             Directory.Delete(dir, true);
             ClearSettings();
         }
@@ -66,12 +66,12 @@ namespace FileOrganizer.Tests
             control.GetType().GetProperty("Checked").SetValue(control, value);
         }
 
-        /// <summary>Runs the list form's handler while the timer answers the windows it opens.</summary>
         void Run(FolderWatcherListForm list, string handler)
         {
             Run(() => Call(list, handler, list, EventArgs.Empty));
         }
 
+        /// <summary>Runs the action while the timer answers the windows it opens.</summary>
         void Run(Action action)
         {
             HashSet<Form> seen = new HashSet<Form>();
@@ -111,7 +111,7 @@ namespace FileOrganizer.Tests
         {
             FolderWatcherListForm list = new FolderWatcherListForm(folders, patterns);
             list.Show();
-            lists.Add(list);
+            forms.Add(list);
             return list;
         }
 
@@ -291,7 +291,7 @@ namespace FileOrganizer.Tests
                 File.WriteAllText(skipped, "b");
 
                 MainForm main = new MainForm(false);
-                lists.Add(main);
+                forms.Add(main);
                 main.Show();
                 onList = list =>
                 {
