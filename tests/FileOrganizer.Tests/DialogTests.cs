@@ -70,16 +70,27 @@ namespace FileOrganizer.Tests
         }
 
         [Fact]
-        public void SettingsChangedAreSavedReadBackAndWriteTheRunKey()
+        public void SettingsChangedAndAnIgnoredItemRemovedAreSavedReadBackAndWriteTheRunKey()
         {
             // Mono keeps the machine hive under MONO_REGISTRY_PATH; run-tests.sh points it at a
             // temporary folder, so the real one is never touched.
             string store = Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH");
             Assert.True(store != null && store.StartsWith(Path.GetTempPath()), "MONO_REGISTRY_PATH must be a temporary folder");
             ActionEngine engine = new ActionEngine();
+            engine.Settings.IgnoredItems.Add(new IgnoredItem("first.tmp", true));
+            engine.Settings.IgnoredItems.Add(new IgnoredItem("second", false));
             using (SettingsForm form = new SettingsForm(engine.Settings))
             {
                 form.Show();
+                using (Form list = (Form)form.GetType().GetMethod("CreateIgnoredItemsForm", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null))
+                {
+                    list.Show();
+                    ListBox listBox = (ListBox)list.Controls[0];
+                    listBox.SetSelected(0, true);
+                    ((Button)list.Controls[1]).PerformClick();
+                    Assert.Equal("second", ((IgnoredItem)Assert.Single(listBox.Items)).Name);
+                }
+                Assert.Equal(2, engine.Settings.IgnoredItems.Count);
                 Get<CheckBox>(form, "runAtStartupCheckBox").Checked = true;
                 Get<CheckBox>(form, "showNotificationsCheckBox").Checked = false;
                 Get<CheckBox>(form, "updatesCheckBox").Checked = false;
@@ -97,6 +108,7 @@ namespace FileOrganizer.Tests
             Assert.Equal(Settings.Notification.None, read.NotificationType);
             Assert.False(read.CheckForUpdates || read.ApplyRulesOnExistingFiles || read.AllowIgnore || read.ShowHints);
             Assert.Equal(5, read.WaitForLock);
+            Assert.Equal("second", Assert.Single(read.IgnoredItems).Name);
 
             using (SettingsForm form = new SettingsForm(engine.Settings))
             {
@@ -107,6 +119,7 @@ namespace FileOrganizer.Tests
             engine.SaveSettings(IO.SettingTypes.Settings | IO.SettingTypes.IgnoredItems);
             Assert.Empty(RunValues());
             Assert.False(new ActionEngine().Settings.LaunchOnStartup);
+            IO.WriteSettings(new Settings(), IO.SettingTypes.All, new TypeManager());
         }
 
         [Fact]
@@ -127,30 +140,6 @@ namespace FileOrganizer.Tests
             Assert.Equal(Settings.Notification.OnSuccess | Settings.Notification.OnWarning | Settings.Notification.OnFailure, settings.NotificationType);
             Assert.Equal(30, settings.WaitForLock);
             Assert.True(settings.ShowHints);
-        }
-
-        [Fact]
-        public void AnIgnoredItemIsRemovedOnlyWhenOkIsPressed()
-        {
-            Settings settings = new Settings();
-            settings.IgnoredItems.Add(new IgnoredItem("first.txt", true));
-            settings.IgnoredItems.Add(new IgnoredItem("second", false));
-            using (SettingsForm form = new SettingsForm(settings))
-            {
-                form.Show();
-                using (Form list = (Form)form.GetType().GetMethod("CreateIgnoredItemsForm", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null))
-                {
-                    list.Show();
-                    ListBox listBox = (ListBox)list.Controls[0];
-                    Assert.Equal(2, listBox.Items.Count);
-                    listBox.SetSelected(0, true);
-                    ((Button)list.Controls[1]).PerformClick();
-                    Assert.Equal(1, listBox.Items.Count);
-                }
-                Assert.Equal(2, settings.IgnoredItems.Count);
-                Get<Button>(form, "okButton").PerformClick();
-            }
-            Assert.Equal("second", Assert.Single(settings.IgnoredItems).Name);
         }
 
         [Fact]
