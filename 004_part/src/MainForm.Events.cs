@@ -42,7 +42,7 @@ public sealed partial class MainForm
 	{
 		button.SetPopupText(text);
 		button.SetRelativeOffset(true);
-		button.SetPopupOffset(new System.Drawing.Point(0, button.Parent.Top + button.Height + 2));
+		button.SetPopupOffset(new System.Drawing.Point(Math.Min(0, ClientSize.Width - button.Left - 262), button.Parent.Top + button.Height + 2));
 		button.SetPopupSize(new System.Drawing.Size(260, 36));
 	}
 
