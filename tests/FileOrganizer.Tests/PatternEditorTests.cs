@@ -146,8 +146,8 @@ namespace FileOrganizer.Tests
 		public void EditedPatternIsSavedAndComesBackInANewEngineAndEditor()
 		{
 			PatternEditor editor = AddPattern("Texts");
-			((RadioButton)Get(editor, "rbCont")).Checked = true;
-			AddRule(editor, "Extension", "Equals", "txt");
+			((RadioButton)Get(editor, "rbPart")).Checked = true;
+			AddRule(editor, "Name", "Starts With", "notes");
 			JoinWithOr(AddRule(editor, "Name", "Contains", "report"), true);
 			AddCopy(editor, dir);
 			AddAction<DeleteActionType>(editor);
@@ -162,8 +162,8 @@ namespace FileOrganizer.Tests
 			{
 				FilePattern pattern = reloaded.Settings.Patterns.Single();
 				Assert.Equal("Texts", pattern.Name);
-				Assert.Equal(MatchLevels.EXACT, pattern.MatchLevel);
-				Assert.Equal(new[] { "Extension Equals txt None", "Name Contains report Or" },
+				Assert.Equal(MatchLevels.PARTIAL, pattern.MatchLevel);
+				Assert.Equal(new[] { "Name Starts With notes None", "Name Contains report Or" },
 					pattern.Rules.Select(r => r.RuleType.Name + " " + r.Predicate + " " + r.Value + " " + r.BooleanOperator));
 				Assert.Equal(dir, ((CopyAction)pattern.Actions[0]).TargetFolder);
 				Assert.IsType<DeleteAction>(pattern.Actions[1]);
