@@ -279,8 +279,8 @@ public sealed class PatternEditor : UserControl
 		// 
 		// tabPageRules
 		// 
-		this.tabPageRules.Controls.Add(this.label5);
 		this.tabPageRules.Controls.Add(this.panel1);
+		this.tabPageRules.Controls.Add(this.label5);
 		this.tabPageRules.Controls.Add(this.flowLayoutPanel);
 		this.tabPageRules.Controls.Add(this.matchPattern);
 		this.tabPageRules.Location = new Point(4, 22);
