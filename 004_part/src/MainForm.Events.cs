@@ -303,11 +303,22 @@ public sealed partial class MainForm
 		MessageBox.Show(this, details.ToString(), Resources2.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
 	}
 
+	/// <summary>
+	/// Opens the log with the desktop's viewer; where there is none, says where the log is.
+	/// </summary>
 	private void LogClick(object sender, EventArgs e)
 	{
-		if (File.Exists(IO.LogFile))
+		if (!File.Exists(IO.LogFile))
+		{
+			return;
+		}
+		try
 		{
 			Process.Start(IO.LogFile);
+		}
+		catch (System.ComponentModel.Win32Exception ex)
+		{
+			MessageBox.Show(this, ex.Message + Environment.NewLine + IO.LogFile, Resources2.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
 		}
 	}
 
