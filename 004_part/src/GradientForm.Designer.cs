@@ -94,6 +94,7 @@ public partial class GradientForm
 		nextPictureBox.TabStop = false;
 		nextPictureBox.Click += NextPictureBoxClick;
 		buttonPanel.BackColor = Color.White;
+		buttonPanel.ForeColor = SystemColors.ControlText;
 		buttonPanel.Controls.Add(logoPictureBox);
 		buttonPanel.Controls.Add(backPictureBox);
 		buttonPanel.Controls.Add(nextPictureBox);
@@ -106,6 +107,7 @@ public partial class GradientForm
 		AutoScaleMode = AutoScaleMode.Font;
 		ClientSize = new Size(535, 388);
 		Controls.Add(buttonPanel);
+		ForeColor = Color.White;
 		FormBorderStyle = FormBorderStyle.FixedDialog;
 		MaximizeBox = false;
 		MinimizeBox = false;

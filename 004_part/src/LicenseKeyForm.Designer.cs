@@ -100,6 +100,7 @@ public sealed partial class LicenseKeyForm
 		secondCheckBox.TabIndex = 3;
 		secondCheckBox.Text = "Start watching now";
 		keyPanel.BackColor = Color.White;
+		keyPanel.ForeColor = SystemColors.ControlText;
 		keyPanel.Controls.Add(firstCheckBox);
 		keyPanel.Controls.Add(keyLabel);
 		keyPanel.Controls.Add(keyTextBox);

@@ -73,6 +73,7 @@ public sealed partial class MainForm
 		// headerPanel
 		// 
 		headerPanel.BackColor = ThemeColors.GradientBegin;
+		headerPanel.ForeColor = Color.White;
 		headerPanel.Controls.Add(logoPictureBox);
 		headerPanel.Controls.Add(titleLabel);
 		headerPanel.Dock = DockStyle.Top;
@@ -92,6 +93,7 @@ public sealed partial class MainForm
 		// buttonsPanel: two rows of six, the thirteenth sits in the status panel
 		// 
 		buttonsPanel.BackColor = ThemeColors.GradientEnd;
+		buttonsPanel.ForeColor = Color.White;
 		buttonsPanel.Dock = DockStyle.Top;
 		buttonsPanel.Name = "buttonsPanel";
 		buttonsPanel.Size = new Size(600, 150);

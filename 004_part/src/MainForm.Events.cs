@@ -267,7 +267,7 @@ public sealed partial class MainForm
 	private void ActionButtonPaint(object sender, PaintEventArgs e)
 	{
 		Control button = (Control)sender;
-		TextRenderer.DrawText(e.Graphics, button.Text, Font, button.ClientRectangle, ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+		TextRenderer.DrawText(e.Graphics, button.Text, Font, button.ClientRectangle, button.ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
 	}
 
 	#endregion

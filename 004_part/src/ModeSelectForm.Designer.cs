@@ -54,6 +54,7 @@ internal sealed partial class ModeSelectForm
 		secondModeLabel.Size = new Size(460, 30);
 		secondModeLabel.Text = "The existing pattern stays as it is.";
 		modePanel.BackColor = Color.White;
+		modePanel.ForeColor = SystemColors.ControlText;
 		modePanel.Controls.Add(firstModeRadioButton);
 		modePanel.Controls.Add(firstModeLabel);
 		modePanel.Controls.Add(secondModeRadioButton);

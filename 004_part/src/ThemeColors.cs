@@ -2,12 +2,13 @@ using System.Drawing;
 
 /// <summary>
 /// The two colours of the forms' vertical background gradient, under every name the forms use.
+/// The forms draw white text on it, from their own blue (72, 123, 200) down.
 /// </summary>
 public static class ThemeColors
 {
 	public static Color GradientBegin
 	{
-		get { return Color.FromArgb(255, 255, 255); }
+		get { return Color.FromArgb(72, 123, 200); }
 	}
 
 	public static Color GradientStart
@@ -17,7 +18,7 @@ public static class ThemeColors
 
 	public static Color GradientEnd
 	{
-		get { return Color.FromArgb(214, 225, 240); }
+		get { return Color.FromArgb(36, 78, 150); }
 	}
 
 	public static Color GetGradientTop()
