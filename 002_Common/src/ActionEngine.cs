@@ -633,13 +633,16 @@ namespace Common
                     //Needed to handle the scenario that a FolderWatch path is a DRIVE that doesn't exist
                 }
 
+                // Read once for the whole scan: every record, each matched below by its full path.
+                List<ProcessData> ListOfFiles = IO.FolderWatcherScan(null);
+
                 foreach (FileInfo fi in files)
                 {
                     // Counted before the check; files that need no handling give the slot back in
                     // the else branch.
                     Interlocked.Increment(ref fw.Processing);
                     FileInfo fiFile = new FileInfo(fi.FullName);
-                    ProcessData match = IO.FolderWatcherScan(fiFile.Name).Find(delegate(ProcessData processData) { return fiFile.FullName == processData.FileName; });
+                    ProcessData match = ListOfFiles.Find(delegate(ProcessData processData) { return fiFile.FullName == processData.FileName; });
 
                     // Handles files never processed or written to since their last recorded
                     // processing.

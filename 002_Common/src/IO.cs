@@ -184,7 +184,7 @@ namespace Common
         }
 
         /// <summary>
-        /// The records kept under this file's short name.
+        /// The records kept under this file's short name; every record when it is null.
         /// </summary>
         public static List<ProcessData> FolderWatcherScan(string fileShortName)
         {
@@ -237,7 +237,7 @@ namespace Common
         {
             foreach (XmlElement record in doc.DocumentElement.ChildNodes)
             {
-                if (record.GetAttribute("Key") == fileShortName)
+                if (fileShortName == null || record.GetAttribute("Key") == fileShortName)
                     yield return record;
             }
         }
