@@ -2,6 +2,7 @@ using Common;
 using Common.Entities;
 using Interfaces;
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Text;
@@ -114,31 +115,29 @@ public sealed partial class MainForm
 
 	private void ActionEngineActionCompleted(object sender, FileHandlingMessageEventArgs e)
 	{
-		OnFormThread(delegate
-		{
-			pendingItems.Remove(e.InputFileName);
-			processedItems.Add(e.OutputFileName);
-			ShowResult(Settings.Notification.OnSuccess, "File handled", e.FilePattern.Name + ": " + e.OutputFileName, ToolTipIcon.Info);
-		});
+		EndItem(e, processedItems, e.OutputFileName, Settings.Notification.OnSuccess, "File handled", ToolTipIcon.Info);
 	}
 
 	private void ActionEngineActionCompletedWarning(object sender, FileHandlingMessageEventArgs e)
 	{
-		OnFormThread(delegate
-		{
-			pendingItems.Remove(e.InputFileName);
-			skippedItems.Add(e.InputFileName);
-			ShowResult(Settings.Notification.OnWarning, "File skipped", e.FilePattern.Name + ": " + e.InputFileName, ToolTipIcon.Warning);
-		});
+		EndItem(e, skippedItems, e.InputFileName, Settings.Notification.OnWarning, "File skipped", ToolTipIcon.Warning);
 	}
 
 	private void ActionEngineActionFailed(object sender, FileHandlingMessageEventArgs e)
 	{
+		EndItem(e, failedItems, e.InputFileName, Settings.Notification.OnFailure, "File failed", ToolTipIcon.Error);
+	}
+
+	/// <summary>
+	/// A file's run has ended: it leaves the pending list for the list of its result.
+	/// </summary>
+	private void EndItem(FileHandlingMessageEventArgs e, List<string> items, string file, Settings.Notification notification, string title, ToolTipIcon icon)
+	{
 		OnFormThread(delegate
 		{
 			pendingItems.Remove(e.InputFileName);
-			failedItems.Add(e.InputFileName);
-			ShowResult(Settings.Notification.OnFailure, "File failed", e.FilePattern.Name + ": " + e.InputFileName, ToolTipIcon.Error);
+			items.Add(file);
+			ShowResult(notification, title, e.FilePattern.Name + ": " + file, icon);
 		});
 	}
 
