@@ -284,9 +284,10 @@ public sealed class RuleEditorControl : UserControl
         ICollection<string> units = ruleType.GetUnits(this.predicateComboBox.Text);
         ValueTypes valueType = ruleType.GetValueType(this.predicateComboBox.Text);
         // Units are hidden for Boolean and DateTime values even when the type lists some. A hidden
-        // unit box makes ApplyToRule store an empty Unit.
+        // unit box holds no unit, so ApplyToRule stores an empty Unit.
         if (units == null || units.Count == 0 || valueType == ValueTypes.Boolean || valueType == ValueTypes.DateTime)
         {
+            this.unitComboBox.Items.Clear();
             this.unitComboBox.Visible = false;
             return;
         }
@@ -406,9 +407,8 @@ public sealed class RuleEditorControl : UserControl
         this.rule.RuleType = (IRuleType)this.fieldNameComboBox.SelectedItem;
         this.rule.Value = this.GetValueText();
         this.rule.Predicate = this.predicateComboBox.SelectedItem.ToString();
-        // SelectedItem is non-null here because LoadUnits selects index 0 whenever it shows the
-        // box.
-        this.rule.Unit = (this.unitComboBox.Visible ? this.unitComboBox.SelectedItem.ToString() : string.Empty);
+        // LoadUnits selects index 0 whenever it fills the box, whether or not the row is on screen.
+        this.rule.Unit = ((this.unitComboBox.SelectedItem != null) ? this.unitComboBox.SelectedItem.ToString() : string.Empty);
     }
 
     /// <summary>

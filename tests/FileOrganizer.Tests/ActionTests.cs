@@ -450,7 +450,8 @@ namespace FileOrganizer.Tests
         [Fact]
         public void TokenButtonInsertsTheChosenTagAtTheCaret()
         {
-            IActionControl control = Type<RenameActionType>().GetControl(Type<RenameActionType>().CreateAction());
+            RenameAction action = (RenameAction)Type<RenameActionType>().CreateAction();
+            IActionControl control = Type<RenameActionType>().GetControl(action);
             using (Form form = new Form())
             {
                 form.Controls.Add(control.UserControl);
@@ -466,7 +467,16 @@ namespace FileOrganizer.Tests
                 menu.Items.Cast<ToolStripItem>().Single(item => item.Text == "<File Name>").PerformClick();
 
                 Assert.Equal("x<File Name>.bak", box.Text);
+                // A date tag's name has no brackets of its own; it is inserted as it is typed.
+                string creationDay = new DynamicDateCreationDay().FullName;
+                menu.Items.Cast<ToolStripItem>().Single(item => item.Text == creationDay).PerformClick();
                 menu.Close();
+
+                control.SaveChanges();
+                string file = NewFile("a.txt");
+                ActionArgs args;
+                Assert.True(Run(action, file, out args));
+                Assert.True(File.Exists(Path.Combine(dir, "xa" + File.GetCreationTime(args.OutputFile).Day + ".bak")));
             }
         }
     }

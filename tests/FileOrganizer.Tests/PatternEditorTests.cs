@@ -204,6 +204,35 @@ namespace FileOrganizer.Tests
 			Assert.False(pattern.IsMatching(NewFile("b.jpg"), engine.RuleTypeManager));
 		}
 
+		static RuleEditorControl AddNumberRule(PatternEditor editor, string type, string op, int value, string unit)
+		{
+			RuleEditorControl row = AddRule(editor, type, op, "");
+			((NumericUpDown)Get(row, "specificationNumericUpDown")).Value = value;
+			((ComboBox)Get(row, "unitComboBox")).SelectedItem = unit;
+			return row;
+		}
+
+		/// <summary>The rows' units are saved while the Actions tab is showing.</summary>
+		[Fact]
+		public void UnitsAndLastHandledRulesAreSavedWhicheverTabShows()
+		{
+			PatternEditor editor = AddPattern("Big");
+			AddNumberRule(editor, "Size", "Greater-Than", 10, "KB");
+			JoinWithOr(AddNumberRule(editor, "Last handled", "within", 1, "hours"), true);
+			JoinWithOr(AddRule(editor, "Last handled", "never", ""), true);
+			((TabControl)Get(editor, "tabControl")).SelectedIndex = 1;
+
+			Click(Get(form, "btOk"), DialogResult.OK);
+			Assert.Empty(messages);
+
+			FilePattern pattern = engine.Settings.Patterns.Single();
+			Assert.Equal(new[] { "Greater-Than 10 KB", "within 1 hours", "never  " },
+				pattern.Rules.Select(r => r.Predicate + " " + r.Value + " " + r.Unit));
+			File.WriteAllBytes(Path.Combine(dir, "small.txt"), new byte[2000]);
+			Rule size = pattern.Rules[0];
+			Assert.False(size.RuleType.IsMatching(size, new FileInfo(Path.Combine(dir, "small.txt"))));
+		}
+
 		[Fact]
 		public void BadValueIsRefusedWithTheRuleMessageAndNothingIsSaved()
 		{

@@ -18,7 +18,7 @@ namespace Core.DynamicNamesFeatures
 
         /// <summary>
         /// Lookup walks this list in order and the first match wins, so two tags with the same
-        /// FullName would shadow each other.
+        /// Name would shadow each other.
         /// </summary>
         private void Initialize()
         {

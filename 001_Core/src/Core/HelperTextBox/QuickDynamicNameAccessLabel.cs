@@ -40,7 +40,7 @@ namespace Core.HelperTextBox
         {
             if (WriteToTextBox == null) return;
 
-            WriteToTextBox.SelectedText = ((ToolStripItem)sender).Text;
+            WriteToTextBox.SelectedText = "<" + DynamicName.Strip(((ToolStripItem)sender).Text) + ">";
             WriteToTextBox.Focus();
         }
     }

@@ -84,7 +84,7 @@ namespace Common.BuiltIn.Rules
             }
             if (predicate == "never")
             {
-                return ValueTypes.List;
+                return ValueTypes.Boolean;
             }
             return ValueTypes.Date; //standard date selection for dates
         }
