@@ -35,8 +35,8 @@ public sealed class AboutForm : Form
 	private LinkLabel supportLinkLabel;
 
 	/// <summary>
-	/// The one shared instance, built when the type is first used. A user close only hides it, so
-	/// every caller reuses the same form.
+	/// The one shared instance, built when the type is first used. A user close only hides it, or
+	/// ends it as a modal dialog, so every caller reuses the same form.
 	/// </summary>
 	private static readonly AboutForm instance = new AboutForm();
 
@@ -120,12 +120,12 @@ public sealed class AboutForm : Form
 	}
 
 	/// <summary>
-	/// Only a user close is cancelled and turned into Hide, which keeps the singleton usable.
-	/// Closes for shutdown or other reasons go ahead.
+	/// Only a user close of the modeless form is cancelled and turned into Hide, which keeps the
+	/// singleton usable; a modal dialog ends, hidden. Closes for shutdown or other reasons go ahead.
 	/// </summary>
 	private void AboutFormClosing(object sender, FormClosingEventArgs e)
 	{
-		if (e.CloseReason == CloseReason.UserClosing)
+		if (e.CloseReason == CloseReason.UserClosing && !Modal)
 		{
 			e.Cancel = true;
 			Hide();

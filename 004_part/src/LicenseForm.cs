@@ -58,8 +58,8 @@ public sealed class LicenseForm : Form {
 		try {
 			Cursor = Cursors.WaitCursor;
 			LicenseService.Activate(tbCustName.Text, tbActivationCode.Text);
-			// btnActivate's DialogResult is OK, so the form closes after this handler returns.
-			// Setting None on failure keeps the dialog open so the user can correct the entries.
+			// OK closes the form after this handler returns. Setting None on failure keeps the
+			// dialog open so the user can correct the entries.
 			DialogResult = DialogResult.OK;
 		}
 		catch(Exception ex) {
@@ -192,7 +192,6 @@ public sealed class LicenseForm : Form {
 		// btnActivate
 		// 
 		this.btnActivate.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
-		this.btnActivate.DialogResult = System.Windows.Forms.DialogResult.OK;
 		this.btnActivate.Location = new System.Drawing.Point(12, 9);
 		this.btnActivate.Name = "btnActivate";
 		this.btnActivate.Size = new System.Drawing.Size(75, 23);

@@ -118,7 +118,6 @@ partial class PatternEditorForm
 		// btOk
 		// 
 		resources.ApplyResources(this.btOk, StringResolver.ResolveString(-1590915913));
-		this.btOk.DialogResult = System.Windows.Forms.DialogResult.OK;
 		this.btOk.Name = StringResolver.ResolveString(-1590915913);
 		this.btOk.UseVisualStyleBackColor = true;
 		this.btOk.Click += new System.EventHandler(this.OnOkClick);

@@ -11,6 +11,8 @@ internal static class Program
 	{
 		Application.EnableVisualStyles();
 		Application.SetCompatibleTextRenderingDefault(false);
+		// The trial counts from the first start: reading the day records it.
+		_ = LicenseDetails.EvalDays;
 		Application.Run(new MainForm(Array.Exists(args, delegate(string arg) { return string.Equals(arg, "/tray", StringComparison.OrdinalIgnoreCase); })));
 	}
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Common;
@@ -168,21 +169,123 @@ namespace FileOrganizer.Tests
             File.Delete(firstStart);
         }
 
-        [Fact]
-        public void LicenceRefusesAnyActivationAndAnEmptyNameAndStaysOpen()
+        private static T Open<T>() where T : Form
         {
-            using (LicenseForm form = new LicenseForm(true))
+            return Application.OpenForms.OfType<T>().Single();
+        }
+
+        private static void Click(MainForm main, string handler)
+        {
+            typeof(MainForm).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, new object[] { null, EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// Starts the program as Program.Main does, from a fresh settings folder, and runs one step
+        /// every half second from its message loop, as a user's clicks come; the last step should
+        /// end it. Message boxes are closed and their texts kept. False when the program has not
+        /// ended after 30 seconds. A step's exception is kept with the texts.
+        /// </summary>
+        private static bool RunProgram(List<string> messages, params Action<MainForm>[] steps)
+        {
+            if (Directory.Exists(IO.Folder))
+                Directory.Delete(IO.Folder, true);
+            IO.WriteSettings(new Settings { CheckForUpdates = false }, IO.SettingTypes.All, new TypeManager());
+            int tick = 0;
+            using (Timer timer = new Timer { Interval = 100 })
             {
-                form.Show();
-                Get<TextBox>(form, "tbActivationCode").Text = "ANY-CODE-1234";
-                Button activate = Get<Button>(form, "btnActivate");
-                Assert.Contains("name", CloseMessageBox(activate.PerformClick));
-                Assert.Equal(DialogResult.None, form.DialogResult);
-                Get<TextBox>(form, "tbCustName").Text = "Someone";
-                Assert.Contains("not accepted", CloseMessageBox(activate.PerformClick));
-                Assert.Equal(DialogResult.None, form.DialogResult);
-                Assert.Contains("No payment", CloseMessageBox(Get<Button>(form, "btnBuyNow").PerformClick));
+                timer.Tick += delegate
+                {
+                    MainForm main = Application.OpenForms.OfType<MainForm>().FirstOrDefault();
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                    if (box != null)
+                    {
+                        messages.Add(Get<string>(box, "msgbox_text"));
+                        box.Close();
+                    }
+                    else if (++tick % 5 == 0 && tick / 5 <= steps.Length)
+                        main.BeginInvoke((MethodInvoker)delegate
+                        {
+                            try { steps[tick / 5 - 1](main); }
+                            catch (Exception e) { messages.Add(e.ToString()); }
+                        });
+                    else if (tick == 300)
+                        Application.Exit();
+                };
+                timer.Start();
+                typeof(MainForm).Assembly.GetType("Program").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { new string[0] });
             }
+            IO.WriteSettings(new Settings(), IO.SettingTypes.All, new TypeManager());
+            return tick < 300;
+        }
+
+        [Fact]
+        public void ProgramStartRecordsTheFirstStartAndAboutClosesThreeTimesBeforeExit()
+        {
+            bool firstStart = false;
+            int shown = 0;
+            Action<MainForm> about = main => Click(main, "AboutClick");
+            Action<MainForm> close = main =>
+            {
+                shown += Open<AboutForm>().Visible ? 1 : 0;
+                Get<Button>(Open<AboutForm>(), "closeButton").PerformClick();
+            };
+            List<string> messages = new List<string>();
+            Assert.True(RunProgram(messages,
+                main => firstStart = File.Exists(Path.Combine(IO.Folder, "FirstStart")),
+                about, close, about, close, about, close,
+                main => Click(main, "ExitClick")));
+            Assert.Empty(messages);
+            Assert.True(firstStart);
+            Assert.Equal(3, shown);
+        }
+
+        /// <summary>
+        /// The licence and the pattern editor, shown over the main window, keep their window after
+        /// an entry they refuse.
+        /// </summary>
+        [Fact]
+        public void LicenceAndPatternEditorStayOpenAfterARefusedEntry()
+        {
+            List<string> messages = new List<string>();
+            List<bool> open = new List<bool>();
+            Assert.True(RunProgram(messages,
+                main => Click(main, "LicenseClick"),
+                main =>
+                {
+                    Get<TextBox>(Open<LicenseForm>(), "tbActivationCode").Text = "ANY-CODE-1234";
+                    Get<Button>(Open<LicenseForm>(), "btnActivate").PerformClick();
+                },
+                main =>
+                {
+                    open.Add(Open<LicenseForm>().Visible);
+                    Get<TextBox>(Open<LicenseForm>(), "tbCustName").Text = "Someone";
+                    Get<Button>(Open<LicenseForm>(), "btnActivate").PerformClick();
+                },
+                main =>
+                {
+                    open.Add(Open<LicenseForm>().Visible);
+                    Get<Button>(Open<LicenseForm>(), "btnBuyNow").PerformClick();
+                },
+                main => Click(main, "PatternsClick"),
+                main =>
+                {
+                    // The button under the list adds a pattern, whose name is then cleared.
+                    PatternListControl list = Get<PatternListControl>(Open<PatternEditorForm>(), "ptsMain");
+                    typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Get<object>(list, "pbDeleteButton"), new object[] { EventArgs.Empty });
+                    Get<TextBox>(list.GetSelectedItem().Tag, "textBoxName").Text = "";
+                    Get<Button>(Open<PatternEditorForm>(), "btOk").PerformClick();
+                },
+                main =>
+                {
+                    open.Add(Open<PatternEditorForm>().Visible);
+                    Get<Button>(Open<PatternEditorForm>(), "btCancel").PerformClick();
+                },
+                main => Click(main, "ExitClick")));
+            Assert.Equal(new[] { true, true, true }, open);
+            Assert.Equal(4, messages.Count);
+            Assert.Contains("name", messages[0]);
+            Assert.Contains("not accepted", messages[1]);
+            Assert.Contains("No payment", messages[2]);
         }
 
         private static readonly string Feed = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "fileorganizer-updates.xml");
