@@ -128,12 +128,16 @@ namespace Common
         /// <summary>
         /// FileSystemWatcher raises events on thread-pool threads, so FileFound handlers run off
         /// the UI thread. The FolderWatcher is found by exact, case-sensitive path; if none
-        /// matches, null is passed on.
+        /// matches, the event is passed over.
         /// </summary>
         private void OnFileSystemEvent(object sender, FileSystemEventArgs e)
         {
             var watcher = (FileSystemWatcher) sender;
             var folderWatcher = _folderWatcherList.Find(match => string.Equals(match.Path, watcher.Path));
+            if (folderWatcher == null)
+            {
+                return;
+            }
             RaiseFileFound(e.FullPath, folderWatcher);
         }
 

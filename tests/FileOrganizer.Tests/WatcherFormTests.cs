@@ -244,6 +244,27 @@ namespace FileOrganizer.Tests
         }
 
         [Fact]
+        public void AFileInTheFolderOfAWatcherEditedAwayIsPassedOver()
+        {
+            folders.Add(new FolderWatcher(dir, false));
+            FolderWatcherEngine engine = new FolderWatcherEngine();
+            List<FolderWatcher> found = new List<FolderWatcher>();
+            engine.FileFound += (file, fw) => found.Add(fw);
+            engine.LoadWatchingSettings(folders);
+            FolderWatcherListForm list = NewList();
+            fill = w => ((TextBox)Get(w, "_textBoxPath")).Text = Path.GetTempPath();
+            ((ListView)Get(list, "lvwFolders")).Items[0].Selected = true;
+            Run(list, "mnuProperties_Click");
+            Call(list, "btnCancel_Click", list, EventArgs.Empty);
+
+            Thread.Sleep(1000);
+            File.WriteAllText(Path.Combine(dir, "a.txt"), "a");
+            Thread.Sleep(2000);
+            engine.UnloadWatchers();
+            Assert.Empty(found);
+        }
+
+        [Fact]
         public void RemoveAsksAndTakesEffectOnOk()
         {
             FolderWatcher kept = new FolderWatcher(dir, false);
