@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -99,6 +100,25 @@ namespace FileOrganizer.Tests
             Assert.Equal("Handled 1, skipped 0, failed 0, pending 0", Find("countLabel").Text);
             Assert.False(HasProgressPanel());
             Assert.True(File.Exists(Path.Combine(target, "dropped.txt")));
+        }
+
+        [Fact]
+        public void RemoveFromQueueEndsTheWaitAndTheFileIsNotMoved()
+        {
+            Start(false);
+            File.WriteAllText(Path.Combine(folder, "removed.txt"), "x");
+            Assert.True(WaitFor(HasProgressPanel, 20));
+            Control panel = Find("statusPanel").Controls.OfType<ActionProgressPanel>().First();
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                // Answers Yes to the confirmation box.
+                timer.Tick += delegate { Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList().ForEach(f => f.DialogResult = DialogResult.Yes); };
+                timer.Start();
+                panel.GetType().GetMethod("_LnkRemoveClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(panel, new object[] { null, null });
+            }
+
+            Assert.True(WaitFor(() => Find("countLabel").Text.EndsWith("pending 0"), 5));
+            Assert.False(File.Exists(Path.Combine(target, "removed.txt")));
         }
 
         [Fact]

@@ -190,9 +190,9 @@ namespace Core.ActionTypes.Wait
                     // Progress is the share of ticks done. After 30 of 120 ticks this reports 25.
                     actionArgs.PercentComplete = (double)i / timeout * 100;
 
-                    // Cancel and stop are checked once per tick, so a stop request takes up to one
-                    // second to end the wait.
-                    if (actionArgs.State == ActionState.Canceling || actionArgs.State == ActionState.Stopping)
+                    // Cancel, stop and exit are checked once per tick, so a stop or a removal from
+                    // the queue takes up to one second to end the wait.
+                    if (actionArgs.State == ActionState.Canceling || actionArgs.State == ActionState.Stopping || actionArgs.State == ActionState.Exited)
                     {
                         actionArgs.Message = string.Format("User aborted waiting for {0} {1}(s).", this.timeout, this.timeMeasure.ToString().ToLower());
                         return false;
