@@ -34,6 +34,11 @@ public sealed partial class LicenseKeyForm
 		state.SetWatchFolderNow(secondCheckBox.Checked);
 	}
 
+	protected override DialogResult NextResult
+	{
+		get { return firstCheckBox.Checked && !Directory.Exists(keyTextBox.Text) ? DialogResult.None : DialogResult.Yes; }
+	}
+
 	private void ActivateButtonClick(object sender, EventArgs e)
 	{
 		using (FolderBrowserDialog dialog = new FolderBrowserDialog())

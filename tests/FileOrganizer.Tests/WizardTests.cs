@@ -207,6 +207,22 @@ namespace FileOrganizer.Tests
         }
 
         [Fact]
+        public void TheFolderPageStaysWhileTheWatchedFolderDoesNotExist()
+        {
+            List<string> pages = RunWizard(page =>
+            {
+                // Watched by default, with no folder.
+                Next(page);
+                if (page.DialogResult == DialogResult.None)
+                {
+                    page.Close();
+                }
+            });
+
+            Assert.Equal(new[] { "LicenseKeyForm" }, pages);
+        }
+
+        [Fact]
         public void RunAgainReplacesThePatternInPlaceOrAddsANewOneToTheSameWatcher()
         {
             RunWizard(Folder(true, false), Next, Keep(false), Album("Trip"), Resize("squareRadioButton", 800), Next);
