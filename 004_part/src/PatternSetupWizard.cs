@@ -56,7 +56,7 @@ internal sealed class PatternSetupWizard : WizardStepBase
                 case 3:
                 { result = _RunTheScreen<ChooseWatcherPage, ImportOptions>(_form, _data); }break;
                 case 4:
-                { result = _RunTheScreen<CachePolicyForm, ImportOptions>(_form, _data); _OK(true);}break;
+                { result = _RunTheScreen<CachePolicyForm, ImportOptions>(_form, _data); _OK(result == DialogResult.Yes);}break;
                 case 5:
                 { result = _RunTheScreen<MessageForm, ImportOptions>(_form, _data); }break;
             }

@@ -223,6 +223,14 @@ namespace FileOrganizer.Tests
         }
 
         [Fact]
+        public void BackOnTheResizePageThenNextSavesOnePatternWithTheChosenResize()
+        {
+            RunWizard(Folder(false, false), Next, Album("Trip"), Back, Album("Trip"), Resize("squareRadioButton", 800), Next);
+
+            Assert.Equal(800, Assert.IsType<ImageResizeAction>(Pattern(new ActionEngine()).Actions[0]).Width);
+        }
+
+        [Fact]
         public void RunAgainReplacesThePatternInPlaceOrAddsANewOneToTheSameWatcher()
         {
             RunWizard(Folder(true, false), Next, Keep(false), Album("Trip"), Resize("squareRadioButton", 800), Next);
