@@ -27,8 +27,8 @@ namespace Facebook
         public Uri GetLoginUrl(IDictionary<string, object> parameters)
         {
             string[] account = FacebookClient.ReadAccount();
-            return new Uri(new Uri(Path.Combine(FacebookClient.Root, "login_success.html")),
-                account == null ? "#error=access_denied" : "#access_token=" + Uri.EscapeDataString(account[0]));
+            return new Uri(new Uri(Path.Combine(FacebookClient.Root, "login_success.html")).AbsoluteUri +
+                (account == null ? "#error=access_denied" : "#access_token=" + Uri.EscapeDataString(account[0])));
         }
     }
 

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Common;
@@ -122,6 +123,19 @@ namespace FileOrganizer.Tests
             Run(NewAction("<File Name> album", "<File Name> at noon", true), image, out args);
 
             Assert.True(File.Exists(Path.Combine(Service, "beach album", "beach at noon.jpg")));
+        }
+
+        [Fact]
+        public void TheLoginDialogReadsTheTokenFromTheServicesAnswer()
+        {
+            using (Login login = new Login())
+            {
+                Uri url = (Uri)typeof(Login).GetMethod("GetLoginUrl", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(login, null);
+                typeof(Login).GetMethod("webBrowser1_Navigated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(login, new object[] { login, new WebBrowserNavigatedEventArgs(url) });
+
+                Assert.Equal("token-1", login.FbAuthResults?.AccessToken);
+                Assert.True(login._shouldClose);
+            }
         }
 
         [Fact]
