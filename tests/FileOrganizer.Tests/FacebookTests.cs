@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Reflection;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Common;
 using Common.Entities;
@@ -136,6 +137,16 @@ namespace FileOrganizer.Tests
                 Assert.Equal("token-1", login.FbAuthResults?.AccessToken);
                 Assert.True(login._shouldClose);
             }
+        }
+
+        [Fact]
+        public void ATokenWrittenByHandWithANewlineIsAccepted()
+        {
+            File.WriteAllText(Path.Combine(AppData, "FacebookAccessToken"), "token-1\n");
+            Task<string> name = Task.Run(() => new FacebookService().GetLoggedInUserName());
+
+            Assert.True(name.Wait(5000));
+            Assert.Equal("Jane Roe", name.Result);
         }
 
         [Fact]

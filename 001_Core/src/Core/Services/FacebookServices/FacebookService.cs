@@ -31,7 +31,7 @@ namespace Core.Services.FacebookServices
             {
                 if (_accessToken == null && File.Exists(TokenFile))
                 {
-                    _accessToken = File.ReadAllText(TokenFile);
+                    _accessToken = File.ReadAllText(TokenFile).Split('\r', '\n')[0];
                 }
                 try
                 {
