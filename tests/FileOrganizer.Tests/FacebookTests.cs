@@ -1,6 +1,8 @@
 using System;
 using System.IO;
+using System.Reflection;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Common;
 using Common.Entities;
@@ -122,6 +124,29 @@ namespace FileOrganizer.Tests
             Run(NewAction("<File Name> album", "<File Name> at noon", true), image, out args);
 
             Assert.True(File.Exists(Path.Combine(Service, "beach album", "beach at noon.jpg")));
+        }
+
+        [Fact]
+        public void TheLoginDialogReadsTheTokenFromTheServicesAnswer()
+        {
+            using (Login login = new Login())
+            {
+                Uri url = (Uri)typeof(Login).GetMethod("GetLoginUrl", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(login, null);
+                typeof(Login).GetMethod("webBrowser1_Navigated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(login, new object[] { login, new WebBrowserNavigatedEventArgs(url) });
+
+                Assert.Equal("token-1", login.FbAuthResults?.AccessToken);
+                Assert.True(login._shouldClose);
+            }
+        }
+
+        [Fact]
+        public void ATokenWrittenByHandWithANewlineIsAccepted()
+        {
+            File.WriteAllText(Path.Combine(AppData, "FacebookAccessToken"), "token-1\n");
+            Task<string> name = Task.Run(() => new FacebookService().GetLoggedInUserName());
+
+            Assert.True(name.Wait(5000));
+            Assert.Equal("Jane Roe", name.Result);
         }
 
         [Fact]
