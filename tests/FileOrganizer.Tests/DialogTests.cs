@@ -142,6 +142,20 @@ namespace FileOrganizer.Tests
             Assert.True(settings.ShowHints);
         }
 
+        /// <summary>
+        /// Under the test runner Utility.GetHtmlHelpFile() names the runner's folder and product, so
+        /// the same path is made here from the program's.
+        /// </summary>
+        [Fact]
+        public void HelpFileBesideTheProgramIsACompiledHelpHoldingItsPage()
+        {
+            Assembly program = typeof(MainForm).Assembly;
+            string name = program.GetCustomAttribute<AssemblyProductAttribute>().Product + ".chm";
+            string chm = System.Text.Encoding.ASCII.GetString(File.ReadAllBytes(Path.Combine(Path.GetDirectoryName(program.Location), name)));
+            Assert.StartsWith("ITSF", chm);
+            Assert.Contains("/FileOrganizer.html", chm);
+        }
+
         [Fact]
         public void AboutShowsAnEvaluationAndItsTrialDay()
         {
