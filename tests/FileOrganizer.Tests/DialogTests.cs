@@ -359,11 +359,10 @@ namespace FileOrganizer.Tests
                 Assert.Contains("Copy keeps dates", changes);
                 Assert.False(Get<ActionEngine>(main, "actionEngine").Settings.CheckForUpdates);
 
-                MethodInfo updatesClick = typeof(MainForm).GetMethod("UpdatesClick", BindingFlags.Instance | BindingFlags.NonPublic);
                 WriteFeed(string.Empty);
-                Assert.Equal("This is the latest version.", CloseMessageBox(() => updatesClick.Invoke(main, new object[] { null, null })));
+                Assert.Equal("This is the latest version.", CloseMessageBox(() => Click(main, "UpdatesClick")));
                 File.Delete(Feed);
-                Assert.Contains("fileorganizer-updates.xml", CloseMessageBox(() => updatesClick.Invoke(main, new object[] { null, null })));
+                Assert.Contains("fileorganizer-updates.xml", CloseMessageBox(() => Click(main, "UpdatesClick")));
             }
             finally
             {
