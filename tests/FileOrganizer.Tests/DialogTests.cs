@@ -329,6 +329,8 @@ namespace FileOrganizer.Tests
                     Assert.Contains("Faster scans", changes);
                     Assert.DoesNotContain("Old fix", changes);
                 }
+                WriteFeed("<Product Version=\"1.10.0\" UpgradeFile=\"http://127.0.0.1/ten.zip\"/>");
+                Assert.Equal("1.10.0", Assert.Single(new UpdateChecker().GetLatestVersionsInfo("FileOrganizer", "1.9.0")).Version);
 
                 File.WriteAllText(Feed, "this is not a feed");
                 Assert.ThrowsAny<System.Xml.XmlException>(() => new UpdateChecker().GetLatestVersionsInfo("FileOrganizer", "1.0.0"));

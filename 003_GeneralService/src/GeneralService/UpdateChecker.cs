@@ -84,7 +84,7 @@ namespace GeneralService
                 // get the version info
                 string version = node.Attributes[@"Version"].Value;
 
-                if(String.Compare(productVersion, version)< 0)
+                if(new Version(productVersion) < new Version(version))
                 {
                     VersionInfo verInfo = new VersionInfo();
                     verInfo.SetVersion(version);
