@@ -127,6 +127,10 @@ namespace FileOrganizer.Tests
             Assert.Equal(new object[] { watched, true, watcher.ScanMode, 3, pattern.Id },
                 new object[] { readWatcher.Path, readWatcher.Recursive, readWatcher.ScanMode, readWatcher.MaxProcessingThreads, readWatcher.PatternsId.Single() });
             Assert.Equal(Path.Combine(watched, "skip"), read.IgnoredItems.Single(i => i.IsFolder).Name);
+
+            // A copy of a pattern keeps its match level.
+            readPattern.MatchLevel = MatchLevels.PARTIAL;
+            Assert.Equal(MatchLevels.PARTIAL, ((FilePattern)readPattern.Clone()).MatchLevel);
         }
 
         [Fact]

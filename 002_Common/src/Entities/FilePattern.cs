@@ -151,6 +151,7 @@ namespace Common.Entities
                                Actions = new List<IAction>(_actions.Select(action => (IAction) action.Clone()))
                            };
             file.Name = _name;
+            file.MatchLevel = MatchLevel;
             file.Rules = new List<Rule>(_rules.Select(rule => (Rule) rule.Clone()));
             return file;
         }
