@@ -67,7 +67,7 @@ namespace Common
             {
                 watcher.Dispose();
             }
-            _fsWatcherList = null;
+            _fsWatcherList.Clear();
         }
 
         /// <summary>
@@ -144,12 +144,13 @@ namespace Common
         private void RaiseFileFound(string fileName, FolderWatcher folderWatcher)
         {
             // Without subscribers the event is dropped.
-            if (_fileFoundHandler == null)
+            FileFoundEventHandler handler = _fileFoundHandler;
+            if (handler == null)
             {
                 return;
             }
 
-            _fileFoundHandler(fileName, folderWatcher);
+            handler(fileName, folderWatcher);
 
         }
 

@@ -160,6 +160,12 @@ namespace FileOrganizer.Tests
             FolderWatcher watcher = new FolderWatcher(watched, false) { ScanOnStart = false };
             engine.Settings.FolderWatchers.Add(watcher);
             engine.Initialize();
+            // Watchers unloaded and then loaded again raise events again.
+            FolderWatcherEngine reloaded = new FolderWatcherEngine();
+            List<string> found = new List<string>();
+            reloaded.FileFound += (name, fw) => { lock (found) found.Add(name); };
+            reloaded.UnloadWatchers();
+            reloaded.LoadWatchingSettings(engine.Settings.FolderWatchers);
 
             string file = NewFile(watched, "dropped.txt");
 
@@ -168,6 +174,8 @@ namespace FileOrganizer.Tests
             Assert.Equal(new[] { file }, started);
             Assert.True(WaitFor(() => IO.FolderWatcherScan("dropped.txt").Any(d => d.FileName == file)));
             Assert.Contains(file, File.ReadAllText(IO.LogFile));
+            Assert.True(WaitFor(() => { lock (found) return found.Contains(file); }));
+            reloaded.UnloadWatchers();
 
             // A scan skips the handled file until it is written to again.
             engine.PerformActiveWatch(false);
