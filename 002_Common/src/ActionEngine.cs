@@ -492,7 +492,7 @@ namespace Common
                     (fp.MatchLevel == MatchLevels.IgnorePatternForFolders && IsNotFolder))
                     continue;
                 //Check to see if the pattern applies to the current FolderWatcher
-                if (fw.PatternsId.Count > 0 && !fw.PatternsId.Contains(fp.Id))
+                if (fw != null && fw.PatternsId.Count > 0 && !fw.PatternsId.Contains(fp.Id))
                     continue;
                 if (fp.IsMatching(fileName, ruleTypeManager))
                     return fp;

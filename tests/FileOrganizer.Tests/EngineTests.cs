@@ -275,6 +275,13 @@ namespace FileOrganizer.Tests
             Assert.False(lastHandled.IsMatching(new Rule { Predicate = "never" }, new FileInfo(handled)));
             Assert.True(lastHandled.IsMatching(new Rule { Predicate = "never" }, new FileInfo(other)));
             Assert.False(lastHandled.IsMatching(new Rule { Predicate = "within", Value = "1", Unit = "hours" }, new FileInfo(other)));
+            // A date value matches any time on that day.
+            Assert.True(lastHandled.IsMatching(new Rule { Predicate = "equal to", Value = DateTime.Today.AddHours(12).ToString() }, new FileInfo(handled)));
+            Assert.False(lastHandled.IsMatching(new Rule { Predicate = "not equal to", Value = DateTime.Today.ToString() }, new FileInfo(handled)));
+
+            // A file handled with no watcher may use every pattern.
+            Assert.True(engine.TryPerformAction(other, null));
+            Assert.False(lastHandled.IsMatching(new Rule { Predicate = "never" }, new FileInfo(other)));
         }
     }
 }

@@ -137,25 +137,25 @@ namespace Common.BuiltIn.Rules
                 }
                 else
                 {
-                    var value = DateTime.Parse(rule.Value);
+                    var value = DateTime.Parse(rule.Value).Date;
                     switch (rule.Predicate)
                     {
                         case "equal to":
                             {
-                                return (date != DateTime.MinValue) && (DateTime.Compare(date, value) == 0);
+                                return (date != DateTime.MinValue) && (DateTime.Compare(date.Date, value) == 0);
                             }
                         case "not equal to":
                             {
                                 // A file never handled counts as not equal to any date.
-                                return (date == DateTime.MinValue) || (DateTime.Compare(date, value) != 0);
+                                return (date == DateTime.MinValue) || (DateTime.Compare(date.Date, value) != 0);
                             }
                         case "greater than":
                             {
-                                return (date != DateTime.MinValue) && (date > value);
+                                return (date != DateTime.MinValue) && (date.Date > value);
                             }
                         case "less than":
                             {
-                                return (date != DateTime.MinValue) && (date < value);
+                                return (date != DateTime.MinValue) && (date.Date < value);
                             }
                     }
                 }
