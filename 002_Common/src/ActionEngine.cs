@@ -331,8 +331,8 @@ namespace Common
             {
                 DateTime LastProcessDateTime = DateTime.Now;
                 string fileShort = Path.GetFileName(fileName);
-                // Process data is stored under the file's short name, the key ActiveWatch and the
-                // Last handled rule read it by.
+                // Process data is stored under the file's short name, the key the Last handled
+                // rule reads it by; ActiveWatch reads every record and matches the full path.
                 List<ProcessData> ListOfFiles = IO.FolderWatcherScan(fileShort);
                 ProcessData myProcessData = ListOfFiles.Find(delegate(ProcessData processData) { return processData.FileName == fileName; });
                 if (myProcessData == null)
@@ -548,6 +548,8 @@ namespace Common
 
         private void QueueDelayedHandling(string fileName, FolderWatcher fw)
         {
+            if (fw != null)
+                Interlocked.Increment(ref fw.Processing);
             WaitCallback wc = new WaitCallback(WaitAndHandle);
             ThreadPool.QueueUserWorkItem(wc, new WatchRequest(fileName, fw));
         }
@@ -560,17 +562,19 @@ namespace Common
             WatchRequest singleHandling = (WatchRequest)state;
             if (singleHandling.FolderWatcher != null)
             {
-                singleHandling.FolderWatcher.Processing -= 1;
+                Interlocked.Decrement(ref singleHandling.FolderWatcher.Processing);
             }
             TryPerformAction(singleHandling.FileName, singleHandling.FolderWatcher);
         }
 
         private void WaitAndHandle(object state)
         {
-            // Brief pause for files queued after the watcher's thread limit was passed; the
-            // Processing count is not released here.
+            // Brief pause for files queued after the watcher's thread limit was passed; then the
+            // slot counted when queuing is given back, as DoSingleItemHandling does.
             Thread.Sleep(20);
             WatchRequest singleHandling = (WatchRequest)state;
+            if (singleHandling.FolderWatcher != null)
+                Interlocked.Decrement(ref singleHandling.FolderWatcher.Processing);
             TryPerformAction(singleHandling.FileName, singleHandling.FolderWatcher);
         }
 
@@ -721,6 +725,7 @@ namespace Common
                         if (settings.LaunchOnStartup)
                         {
 
+                            dropItKey.Close();
                             dropItKey = Microsoft.Win32.Registry.LocalMachine;
                             dropItKey = dropItKey.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run", true);
                             // The bool.TrueString comparison always holds, so the value always
@@ -730,11 +735,13 @@ namespace Common
                     }
                     else if (!settings.LaunchOnStartup)
                     {
+                        dropItKey.Close();
                         dropItKey = Microsoft.Win32.Registry.LocalMachine;
                         dropItKey = dropItKey.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run", true);
                         dropItKey.DeleteValue(Application.ProductName);
 
                     }
+                    dropItKey.Close();
                 }
                 catch
                 {
