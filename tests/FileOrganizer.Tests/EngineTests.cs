@@ -127,6 +127,10 @@ namespace FileOrganizer.Tests
             Assert.Equal(new object[] { watched, true, watcher.ScanMode, 3, pattern.Id },
                 new object[] { readWatcher.Path, readWatcher.Recursive, readWatcher.ScanMode, readWatcher.MaxProcessingThreads, readWatcher.PatternsId.Single() });
             Assert.Equal(Path.Combine(watched, "skip"), read.IgnoredItems.Single(i => i.IsFolder).Name);
+
+            // A copy of a pattern keeps its match level.
+            readPattern.MatchLevel = MatchLevels.PARTIAL;
+            Assert.Equal(MatchLevels.PARTIAL, ((FilePattern)readPattern.Clone()).MatchLevel);
         }
 
         [Fact]
@@ -156,6 +160,12 @@ namespace FileOrganizer.Tests
             FolderWatcher watcher = new FolderWatcher(watched, false) { ScanOnStart = false };
             engine.Settings.FolderWatchers.Add(watcher);
             engine.Initialize();
+            // Watchers unloaded and then loaded again raise events again.
+            FolderWatcherEngine reloaded = new FolderWatcherEngine();
+            List<string> found = new List<string>();
+            reloaded.FileFound += (name, fw) => { lock (found) found.Add(name); };
+            reloaded.UnloadWatchers();
+            reloaded.LoadWatchingSettings(engine.Settings.FolderWatchers);
 
             string file = NewFile(watched, "dropped.txt");
 
@@ -164,6 +174,8 @@ namespace FileOrganizer.Tests
             Assert.Equal(new[] { file }, started);
             Assert.True(WaitFor(() => IO.FolderWatcherScan("dropped.txt").Any(d => d.FileName == file)));
             Assert.Contains(file, File.ReadAllText(IO.LogFile));
+            Assert.True(WaitFor(() => { lock (found) return found.Contains(file); }));
+            reloaded.UnloadWatchers();
 
             // A scan skips the handled file until it is written to again.
             engine.PerformActiveWatch(false);
@@ -263,6 +275,13 @@ namespace FileOrganizer.Tests
             Assert.False(lastHandled.IsMatching(new Rule { Predicate = "never" }, new FileInfo(handled)));
             Assert.True(lastHandled.IsMatching(new Rule { Predicate = "never" }, new FileInfo(other)));
             Assert.False(lastHandled.IsMatching(new Rule { Predicate = "within", Value = "1", Unit = "hours" }, new FileInfo(other)));
+            // A date value matches any time on that day.
+            Assert.True(lastHandled.IsMatching(new Rule { Predicate = "equal to", Value = DateTime.Today.AddHours(12).ToString() }, new FileInfo(handled)));
+            Assert.False(lastHandled.IsMatching(new Rule { Predicate = "not equal to", Value = DateTime.Today.ToString() }, new FileInfo(handled)));
+
+            // A file handled with no watcher may use every pattern.
+            Assert.True(engine.TryPerformAction(other, null));
+            Assert.False(lastHandled.IsMatching(new Rule { Predicate = "never" }, new FileInfo(other)));
         }
     }
 }
