@@ -27,9 +27,9 @@ sealed class ProcessOtherFileActionType : IActionType
         }
         else
         {
-            // Only the next file name is stored, as ASCII. Read must decode it with the same
-            // encoding.
-            return ASCIIEncoding.ASCII.GetBytes( poaAction.NextFileToProcess );
+            // Only the next file name is stored, as UTF-8, which reads names stored as ASCII alike.
+            // Read must decode it with the same encoding.
+            return Encoding.UTF8.GetBytes( poaAction.NextFileToProcess );
         }
     }
 
@@ -37,7 +37,7 @@ sealed class ProcessOtherFileActionType : IActionType
     {
         ProcessOtherFileAction poaAction = new ProcessOtherFileAction( this );
         // The whole byte array is taken as the file name.
-        poaAction.NextFileToProcess = ASCIIEncoding.ASCII.GetString( data );
+        poaAction.NextFileToProcess = Encoding.UTF8.GetString( data );
 
         return poaAction;
     }

@@ -313,6 +313,21 @@ namespace FileOrganizer.Tests
 
             Exception ex = Assert.Throws<Exception>(() => Run(action, png, out args));
             Assert.Equal(new Guid(-1910263562, 0, 0, new byte[8]).ToString(), ex.Message);
+
+            // The editor shows the saved unit and codec, and keeps a height-only percent choice.
+            action.ResizeUnit = ImageResizeAction.ResizeUnits.Pixels;
+            action.Codec = ImageResizeAction.Codecs.JPEG;
+            action.Width = action.Height = 200;
+            IActionControl control = action.ActionType.GetControl(action);
+            Assert.Equal("Pixels", Field<ComboBox>(control, "cboResizeUnit").Text);
+            Assert.Equal("Jpeg", Field<ComboBox>(control, "cboCodec").Text);
+            control.SaveChanges();
+            Assert.Equal(200, action.Height);
+            action.ResizeUnit = ImageResizeAction.ResizeUnits.Percents;
+            action.Width = 0;
+            action.Height = 50;
+            control = action.ActionType.GetControl(action);
+            Assert.True(Field<RadioButton>(control, "rdoDontAppendOriginalFilename").Checked);
         }
 
         [Fact]
@@ -352,6 +367,9 @@ namespace FileOrganizer.Tests
 
             Assert.False(Run(action, NewFile("b.txt"), out args));
             Assert.Equal(Path.Combine(dir, "b.txt"), args.OutputFile);
+
+            action.NextFileToProcess = Path.Combine(dir, "caf\u00e9.log");
+            Assert.Equal(action.NextFileToProcess, ((ProcessOtherFileAction)action.ActionType.Read(action.ActionType.BytesToWrite(action))).NextFileToProcess);
         }
 
         /// <summary>
@@ -445,6 +463,23 @@ namespace FileOrganizer.Tests
                     Assert.Equal(c.Item4, action.GetType().GetProperty(c.Item5).GetValue(action));
                 }
             }
+
+            // Checking the option that makes the entered folder acceptable clears the error at once.
+            IAction resize = Type<ImageResizeActionType>().CreateAction();
+            IActionControl resizeControl = resize.ActionType.GetControl(resize);
+            Field<CheckBox>(resizeControl, "chkOriginalFileNotNeeded").Checked = false;
+            Field<TextBox>(resizeControl, "txtTargetFolder").Text = "";
+            Assert.False(resizeControl.IsValid());
+            Field<CheckBox>(resizeControl, "chkOriginalFileNotNeeded").Checked = true;
+            Assert.True(resizeControl.IsValid());
+            IAction unpack = Type<UnpackActionType>().CreateAction();
+            IActionControl unpackControl = unpack.ActionType.GetControl(unpack);
+            Field<CheckBox>(unpackControl, "chkTargetIsSameAsInput").Checked = false;
+            Field<TextBox>(unpackControl, "txtbxTargetFolder").Text = Path.Combine(dir, "new");
+            Field<CheckBox>(unpackControl, "chkCreateFolderIfNoneExists").Checked = false;
+            Assert.False(unpackControl.IsValid());
+            Field<CheckBox>(unpackControl, "chkCreateFolderIfNoneExists").Checked = true;
+            Assert.True(unpackControl.IsValid());
         }
 
         [Fact]

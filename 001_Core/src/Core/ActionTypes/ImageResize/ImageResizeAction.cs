@@ -246,8 +246,11 @@ namespace Core.ActionTypes.ImageResize
             //get mime type
             mimeType = GetMimeType(this.Codec, inputFile);
 
-            //save image to output file
-            SaveImage(outputFilename, (Bitmap)resizedImage, mimeType, this.Quality);
+            //save image to output file, then free the resized bitmap whether or not the save worked
+            using (resizedImage)
+            {
+                SaveImage(outputFilename, (Bitmap)resizedImage, mimeType, this.Quality);
+            }
 
             //update args
             actionArgs.Message = string.Format(LocalizedStrings.bn(-1910263480), inputFile);

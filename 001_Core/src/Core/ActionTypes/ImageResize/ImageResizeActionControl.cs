@@ -192,9 +192,9 @@ namespace Core.ActionTypes.ImageResize
             this.cboCodec.FormattingEnabled = true;
             this.cboCodec.Items.AddRange(new object[] {
             "Original",
+            "Jpeg",
             "Bitmap",
             "GIF",
-            "Jpeg",
             "Png",
             "Tiff"});
             this.cboCodec.Location = new System.Drawing.Point(368, 33);
@@ -309,8 +309,8 @@ namespace Core.ActionTypes.ImageResize
             this.cboResizeUnit.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cboResizeUnit.FormattingEnabled = true;
             this.cboResizeUnit.Items.AddRange(new object[] {
-            "Pixels",
-            "Percent"});
+            "Percent",
+            "Pixels"});
             this.cboResizeUnit.Location = new System.Drawing.Point(184, 59);
             this.cboResizeUnit.Name = "cboResizeUnit";
             this.cboResizeUnit.Size = new System.Drawing.Size(86, 21);
@@ -456,12 +456,12 @@ namespace Core.ActionTypes.ImageResize
 
         bool unitIsPixels
         {
-            get { return cboResizeUnit.SelectedIndex == 0; }
+            get { return cboResizeUnit.SelectedIndex == 1; }
         }
 
         bool unitIsPercent
         {
-            get { return cboResizeUnit.SelectedIndex == 1; }
+            get { return cboResizeUnit.SelectedIndex == 0; }
         }
 
         void PopulateFields()
@@ -474,7 +474,7 @@ namespace Core.ActionTypes.ImageResize
             numWidth.Value = _action.Width;
             numHeight.Value = _action.Height;
             panelKeepOriginalFilename.Visible =
-                chkLockAspectRatio.Checked && _action.ResizeUnit == ImageResizeAction.ResizeUnits.Pixels;
+                chkLockAspectRatio.Checked && _action.ResizeUnit == ImageResizeAction.ResizeUnits.Percents;
             rdoDontAppendOriginalFilename.Checked =
                 panelKeepOriginalFilename.Visible && _action.Width == 0;
             rdoDoAppendOriginalFilename.Checked = !rdoDontAppendOriginalFilename.Checked;
@@ -632,10 +632,7 @@ namespace Core.ActionTypes.ImageResize
 
         private void chkOriginalFileNotNeeded_CheckedChanged(object sender, EventArgs e)
         {
-            if (_loaded)
-            {
-                action_Modified();
-            }
+            action_ControlChanged(sender, e);
             panelPathOptions.Enabled = !chkOriginalFileNotNeeded.Checked;
         }
 

@@ -221,7 +221,7 @@ namespace Core.ActionTypes.Unpack
             this.chkCreateFolderIfNoneExists.Text = "Create folder";
             this.toolTip.SetToolTip(this.chkCreateFolderIfNoneExists, "Create the folder specified above if it does not exist.");
             this.chkCreateFolderIfNoneExists.UseVisualStyleBackColor = true;
-            this.chkCreateFolderIfNoneExists.CheckedChanged += new System.EventHandler(this.OptionCheckedChanged);
+            this.chkCreateFolderIfNoneExists.CheckedChanged += new System.EventHandler(this.AnyValueChanged);
             // 
             // lblTargetFolder
             // 
@@ -458,8 +458,8 @@ namespace Core.ActionTypes.Unpack
                 return;
             }
 
-            // A text edit marks the settings for revalidation, tells listeners, and then refreshes
-            // the error display at once.
+            // A text or create-folder edit marks the settings for revalidation, tells listeners,
+            // and then refreshes the error display at once.
             this.needsToValidate = true;
             if (!this.isCreating)
             {
@@ -508,9 +508,8 @@ namespace Core.ActionTypes.Unpack
         /// </param>
         private void OptionCheckedChanged(object sender, EventArgs e)
         {
-            // Overwrite, create-folder and continue-on-fail changes only raise the modified event.
-            // They do not revalidate, so the create-folder setting is rechecked only on the next
-            // text or target change.
+            // Overwrite and continue-on-fail changes only raise the modified event. The create-folder
+            // box goes to AnyValueChanged instead, since it decides whether a missing folder is valid.
             if (!this.isCreating)
             {
                 this.RaiseActionControlModified();
