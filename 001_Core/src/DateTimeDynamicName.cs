@@ -48,7 +48,7 @@ sealed class DateTimeDynamicName : DynamicName
     {
         get
         {
-            return "Will be replaced by the analyzed MP3 file last write date.";
+            return "Will be replaced by the current date and time.";
         }
     }
 

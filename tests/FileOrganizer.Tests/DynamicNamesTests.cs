@@ -73,6 +73,10 @@ namespace FileOrganizer.Tests
             string creationDay = names.Tags.OfType<DynamicDateCreationDay>().Single().FullName;
             string nowYear = names.Tags.OfType<DynamicDateNowYear>().Single().FullName;
             Assert.Equal(created.Day + "-" + DateTime.Now.Year, names.ReplaceTokens("<" + creationDay + ">-<" + nowYear + ">", file));
+
+            // {MP3Date} gives the current time, as its description says.
+            Assert.Equal(DateTime.Now.Year.ToString(), names.ReplaceTokens("<{MP3Date}:yyyy>", file));
+            Assert.Contains("current date", names.Tags.Single(t => t.FullName == "{MP3Date}").Description);
         }
 
         [Fact]
