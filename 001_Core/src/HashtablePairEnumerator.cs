@@ -20,8 +20,8 @@ internal sealed class HashtablePairEnumerator :
 
     public void Reset()
     {
-        // With _de null, MoveNext returns false until a new enumerator is assigned.
-        _de = null;
+        // A fresh enumerator starts again before the first entry.
+        _de = _hash.GetEnumerator();
     }
 
     public object Current
