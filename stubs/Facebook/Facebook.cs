@@ -30,6 +30,16 @@ namespace Facebook
             return new Uri(new Uri(Path.Combine(FacebookClient.Root, "login_success.html")).AbsoluteUri +
                 (account == null ? "#error=access_denied" : "#access_token=" + Uri.EscapeDataString(account[0])));
         }
+
+        /// <summary>
+        /// The service's logout page, which ends the browser's sign-in for the access token passed
+        /// in the parameters.
+        /// </summary>
+        public Uri GetLogoutUrl(IDictionary<string, object> parameters)
+        {
+            return new Uri(new Uri(Path.Combine(FacebookClient.Root, "logout.html")).AbsoluteUri +
+                "?access_token=" + Uri.EscapeDataString((string)parameters["access_token"]));
+        }
     }
 
     public class FacebookOAuthResult

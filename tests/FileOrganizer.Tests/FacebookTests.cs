@@ -99,6 +99,13 @@ namespace FileOrganizer.Tests
             Assert.True(completed);
             Assert.Equal(File.ReadAllBytes(image), File.ReadAllBytes(stored));
             Assert.Contains("Jane Roe", File.ReadAllText(IO.LogFile));
+
+            // Without leave to create it, a missing album fails the upload and is not made.
+            FacebookUploadImageAction noCreate = NewAction("Other", string.Empty, true);
+            noCreate.CreateAlbum = false;
+            ActionArgs args;
+            Assert.Throws<Exception>(() => Run(noCreate, image, out args));
+            Assert.False(Directory.Exists(Path.Combine(Service, "Other")));
         }
 
         [Fact]
@@ -136,6 +143,12 @@ namespace FileOrganizer.Tests
 
                 Assert.Equal("token-1", login.FbAuthResults?.AccessToken);
                 Assert.True(login._shouldClose);
+
+                // Signing in again on the same dialog starts with no close pending.
+                bool closePending = true;
+                login.Shown += (s, e) => { closePending = login._shouldClose; login.Close(); };
+                login.DoLogin();
+                Assert.False(closePending);
             }
         }
 

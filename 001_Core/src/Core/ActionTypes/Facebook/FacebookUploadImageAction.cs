@@ -121,7 +121,7 @@ namespace Core.ActionTypes.Facebook
                 GetDynamicNames().ReplaceTokens(ImageDescription, inputFile);
 
             var userName = module.GetLoggedInUserName();
-			var result = module.UploadImage(album, inputFile, description, SkipIfImageExists);
+			var result = module.UploadImage(album, inputFile, description, SkipIfImageExists, CreateAlbum);
 
             if (result == FacebookService.UploadImageStatus.Skipped)
             {

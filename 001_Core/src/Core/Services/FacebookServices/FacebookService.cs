@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Threading;
 using Facebook;
+using Resources;
 
 namespace Core.Services.FacebookServices
 {
@@ -81,15 +82,20 @@ namespace Core.Services.FacebookServices
         }
 
         /// <summary>
-        /// Finds the album by name or creates it, then uploads the image with the description as its
-        /// caption, unless asked to skip an image the album already holds under that caption.
+        /// Finds the album by name or, when allowed, creates it, then uploads the image with the
+        /// description as its caption, unless asked to skip an image the album already holds under
+        /// that caption. A missing album that may not be created fails the upload.
         /// </summary>
-        public UploadImageStatus UploadImage(string album, string imageFile, string description, bool skipIfImageExists)
+        public UploadImageStatus UploadImage(string album, string imageFile, string description, bool skipIfImageExists, bool createAlbum)
         {
             FacebookClient client = GetClient();
             string albumId = FindId(client.Get("me/albums"), album);
             if (albumId == null)
             {
+                if (!createAlbum)
+                {
+                    throw new Exception(Captions.Cache.Core_FacebookUploadImageAction_DoAction_Could_not_upload_an_album_);
+                }
                 albumId = (string)((IDictionary<string, object>)client.Post("me/albums", new Dictionary<string, object> { { "name", album } }))["id"];
             }
             else if (skipIfImageExists && FindId(client.Get(albumId + "/photos"), description) != null)

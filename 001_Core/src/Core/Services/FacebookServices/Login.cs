@@ -23,8 +23,6 @@ namespace Core.Services.FacebookServices
         public Login()
         {
             InitializeComponent();
-            this.Controls.Add(_webBrowser);
-            _webBrowser.Navigated += webBrowser1_Navigated;
         }
 
 
@@ -56,6 +54,7 @@ namespace Core.Services.FacebookServices
         {
             FbAuthResults = null;
             _shouldLogout = false;
+            _shouldClose = false;
             // The dialog starts hidden. ShowDialog blocks until closeBrowser closes the form.
             this.Opacity = 0;
             _webBrowser.Navigate(GetLoginUrl());
@@ -67,9 +66,10 @@ namespace Core.Services.FacebookServices
             FbAuthResults = null;
             _shouldLogout = true;
             _quitIfNotLoggedIn = false;
+            _shouldClose = false;
             this.Opacity = 0;
-            string formatString = "{0}?access_token={1}";
-            string logoutUrl = string.Format(formatString, GetLoginUrl().AbsoluteUri, accessToken);
+            var fb = new FacebookOAuthClient { AppId = _applicationId };
+            Uri logoutUrl = fb.GetLogoutUrl(new Dictionary<String, object> { { "access_token", accessToken } });
             _webBrowser.Navigate(logoutUrl);
             ShowDialog();
         }
@@ -154,6 +154,7 @@ namespace Core.Services.FacebookServices
         private void closeBrowser()
         {
             _webBrowser.Stop();
+            _timeout.Enabled = false;
             Close();
         }
 
