@@ -204,6 +204,22 @@ namespace FileOrganizer.Tests
             action.OverwriteFile = CopyAction.DestinationFileExistsAction.Overwrite;
             Assert.True(Run(action, file, out args));
             Assert.Equal("changed", File.ReadAllText(Path.Combine(target, "a.txt")));
+
+            Assert.Throws<Exception>(() => Run(action, Path.Combine(dir, "missing.txt"), out args));
+            Assert.Equal("changed", File.ReadAllText(Path.Combine(target, "a.txt")));
+            Assert.False(File.Exists(Path.Combine(target, "missing.txt")));
+
+            action.TargetFolder = dir;
+            Assert.False(Run(action, file, out args));
+            Assert.Equal("changed", File.ReadAllText(file));
+
+            string folder = Directory.CreateDirectory(Path.Combine(dir, "folder")).FullName;
+            File.WriteAllText(Path.Combine(folder, "b.txt"), "b");
+            action.TargetFolder = target;
+            action.OverwriteFolder = CopyAction.DestinationFolderExistsAction.CopyFiles;
+            action.OverwriteFile = CopyAction.DestinationFileExistsAction.DoNothing;
+            Assert.True(Run(action, folder, out args));
+            Assert.False(Run(action, folder, out args));
         }
 
         [Fact]

@@ -166,8 +166,9 @@ namespace Core.ActionTypes.Copy {
             // that does not exist.
             bool isFile = !Directory.Exists(inputFile);
             string destFileOrFolder = GetDestinationFileOrFolderName(inputFile);
-            // This is an exact, case-sensitive string comparison of the two paths.
-            if (destFileOrFolder == inputFile) {
+            // The full paths are compared ignoring case, as the file system treats "C:\In\a.txt"
+            // and "c:\in\A.txt" as one file, and a file copied onto itself loses its data.
+            if (string.Equals(Path.GetFullPath(destFileOrFolder), Path.GetFullPath(inputFile), StringComparison.OrdinalIgnoreCase)) {
 
                 actionArgs.Message =
                     string.Format(
@@ -257,14 +258,14 @@ namespace Core.ActionTypes.Copy {
             }
 
             bool removedSrcDir = false;
+            // Any per-file error returns the collected messages instead, and when moving it also
+            // leaves the source folder in place.
+            if (sb.Length > 0) {
+                sb.Insert(0, @"Errors: " + Environment.NewLine);
+                actionArgs.Message = sb.ToString();
+                return false;
+            }
             if (_Move) {
-                // When moving, any per-file error leaves the source folder in place and returns
-                // the collected messages instead.
-                if (sb.Length > 0) {
-                    sb.Insert(0, @"Errors: " + Environment.NewLine);
-                    actionArgs.Message = sb.ToString();
-                    return false;
-                }
                 try {
                     // The delete is recursive. If it fails, the error is swallowed and the message
                     // reports the folder as copied rather than moved.
@@ -321,15 +322,15 @@ namespace Core.ActionTypes.Copy {
             // root. Otherwise the bytes are streamed, because File.Move throws if the destination
             // exists and an Overwrite needs FileMode.Create to truncate it.
             if (!_Move || destFileExists || Path.GetPathRoot(srcFile) != Path.GetPathRoot(destFile)) {
-                // copy file to destination
-                using (var outputFileStream = new FileStream(destFile, FileMode.Create, FileAccess.Write)) {
+                // get the file to copy, before the destination is created or truncated
+                using (FileStream file = StartReadingFile(srcFile, 50)) {
+                    // if file is null, throw an error immediately.
+                    if (file == null) {
+                        throw new Exception(string.Format(@"File ""{0}"" is either locked or missing.", srcFile));
+                    }
 
-                    // get the file to copy
-                    using (FileStream file = StartReadingFile(srcFile, 50)) {
-                        // if file is null, throw an error immediately.
-                        if (file == null) {
-                            throw new Exception(string.Format(@"File ""{0}"" is either locked or missing.", srcFile));
-                        }
+                    // copy file to destination
+                    using (var outputFileStream = new FileStream(destFile, FileMode.Create, FileAccess.Write)) {
 
                         var buffer = new byte[1280];
 
@@ -386,7 +387,6 @@ namespace Core.ActionTypes.Copy {
                 if (MoveNewFileToNextAction) {
                     actionArgs.OutputFile = destFile;
                 }
-                actionArgs.OutputFile = destFile;
                 return true;
             }
 
@@ -459,8 +459,8 @@ namespace Core.ActionTypes.Copy {
         }
 
         /// <summary>
-        /// Opens the source for reading and retries on any exception. It returns null only when
-        /// every one of the retries attempts failed.
+        /// Opens the source for reading and retries on any exception while the file exists. It
+        /// returns null when the file is missing or every one of the retries attempts failed.
         /// </summary>
         private FileStream StartReadingFile(string path, int retries) {
             // loop until we have a file (we try n number of times before returning null)
@@ -470,6 +470,10 @@ namespace Core.ActionTypes.Copy {
                     return file;
 
                 } catch {
+                    // a missing file does not appear by waiting
+                    if (!File.Exists(path)) {
+                        return null;
+                    }
                     // this means the file is locked, so we'll wait 3, 6, 9, etc seconds
                     Thread.Sleep(Math.Min(3000 * (i + 1), 60000));
                     continue;
