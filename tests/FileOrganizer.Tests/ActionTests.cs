@@ -256,6 +256,11 @@ namespace FileOrganizer.Tests
             action.DestinationExists = RenameAction.DestinationExistsAction.Rename;
             Assert.True(Run(action, Path.Combine(dir, "a.txt"), out args));
             Assert.True(File.Exists(Path.Combine(dir, "a (2).bak")));
+
+            action.DestinationExists = RenameAction.DestinationExistsAction.RenameOld;
+            action.NewName = "<File Name>.txt";
+            Assert.False(Run(action, NewFile("c.txt"), out args));
+            Assert.True(File.Exists(Path.Combine(dir, "c.txt")));
         }
 
         /// <summary>

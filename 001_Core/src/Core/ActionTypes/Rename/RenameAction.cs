@@ -115,15 +115,18 @@ namespace Core.ActionTypes.Rename
                 return false;
             }
 
-            // Ordinal comparison, so a change of letter case alone is not treated as the same
-            // name.
-            if (outputFile == inputFile)
+            // Ordinal comparison of the full paths, so a change of letter case alone is not treated
+            // as the same name.
+            if (Path.GetFullPath(outputFile) == Path.GetFullPath(inputFile))
             {
                 actionArgs.Message = String.Format("The destination file is the same as the source file. Will not rename");
                 return false;
             }
 
-            if ((isFile && File.Exists(outputFile)) || (!isFile && Directory.Exists(outputFile)))
+            // A name differing only in letter case finds the input itself where the file system
+            // ignores case, so it is not taken as an existing destination.
+            if (!string.Equals(Path.GetFullPath(outputFile), Path.GetFullPath(inputFile), StringComparison.OrdinalIgnoreCase)
+                && ((isFile && File.Exists(outputFile)) || (!isFile && Directory.Exists(outputFile))))
             {
                 if (_destinationExists == DestinationExistsAction.DoNothing)
                 {
