@@ -288,6 +288,7 @@ namespace FileOrganizer.Tests
             action.Application = "<File>";
             action.Commandline = "";
             ActionArgs args;
+            Assert.True(action.IsValid());
 
             string script = NewScript("a.sh");
             Assert.True(Run(action, script, out args));

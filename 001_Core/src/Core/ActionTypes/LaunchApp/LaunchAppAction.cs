@@ -78,7 +78,7 @@ namespace Core.ActionTypes.LaunchApp
                 WindowStyle = _hideCommandWindow ? ProcessWindowStyle.Hidden : ProcessWindowStyle.Normal
             };
 
-            Process.Start(p);
+            using (Process.Start(p)) { }
 
             actionArgs.Message = string.Format("Ran {0} {1}", _application, args ?? string.Empty);
 

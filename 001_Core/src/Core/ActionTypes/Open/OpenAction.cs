@@ -104,8 +104,8 @@ namespace Core.ActionTypes.Open
             }
 
             // Process.Start uses the shell, so a document or folder opens with its associated
-            // program.
-            Process.Start(resolvedCommand, resolvedCmdLine);
+            // program. The process is not waited for, so its handle is released at once.
+            using (Process.Start(resolvedCommand, resolvedCmdLine)) { }
 
             actionArgs.Message = Resources.Open.OPENED;
             return true;
@@ -117,7 +117,9 @@ namespace Core.ActionTypes.Open
         public bool IsValid()
         {
             string unimportant;
-            return IsValid(file, commandline, out unimportant);
+            // The default-program mode, with no command line, keeps the file token as its program,
+            // so as in the editor there is no application to check.
+            return string.IsNullOrEmpty(commandline) || IsValid(file, commandline, out unimportant);
         }
 
         /// <summary>
