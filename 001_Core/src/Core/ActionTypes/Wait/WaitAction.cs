@@ -169,13 +169,12 @@ namespace Core.ActionTypes.Wait
             {
                 actionArgs.State = ActionState.Running;
 
-                // Casting to int drops any fraction, so a timeout of 1.9 waits 1 unit.
-                var timeout = (int)this.timeout;
+                // Casting to long drops any fraction, so a timeout of 1.9 waits 1 unit.
+                var timeout = (long)this.timeout;
                 if (this.timeMeasure == TimeMeasures.Minutes)
                 {
                     // Units become a count of one-second ticks. For example, 2 minutes gives 120
-                    // ticks and 3 hours gives 10800. Large values such as 9999999 hours overflow
-                    // int, giving a negative count, so the loop is skipped.
+                    // ticks and 3 hours gives 10800. A long holds even 9999999 hours.
                     timeout *= 60;
                 }
                 else if (this.timeMeasure == TimeMeasures.Hours)
