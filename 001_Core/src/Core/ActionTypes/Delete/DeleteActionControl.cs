@@ -187,11 +187,12 @@ namespace Core.ActionTypes.Delete
 
         private void FillData()
         {
-            // Setting one radio button clears its sibling, so if DeleteMode is neither value, both
-            // end up unchecked.
+            // The saved flag is set first, so that content mode, chosen below, forces it on and
+            // locks it. Setting one radio button clears its sibling, so if DeleteMode is neither
+            // value, both end up unchecked.
+            chkDelContaintingWhenEmpty.Checked = deleteFileAction.DeleteContainingFolderWhenEmpty;
             rdoFilesInModulesTab.Checked = deleteFileAction.DeleteMode == DeleteAction.DeleteModes.ContainingFolder;
             rdoFilesFromInput.Checked = deleteFileAction.DeleteMode == DeleteAction.DeleteModes.FileOnly;
-            chkDelContaintingWhenEmpty.Checked = deleteFileAction.DeleteContainingFolderWhenEmpty;
             chkContinueOnFailed.Checked = deleteFileAction.ContinueToNextActionIfFails;
             // In recycle mode the captions come from the resource cache; otherwise the hardcoded
             // delete wording stays.
