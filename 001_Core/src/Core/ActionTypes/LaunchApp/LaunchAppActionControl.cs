@@ -22,6 +22,7 @@ namespace Core.ActionTypes.LaunchApp
             InitializeComponent();
             pendingAction = action;
 
+            initializing = true;
             SetupControlValues();
 
             // A new action is validated on first request so its empty fields are flagged. A loaded
