@@ -219,6 +219,7 @@ namespace FileOrganizer.Tests
             action.OverwriteFolder = CopyAction.DestinationFolderExistsAction.CopyFiles;
             action.OverwriteFile = CopyAction.DestinationFileExistsAction.DoNothing;
             Assert.True(Run(action, folder, out args));
+            Assert.Equal("b", File.ReadAllText(Path.Combine(target, "folder", "b.txt")));
             Assert.False(Run(action, folder, out args));
         }
 

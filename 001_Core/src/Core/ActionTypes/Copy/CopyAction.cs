@@ -230,9 +230,9 @@ namespace Core.ActionTypes.Copy {
                     // This turns the absolute path into a path relative to srcDir. For example,
                     // srcDir C:\a and file C:\a\b\c.txt give "\b\c.txt", and after the trim that
                     // becomes "b\c.txt". The trim is needed because Path.Combine would treat a
-                    // leading backslash as rooted and drop destDir.
+                    // leading separator, "\" or "/", as rooted and drop destDir.
                     string subFile = file.Replace(srcDir, String.Empty);
-                    subFile = subFile.TrimStart('\\');
+                    subFile = subFile.TrimStart('\\', '/');
                     string newOutputFile = Path.Combine(destDir, subFile);
 
                     // createDir is always true here so that nested subfolders of the source are
