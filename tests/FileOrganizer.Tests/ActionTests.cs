@@ -204,6 +204,23 @@ namespace FileOrganizer.Tests
             action.OverwriteFile = CopyAction.DestinationFileExistsAction.Overwrite;
             Assert.True(Run(action, file, out args));
             Assert.Equal("changed", File.ReadAllText(Path.Combine(target, "a.txt")));
+
+            Assert.Throws<Exception>(() => Run(action, Path.Combine(dir, "missing.txt"), out args));
+            Assert.Equal("changed", File.ReadAllText(Path.Combine(target, "a.txt")));
+            Assert.False(File.Exists(Path.Combine(target, "missing.txt")));
+
+            action.TargetFolder = dir;
+            Assert.False(Run(action, file, out args));
+            Assert.Equal("changed", File.ReadAllText(file));
+
+            string folder = Directory.CreateDirectory(Path.Combine(dir, "folder")).FullName;
+            File.WriteAllText(Path.Combine(folder, "b.txt"), "b");
+            action.TargetFolder = target;
+            action.OverwriteFolder = CopyAction.DestinationFolderExistsAction.CopyFiles;
+            action.OverwriteFile = CopyAction.DestinationFileExistsAction.DoNothing;
+            Assert.True(Run(action, folder, out args));
+            Assert.Equal("b", File.ReadAllText(Path.Combine(target, "folder", "b.txt")));
+            Assert.False(Run(action, folder, out args));
         }
 
         [Fact]
@@ -240,6 +257,11 @@ namespace FileOrganizer.Tests
             action.DestinationExists = RenameAction.DestinationExistsAction.Rename;
             Assert.True(Run(action, Path.Combine(dir, "a.txt"), out args));
             Assert.True(File.Exists(Path.Combine(dir, "a (2).bak")));
+
+            action.DestinationExists = RenameAction.DestinationExistsAction.RenameOld;
+            action.NewName = "<File Name>.txt";
+            Assert.False(Run(action, NewFile("c.txt"), out args));
+            Assert.True(File.Exists(Path.Combine(dir, "c.txt")));
         }
 
         /// <summary>
@@ -267,6 +289,7 @@ namespace FileOrganizer.Tests
             action.Application = "<File>";
             action.Commandline = "";
             ActionArgs args;
+            Assert.True(action.IsValid());
 
             string script = NewScript("a.sh");
             Assert.True(Run(action, script, out args));
