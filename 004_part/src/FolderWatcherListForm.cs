@@ -21,6 +21,11 @@ public sealed class FolderWatcherListForm : Form
 	/// on OK.
 	/// </summary>
 	private List<FolderWatcher> _foldersToAdd = new List<FolderWatcher>();
+	/// <summary>
+	/// Listed entries edited in this session, each with a copy of its values from before the first
+	/// edit. Cancel writes these back.
+	/// </summary>
+	private Dictionary<FolderWatcher, FolderWatcher> _foldersBeforeEdit = new Dictionary<FolderWatcher, FolderWatcher>();
 	private List<FilePattern> _filePatterns;
 	
 	private bool _isDirty;
@@ -177,6 +182,9 @@ public sealed class FolderWatcherListForm : Form
 	
 	private void btnCancel_Click(object sender, EventArgs e)
 	{
+		foreach (KeyValuePair<FolderWatcher, FolderWatcher> edited in _foldersBeforeEdit)
+			CopyFolder(edited.Value, edited.Key);
+
 		DialogResult = DialogResult.Cancel;
 			
 		Close();
@@ -217,8 +225,13 @@ public sealed class FolderWatcherListForm : Form
 		if (lvwFolders.SelectedItems.Count != 1)
 			return;
 
-		// The edit dialog gets the listed instance itself, not a copy.
-		using (WatchSettingsForm li = new WatchSettingsForm((FolderWatcher)lvwFolders.SelectedItems[0].Tag, _filePatterns))
+		// The edit dialog gets the listed instance itself, not a copy. Its values from before the
+		// first edit are kept for Cancel.
+		FolderWatcher fw = (FolderWatcher)lvwFolders.SelectedItems[0].Tag;
+		if (!_foldersBeforeEdit.ContainsKey(fw))
+			_foldersBeforeEdit.Add(fw, CopyFolder(fw, new FolderWatcher()));
+
+		using (WatchSettingsForm li = new WatchSettingsForm(fw, _filePatterns))
 		{
 			li.AddChangeHandler(new WatchChangeHandler(li_FolderWatcherSaved));
 
@@ -228,6 +241,24 @@ public sealed class FolderWatcherListForm : Form
 				ListViewItems();
 			}
 		}
+	}
+
+	/// <summary>
+	/// Copies the values the settings dialog writes. The dialog gives an edited watcher a new
+	/// pattern list, so the old list can be shared.
+	/// </summary>
+	private static FolderWatcher CopyFolder(FolderWatcher from, FolderWatcher to)
+	{
+		to.Path = from.Path;
+		to.Recursive = from.Recursive;
+		to.Enabled = from.Enabled;
+		to.ScanOnStart = from.ScanOnStart;
+		to.PatternsId = from.PatternsId;
+		to.ScanMode = from.ScanMode;
+		to.TrackNew = from.TrackNew;
+		to.TrackRenamed = from.TrackRenamed;
+		to.TrackDeleted = from.TrackDeleted;
+		return to;
 	}
 
 	private void RemoveFolder()

@@ -189,6 +189,11 @@ namespace FileOrganizer.Tests
             Assert.Equal(FolderWatcher.ScanModes.None, daily.ScanMode);
             Assert.Equal(new[] { dir, "Manual", "", "New", "1" }, Row(list, 0));
             Assert.Empty(messages);
+
+            // Cancel on the list puts back what the watcher held before these edits.
+            Call(list, "btnCancel_Click", list, EventArgs.Empty);
+            Assert.True(daily.Enabled);
+            Assert.Equal(FolderWatcher.ScanModes.Daily, daily.ScanMode);
         }
 
         [Fact]
@@ -255,7 +260,7 @@ namespace FileOrganizer.Tests
             fill = w => ((TextBox)Get(w, "_textBoxPath")).Text = Path.GetTempPath();
             ((ListView)Get(list, "lvwFolders")).Items[0].Selected = true;
             Run(list, "mnuProperties_Click");
-            Call(list, "btnCancel_Click", list, EventArgs.Empty);
+            Call(list, "btnOK_Click", list, EventArgs.Empty);
 
             Thread.Sleep(1000);
             File.WriteAllText(Path.Combine(dir, "a.txt"), "a");
