@@ -82,7 +82,7 @@ partial class PatternListControl
 		this.pbDeleteButton.TabIndex = 0;
 		this.pbDeleteButton.TabStop = false;
 		this.ttHelper.SetToolTip(this.pbDeleteButton, "Delete selected pattern");
-		this.pbDeleteButton.Click += new System.EventHandler(this.OnCreateClick);
+		this.pbDeleteButton.Click += new System.EventHandler(this.OnDeleteClick);
 		// 
 		// PatternListControl
 		// 

@@ -223,6 +223,15 @@ public sealed partial class PatternListControl : UserControl
 		if (createClicked != null)
 			createClicked(this, new EventArgs());
 	}
+
+	/// <summary>
+	/// The button under the list removes the selected item as the item's own remove button does.
+	/// </summary>
+	private void OnDeleteClick(object sender, EventArgs e)
+	{
+		if (selectedItem != null)
+			OnRemovePatternClick(selectedItem, e);
+	}
 	#endregion
 
 	#region Members
@@ -257,6 +266,7 @@ public sealed partial class PatternListControl : UserControl
 	public void ClearAllItems()
 	{
 		items.Clear();
+		selectedItem = null;
 		SetupVisibleControls();
 	}
 

@@ -283,9 +283,9 @@ namespace FileOrganizer.Tests
                 main => Click(main, "PatternsClick"),
                 main =>
                 {
-                    // The button under the list adds a pattern, whose name is then cleared.
+                    // The Add pattern menu item adds a pattern, whose name is then cleared.
                     PatternListControl list = Get<PatternListControl>(Open<PatternEditorForm>(), "ptsMain");
-                    typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Get<object>(list, "pbDeleteButton"), new object[] { EventArgs.Empty });
+                    Get<ToolStripMenuItem>(Open<PatternEditorForm>(), "menuAdd").PerformClick();
                     Get<TextBox>(list.GetSelectedItem().Tag, "textBoxName").Text = "";
                     Get<Button>(Open<PatternEditorForm>(), "btOk").PerformClick();
                 },

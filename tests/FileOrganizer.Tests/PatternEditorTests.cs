@@ -86,8 +86,8 @@ namespace FileOrganizer.Tests
 
 		PatternEditor AddPattern(string name)
 		{
-			// The button under the list adds a pattern and selects it.
-			Click(Get(List(), "pbDeleteButton"));
+			// The list's Add pattern menu item adds a pattern and selects it.
+			((ToolStripMenuItem)Get(form, "menuAdd")).PerformClick();
 			PatternEditor editor = (PatternEditor)List().GetSelectedItem().Tag;
 			((TextBox)Get(editor, "textBoxName")).Text = name;
 			return editor;
@@ -280,6 +280,9 @@ namespace FileOrganizer.Tests
 			Click(b.Controls.OfType<Button>().Single(x => x.Text == "x"), DialogResult.No);
 			Assert.Equal(3, List().GetItems().Count);
 			Click(b.Controls.OfType<Button>().Single(x => x.Text == "x"), DialogResult.Yes);
+			// The button under the list removes the selected pattern.
+			AddPattern("C");
+			Click(Get(List(), "pbDeleteButton"), DialogResult.Yes);
 			Click(a, "v");
 			Assert.Equal(new[] { "A(1)", "A" }, List().GetItems().Select(i => i.PatternName));
 			// Dropping the first item on the second puts it in the second's place.
@@ -289,7 +292,7 @@ namespace FileOrganizer.Tests
 				new DragEventArgs(new DataObject(first), 0, drop.X, drop.Y, DragDropEffects.Move, DragDropEffects.Move) });
 
 			Click(Get(form, "btOk"), DialogResult.OK);
-			Assert.Equal(2, messages.Count);
+			Assert.Equal(3, messages.Count);
 
 			Assert.Equal(new[] { "A", "A(1)" }, engine.Settings.Patterns.Select(p => p.Name));
 			Assert.Equal("a", engine.Settings.Patterns[1].Rules.Single().Value);
