@@ -479,9 +479,19 @@ public sealed class RuleEditorControl : UserControl
         }
     }
 
+    /// <summary>
+    /// The possible values are reloaded for the new operator; a chosen value it still offers stays
+    /// chosen.
+    /// </summary>
     private void predicateComboBox_SelectedIndexChanged(object sender, EventArgs e)
     {
         this.UpdateValueEditorVisibility();
+        object value = this.specificationComboBox.SelectedItem;
+        this.LoadPossibleValues();
+        if (value != null && this.specificationComboBox.Items.Contains(value))
+        {
+            this.specificationComboBox.SelectedItem = value;
+        }
         this.LoadUnits();
         this.ValidateAndShowError();
         if (!this.loading)
