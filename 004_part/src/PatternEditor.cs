@@ -525,6 +525,7 @@ public sealed class PatternEditor : UserControl
 			this.ruleControls[0].SetReadOnly(true);
 		}
 		this.flowLayoutPanel.Controls.Remove(sender);
+		sender.Dispose();
 		this.flowLayoutPanel.Controls.SetChildIndex(this.containerPanel, flowLayoutPanel.Controls.Count-1);
 		if (this.changed != null)
 		{
@@ -619,6 +620,7 @@ public sealed class PatternEditor : UserControl
 		sender.RemoveMoveUpEvent(new ActionRowHandler(this.ActionControl_MoveUpEvent));
 		sender.RemoveMoveDownEvent(new ActionRowHandler(this.ActionControl_MoveDownEvent));
 		this.flowLayoutPanel1.Controls.Remove(sender);
+		sender.Dispose();
 		this.flowLayoutPanel1.Controls.SetChildIndex(this.panel4, flowLayoutPanel1.Controls.Count-1);
 		if (this.changed != null)
 		{
