@@ -378,7 +378,7 @@ public sealed class PatternEditor : UserControl
 		this.label1.Name = "label1";
 		this.label1.Size = new Size(641, 19);
 		this.label1.TabIndex = 0;
-		this.label1.Text = "Pattern Name (Optional)";
+		this.label1.Text = "Pattern Name";
 		// 
 		// PatternEditor
 		// 
