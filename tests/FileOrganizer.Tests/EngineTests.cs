@@ -167,7 +167,9 @@ namespace FileOrganizer.Tests
             reloaded.UnloadWatchers();
             reloaded.LoadWatchingSettings(engine.Settings.FolderWatchers);
 
-            string file = NewFile(watched, "dropped.txt");
+            // Written beside the folder and moved in whole, so the engine never reads it half written.
+            string file = Path.Combine(watched, "dropped.txt");
+            File.Move(NewFile(root, "dropped.txt"), file);
 
             Assert.True(WaitFor(() => File.Exists(Path.Combine(target, "dropped.txt")) && completed.Count == 1));
             Assert.Equal(0, watcher.Processing);
