@@ -151,7 +151,7 @@ public sealed partial class MainForm
 		footerLabel.Dock = DockStyle.Bottom;
 		footerLabel.Name = "footerLabel";
 		footerLabel.Size = new Size(600, 20);
-		footerLabel.Text = "Version " + Application.ProductVersion.Split('+')[0] + "    Alt+X exits";
+		footerLabel.Text = "Version " + Application.ProductVersion + "    Alt+X exits";
 		footerLabel.TextAlign = ContentAlignment.MiddleCenter;
 		footerPictureBox.BackColor = ThemeColors.GradientEnd;
 		footerPictureBox.Dock = DockStyle.Bottom;
