@@ -68,12 +68,11 @@ namespace GeneralService
         {
             WebClient wc = new WebClient();
             productName = productName.ToLower();
-            string repsonse = wc.DownloadString(new Uri(new Uri(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile), String.Format(ConfigurationManager.AppSettings["UpdateAddress"], productName)));
+            string response = wc.DownloadString(new Uri(new Uri(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile), String.Format(ConfigurationManager.AppSettings["UpdateAddress"], productName)));
 
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;
-            StringReader stringReader = new StringReader(repsonse);
-            doc.Load(stringReader);
+            doc.Load(new StringReader(response));
 
             var ret = new List<VersionInfo>();
 
