@@ -13,10 +13,5 @@ namespace Core
         {
             return new Guid(id, 0, 0, new byte[8]).ToString();
         }
-
-        public static string bn(int id)
-        {
-            return GetString(id);
-        }
     }
 }

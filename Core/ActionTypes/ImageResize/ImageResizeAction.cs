@@ -155,7 +155,7 @@ namespace Core.ActionTypes.ImageResize
         {
             if (!ValidateTargetFolder())
             {
-                throw new Exception(LocalizedStrings.bn(-1910263400));
+                throw new Exception(LocalizedStrings.GetString(-1910263400));
             }
 
             //update args
@@ -165,7 +165,7 @@ namespace Core.ActionTypes.ImageResize
             bool sourceIsDir = Directory.Exists(inputFile);
             if (sourceIsDir)
             {
-                throw new Exception(LocalizedStrings.bn(-1910263362));
+                throw new Exception(LocalizedStrings.GetString(-1910263362));
             }
 
             Image resizedImage;
@@ -217,7 +217,7 @@ namespace Core.ActionTypes.ImageResize
 
                 //get output filename
                 outputFilename = Path.Combine(fullTargetPath,
-                    string.Format(LocalizedStrings.bn(-1910263550),
+                    string.Format(LocalizedStrings.GetString(-1910263550),
                         Path.GetFileNameWithoutExtension(inputFile), newDimensionWidth, newDimensionHeight,
                         Path.GetExtension(inputFile)));
 
@@ -227,7 +227,7 @@ namespace Core.ActionTypes.ImageResize
                 // caught here.
                 if (outputFilename == inputFile)
                 {
-                    actionArgs.Message = string.Format(LocalizedStrings.bn(-1910263525));
+                    actionArgs.Message = string.Format(LocalizedStrings.GetString(-1910263525));
                     return false;
                 }
 
@@ -253,7 +253,7 @@ namespace Core.ActionTypes.ImageResize
             }
 
             //update args
-            actionArgs.Message = string.Format(LocalizedStrings.bn(-1910263480), inputFile);
+            actionArgs.Message = string.Format(LocalizedStrings.GetString(-1910263480), inputFile);
             actionArgs.OutputFile = outputFilename;
 
             //return successfully
@@ -283,17 +283,17 @@ namespace Core.ActionTypes.ImageResize
             if (extensionIndexes == null)
             {
                 Dictionary<string, int> indexes = new Dictionary<string, int>(11);
-                indexes.Add(LocalizedStrings.bn(-1910260064), 0);
-                indexes.Add(LocalizedStrings.bn(-1910260084), 1);
-                indexes.Add(LocalizedStrings.bn(-1910263447), 2);
-                indexes.Add(LocalizedStrings.bn(-1910263437), 3);
-                indexes.Add(LocalizedStrings.bn(-1910260074), 4);
-                indexes.Add(LocalizedStrings.bn(-1910263427), 5);
-                indexes.Add(LocalizedStrings.bn(-1910260054), 6);
-                indexes.Add(LocalizedStrings.bn(-1910263673), 7);
-                indexes.Add(LocalizedStrings.bn(-1910260093), 8);
-                indexes.Add(LocalizedStrings.bn(-1910263663), 9);
-                indexes.Add(LocalizedStrings.bn(-1910263653), 10);
+                indexes.Add(LocalizedStrings.GetString(-1910260064), 0);
+                indexes.Add(LocalizedStrings.GetString(-1910260084), 1);
+                indexes.Add(LocalizedStrings.GetString(-1910263447), 2);
+                indexes.Add(LocalizedStrings.GetString(-1910263437), 3);
+                indexes.Add(LocalizedStrings.GetString(-1910260074), 4);
+                indexes.Add(LocalizedStrings.GetString(-1910263427), 5);
+                indexes.Add(LocalizedStrings.GetString(-1910260054), 6);
+                indexes.Add(LocalizedStrings.GetString(-1910263673), 7);
+                indexes.Add(LocalizedStrings.GetString(-1910260093), 8);
+                indexes.Add(LocalizedStrings.GetString(-1910263663), 9);
+                indexes.Add(LocalizedStrings.GetString(-1910263653), 10);
                 extensionIndexes = indexes;
             }
 
@@ -305,20 +305,20 @@ namespace Core.ActionTypes.ImageResize
                 switch (index)
                 {
                     case 0:
-                        return LocalizedStrings.bn(-1910263644);
+                        return LocalizedStrings.GetString(-1910263644);
                     case 1:
                     case 2:
                     case 3:
-                        return LocalizedStrings.bn(-1910263628);
+                        return LocalizedStrings.GetString(-1910263628);
                     case 4:
-                        return LocalizedStrings.bn(-1910263612);
+                        return LocalizedStrings.GetString(-1910263612);
                     case 5:
                     case 6:
-                        return LocalizedStrings.bn(-1910263596);
+                        return LocalizedStrings.GetString(-1910263596);
                 }
             }
 
-            return LocalizedStrings.bn(-1910263577);
+            return LocalizedStrings.GetString(-1910263577);
         }
 
         /// <summary>
@@ -367,7 +367,7 @@ namespace Core.ActionTypes.ImageResize
             // created.
             if (info == null)
             {
-                throw new Exception(string.Format(LocalizedStrings.bn(-1910263562), mimeType));
+                throw new Exception(string.Format(LocalizedStrings.GetString(-1910263562), mimeType));
             }
 
             EncoderParameters encoderParameters = new EncoderParameters(1);
@@ -390,7 +390,7 @@ namespace Core.ActionTypes.ImageResize
             {
                 // Save failures are rewrapped with a localized message; the GDI+ error stays
                 // available as the inner exception.
-                throw new Exception(LocalizedStrings.bn(-1910263774), ex);
+                throw new Exception(LocalizedStrings.GetString(-1910263774), ex);
             }
         }
 
@@ -423,13 +423,13 @@ namespace Core.ActionTypes.ImageResize
             string originalExtension = Path.GetExtension(newFilename);
 
             //check if original is taken
-            string tempOutputName = string.Format(LocalizedStrings.bn(-1910272269), originalDir, originalName, originalExtension);
+            string tempOutputName = string.Format(LocalizedStrings.GetString(-1910272269), originalDir, originalName, originalExtension);
             int count = 2;
 
             //new filename exists as file or directory, so let's change it just a bit
             while ((newIsFile && File.Exists(tempOutputName)) || (!newIsFile && Directory.Exists(tempOutputName)))
             {
-                tempOutputName = string.Format(LocalizedStrings.bn(-1910272506), originalDir, originalName, count, originalExtension);
+                tempOutputName = string.Format(LocalizedStrings.GetString(-1910272506), originalDir, originalName, count, originalExtension);
                 count++;
             }
 
