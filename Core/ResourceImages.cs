@@ -19,8 +19,7 @@ internal sealed class ResourceImages
     {
         if ( object.ReferenceEquals( resourceManager, null ) )
         {
-            ResourceManager manager = new ResourceManager( "Core.Properties.Resources", typeof( ResourceImages ).Assembly );
-            resourceManager = manager;
+            resourceManager = new ResourceManager( "Core.Properties.Resources", typeof( ResourceImages ).Assembly );
         }
         return resourceManager;
     }
@@ -37,37 +36,31 @@ internal sealed class ResourceImages
 
     internal static Bitmap GetBitmapA()
     {
-        object obj = GetResourceManager().GetObject( "BitmapA", culture );
-        return (Bitmap)obj;
+        return (Bitmap)GetResourceManager().GetObject( "BitmapA", culture );
     }
 
     internal static Bitmap GetBitmapB()
     {
-        object obj = GetResourceManager().GetObject( "BitmapB", culture );
-        return (Bitmap)obj;
+        return (Bitmap)GetResourceManager().GetObject( "BitmapB", culture );
     }
 
     internal static Bitmap GetBitmapC()
     {
-        object obj = GetResourceManager().GetObject( "BitmapC", culture );
-        return (Bitmap)obj;
+        return (Bitmap)GetResourceManager().GetObject( "BitmapC", culture );
     }
 
-    internal static Bitmap GetBitmapD()
+    internal static Bitmap GetExpandBitmap()
     {
-        object obj = GetResourceManager().GetObject( "BitmapD", culture );
-        return (Bitmap)obj;
+        return (Bitmap)GetResourceManager().GetObject( "BitmapD", culture );
     }
 
-    internal static Bitmap GetBitmapE()
+    internal static Bitmap GetCollapseBitmap()
     {
-        object obj = GetResourceManager().GetObject( "BitmapE", culture );
-        return (Bitmap)obj;
+        return (Bitmap)GetResourceManager().GetObject( "BitmapE", culture );
     }
 
-    internal static Bitmap GetBitmapF()
+    internal static Bitmap GetErrorBitmap()
     {
-        object obj = GetResourceManager().GetObject( "BitmapF", culture );
-        return (Bitmap)obj;
+        return (Bitmap)GetResourceManager().GetObject( "BitmapF", culture );
     }
 }

@@ -29,7 +29,7 @@ namespace Core.ActionTypes.AddToPlaylist
             buttonBrowse.Text = "Browse...";
             buttonBrowse.SetBounds(412, 2, 75, 23);
             buttonBrowse.Click += new EventHandler(buttonBrowse_Click);
-            errImg.Image = ResourceImages.GetBitmapF();
+            errImg.Image = ResourceImages.GetErrorBitmap();
             errImg.SetBounds(492, 5, 16, 16);
             checkContinue.Text = "Continue to the next action if this one fails";
             checkContinue.SetBounds(66, 30, 340, 20);

@@ -179,7 +179,7 @@ namespace Core.ActionTypes.Copy
 		private void pictureBoxAdvanced_Click(object sender, EventArgs e)
 		{
 			panelDetails.Visible = !panelDetails.Visible;
-			pictureBoxAdvanced.Image = (panelDetails.Visible) ? ResourceImages.GetBitmapE() : ResourceImages.GetBitmapD();
+			pictureBoxAdvanced.Image = (panelDetails.Visible) ? ResourceImages.GetCollapseBitmap() : ResourceImages.GetExpandBitmap();
 		}
 
 		/// <summary>
@@ -334,7 +334,7 @@ namespace Core.ActionTypes.Copy
 			// 
 			this.pictureBoxMoveInvalid.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right));
 			this.pictureBoxMoveInvalid.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
-			this.pictureBoxMoveInvalid.Image = ResourceImages.GetBitmapF();
+			this.pictureBoxMoveInvalid.Image = ResourceImages.GetErrorBitmap();
 			this.pictureBoxMoveInvalid.Location = new System.Drawing.Point(532, 6);
 			this.pictureBoxMoveInvalid.Margin = new System.Windows.Forms.Padding(0);
 			this.pictureBoxMoveInvalid.Name = "pictureBoxMoveInvalid";
@@ -347,7 +347,7 @@ namespace Core.ActionTypes.Copy
 			// pictureBoxAdvanced
 			// 
             this.pictureBoxAdvanced.Cursor = System.Windows.Forms.Cursors.Hand;
-			this.pictureBoxAdvanced.Image = ResourceImages.GetBitmapD();
+			this.pictureBoxAdvanced.Image = ResourceImages.GetExpandBitmap();
 			this.pictureBoxAdvanced.Location = new System.Drawing.Point(513, 30);
 			this.pictureBoxAdvanced.Name = "pictureBoxAdvanced";
 			this.pictureBoxAdvanced.Size = new System.Drawing.Size(16, 16);

@@ -155,7 +155,7 @@ namespace Core.ActionTypes.Delete
             // 
             this.pImage.Anchor = ((System.Windows.Forms.AnchorStyles) ((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.pImage.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
-            this.pImage.Image = ResourceImages.GetBitmapF();
+            this.pImage.Image = ResourceImages.GetErrorBitmap();
             this.pImage.Location = new System.Drawing.Point( 528, 6 );
             this.pImage.Margin = new System.Windows.Forms.Padding(0);
             this.pImage.Name = "warningTime";

@@ -182,7 +182,7 @@ namespace Core.ActionTypes.Facebook
             // 
             this.information_Image.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.information_Image.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
-            this.information_Image.Image = ResourceImages.GetBitmapF();
+            this.information_Image.Image = ResourceImages.GetErrorBitmap();
             this.information_Image.Location = new System.Drawing.Point(532, 6);
             this.information_Image.Margin = new System.Windows.Forms.Padding(0);
             this.information_Image.Name = "information_Image";

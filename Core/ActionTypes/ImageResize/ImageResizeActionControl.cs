@@ -412,7 +412,7 @@ namespace Core.ActionTypes.ImageResize
             // 
             this.picError.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.picError.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
-            this.picError.Image = ResourceImages.GetBitmapF();
+            this.picError.Image = ResourceImages.GetErrorBitmap();
             this.picError.Location = new System.Drawing.Point(530, 5);
             this.picError.Margin = new System.Windows.Forms.Padding(0);
             this.picError.Name = "picError";

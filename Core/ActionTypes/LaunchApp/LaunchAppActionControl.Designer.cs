@@ -133,7 +133,7 @@ namespace Core.ActionTypes.LaunchApp
             // 
             this.errImg.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.errImg.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
-            this.errImg.Image = ResourceImages.GetBitmapF();
+            this.errImg.Image = ResourceImages.GetErrorBitmap();
             this.errImg.Location = new System.Drawing.Point(528, 6);
             this.errImg.Margin = new System.Windows.Forms.Padding(0);
             this.errImg.Name = "errImg";

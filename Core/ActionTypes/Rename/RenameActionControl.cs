@@ -134,7 +134,7 @@ namespace Core.ActionTypes.Rename
         private void OptionsPb_Click(object sender, EventArgs e)
         {
             panel2.Visible = !panel2.Visible;
-            OptionsPb.Image = (panel2.Visible ? ResourceImages.GetBitmapE() : ResourceImages.GetBitmapD());
+            OptionsPb.Image = (panel2.Visible ? ResourceImages.GetCollapseBitmap() : ResourceImages.GetExpandBitmap());
         }
 
         private void NewNameTb_Leave(object sender, EventArgs e)

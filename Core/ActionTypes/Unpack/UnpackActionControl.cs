@@ -275,7 +275,7 @@ namespace Core.ActionTypes.Unpack
             // 
             this.picErrors.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.picErrors.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
-            this.picErrors.Image = ResourceImages.GetBitmapF();
+            this.picErrors.Image = ResourceImages.GetErrorBitmap();
             this.picErrors.Location = new System.Drawing.Point(528, 6);
             this.picErrors.Margin = new System.Windows.Forms.Padding(0);
             this.picErrors.Name = "picErrors";
