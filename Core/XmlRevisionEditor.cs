@@ -26,17 +26,17 @@ sealed class XmlRevisionEditor
                 // The counter is increased only when the attribute parses as an int. Other text is
                 // left untouched.
                 System.Xml.XmlAttribute numberOfSeparation = statisticNode.Attributes["NbOfSeparation"];
-                int statistic1 = 0;
-                if ( int.TryParse( numberOfSeparation.Value, out statistic1 ) )
+                int separationCount = 0;
+                if ( int.TryParse( numberOfSeparation.Value, out separationCount ) )
                 {
-                    numberOfSeparation.Value = ( statistic1 + 1 ).ToString();
+                    numberOfSeparation.Value = ( separationCount + 1 ).ToString();
                 }
             }
             System.Xml.XmlNode filesNode = rootNode.SelectSingleNode( "FilesLearned" );
             System.Xml.XmlNode newNode = doc.CreateNode( System.Xml.XmlNodeType.Element, "Filename", null );
-            System.Xml.XmlAttribute att2 = doc.CreateAttribute( "Name" );
-            att2.Value = namedFilePath;
-            newNode.Attributes.Append( att2 );
+            System.Xml.XmlAttribute nameAttribute = doc.CreateAttribute( "Name" );
+            nameAttribute.Value = namedFilePath;
+            newNode.Attributes.Append( nameAttribute );
             // FilesLearned must exist. If it is absent, this throws and becomes the generic error.
             filesNode.AppendChild( newNode );
 
