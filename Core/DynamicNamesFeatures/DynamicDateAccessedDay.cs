@@ -27,7 +27,7 @@ namespace Core.DynamicNamesFeatures
     public override string Replace(string key, string fileName)
     {
       if (!this.IsMatching(key))
-        throw new Exception(string.Format(LocalizedStrings.GetString(-1910269157), (object) key));
+        throw new Exception(string.Format(LocalizedStrings.GetString(-1910269157), key));
       // Day of the local last-access time, unpadded: day 5 gives "5", which sorts after "12" as
       // text.
       return new FileInfo(fileName).LastAccessTime.Day.ToString();

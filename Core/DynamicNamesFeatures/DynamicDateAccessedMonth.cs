@@ -27,7 +27,7 @@ namespace Core.DynamicNamesFeatures
     public override string Replace(string key, string fileName)
     {
       if (!this.IsMatching(key))
-        throw new Exception(string.Format(LocalizedStrings.GetString(-1910246878), (object) key));
+        throw new Exception(string.Format(LocalizedStrings.GetString(-1910246878), key));
       // Months run 1 to 12 without padding, so March gives "3". The value comes from the local
       // last-access time.
       return new FileInfo(fileName).LastAccessTime.Month.ToString();

@@ -25,7 +25,7 @@ namespace Core.DynamicNamesFeatures
     {
       // The key check comes first, so a wrong key fails even for a missing file.
       if (!this.IsMatching(key))
-        throw new Exception(string.Format(LocalizedStrings.GetString(-1910269157), (object) key));
+        throw new Exception(string.Format(LocalizedStrings.GetString(-1910269157), key));
       // Year of the local last-access time. A null or empty fileName throws from the FileInfo
       // constructor.
       return new FileInfo(fileName).LastAccessTime.Year.ToString();

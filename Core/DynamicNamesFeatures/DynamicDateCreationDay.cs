@@ -27,7 +27,7 @@ namespace Core.DynamicNamesFeatures
     public override string Replace(string key, string fileName)
     {
       if (!this.IsMatching(key))
-        throw new Exception(string.Format(LocalizedStrings.GetString(-1910269157), (object) key));
+        throw new Exception(string.Format(LocalizedStrings.GetString(-1910269157), key));
       // Local creation time, so near midnight the day can differ from the UTC day.
       return new FileInfo(fileName).CreationTime.Day.ToString();
     }

@@ -27,7 +27,7 @@ namespace Core.DynamicNamesFeatures
     public override string Replace(string key, string fileName)
     {
       if (!this.IsMatching(key))
-        throw new Exception(string.Format(LocalizedStrings.GetString(-1910269157), (object) key));
+        throw new Exception(string.Format(LocalizedStrings.GetString(-1910269157), key));
       // Month number of the local creation time, unpadded: January gives "1", December "12".
       return new FileInfo(fileName).CreationTime.Month.ToString();
     }

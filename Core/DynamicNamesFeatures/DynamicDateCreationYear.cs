@@ -24,7 +24,7 @@ namespace Core.DynamicNamesFeatures
     public override string Replace(string key, string fileName)
     {
       if (!this.IsMatching(key))
-        throw new Exception(string.Format(LocalizedStrings.GetString(-1910269157), (object) key));
+        throw new Exception(string.Format(LocalizedStrings.GetString(-1910269157), key));
       // Local creation year as plain digits. A missing file yields a fixed default time rather
       // than an exception.
       return new FileInfo(fileName).CreationTime.Year.ToString();

@@ -27,7 +27,7 @@ namespace Core.DynamicNamesFeatures
     public override string Replace(string key, string fileName)
     {
       if (!this.IsMatching(key))
-        throw new Exception(string.Format(LocalizedStrings.GetString(-1910269157), (object) key));
+        throw new Exception(string.Format(LocalizedStrings.GetString(-1910269157), key));
       // Last write time in local time. Day 5 gives "5", not "05", so name lengths vary.
       return new FileInfo(fileName).LastWriteTime.Day.ToString();
     }

@@ -27,7 +27,7 @@ namespace Core.DynamicNamesFeatures
     public override string Replace(string key, string fileName)
     {
       if (!this.IsMatching(key))
-        throw new Exception(string.Format(LocalizedStrings.GetString(-1910269157), (object) key));
+        throw new Exception(string.Format(LocalizedStrings.GetString(-1910269157), key));
       // Month of the local last write time, from 1 to 12 with no leading zero.
       return new FileInfo(fileName).LastWriteTime.Month.ToString();
     }

@@ -27,7 +27,7 @@ namespace Core.DynamicNamesFeatures
     public override string Replace(string key, string fileName)
     {
       if (!this.IsMatching(key))
-        throw new Exception(string.Format(LocalizedStrings.GetString(-1910269157), (object) key));
+        throw new Exception(string.Format(LocalizedStrings.GetString(-1910269157), key));
       // Year of the local last write time. A null or empty fileName throws from FileInfo.
       return new FileInfo(fileName).LastWriteTime.Year.ToString();
     }

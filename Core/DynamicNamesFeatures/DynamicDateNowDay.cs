@@ -26,7 +26,7 @@ namespace Core.DynamicNamesFeatures
     public override string Replace(string key, string fileName)
     {
       if (!this.IsMatching(key))
-        throw new Exception(string.Format(LocalizedStrings.GetString(-1910246878), (object) key));
+        throw new Exception(string.Format(LocalizedStrings.GetString(-1910246878), key));
       // The clock is read on each call, so a batch spanning midnight gives files different days.
       return DateTime.Now.Day.ToString();
     }

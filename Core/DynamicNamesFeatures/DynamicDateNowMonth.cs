@@ -26,7 +26,7 @@ namespace Core.DynamicNamesFeatures
     public override string Replace(string key, string fileName)
     {
       if (!this.IsMatching(key))
-        throw new Exception(string.Format(LocalizedStrings.GetString(-1910269157), (object) key));
+        throw new Exception(string.Format(LocalizedStrings.GetString(-1910269157), key));
       // Current local month, unpadded. It is the same for every file unless the month changes
       // mid-batch.
       return DateTime.Now.Month.ToString();

@@ -26,7 +26,7 @@ namespace Core.DynamicNamesFeatures
     public override string Replace(string key, string fileName)
     {
       if (!this.IsMatching(key))
-        throw new Exception(string.Format(LocalizedStrings.GetString(-1910269157), (object) key));
+        throw new Exception(string.Format(LocalizedStrings.GetString(-1910269157), key));
       // Current local year. It depends only on the clock, so it is the same for every file name.
       return DateTime.Now.Year.ToString();
     }
