@@ -50,8 +50,7 @@ namespace Core.DynamicNamesFeatures
 
                 //this can be fixed on EXIFExtractor, which does not return a correct <EXIF Date>
                 //It returns strings like: 2005:12:21 17:18:03, should disconsider the hour
-                string eDate = rawDate.Split(' ')[0].Replace(':', '-');
-                return eDate;
+                return rawDate.Split(' ')[0].Replace(':', '-');
             }
             catch
             {

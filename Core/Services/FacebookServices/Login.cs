@@ -46,8 +46,7 @@ namespace Core.Services.FacebookServices
             }
             var fb = new FacebookOAuthClient { AppId = _applicationId };
             // The Uri to set the Facebook Browser Control to
-            Uri loginUrl = fb.GetLoginUrl(loginParameters);
-            return loginUrl;
+            return fb.GetLoginUrl(loginParameters);
         }
 
         public void DoLogin()
