@@ -173,11 +173,11 @@ namespace Core.RuleTypes
 		public bool IsValid(string ruleOperator, string value, MatchLevels patternMatchLevel, out string errorMessage)
 		{
 			errorMessage = string.Empty;
-			int aInt;
+			int age;
 			if (IsAge(ruleOperator))
 			{
 				// A failed integer parse for an age returns false with an empty error message.
-				return int.TryParse(value, out aInt);
+				return int.TryParse(value, out age);
 			}
 			else
 			{
