@@ -144,7 +144,7 @@ public sealed class AboutForm : Form
 		{
 			if (linearGradientBrush != null)
 			{
-				((IDisposable)linearGradientBrush).Dispose();
+				linearGradientBrush.Dispose();
 			}
 		}
 	}

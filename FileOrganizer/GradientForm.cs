@@ -1,4 +1,3 @@
-using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -38,7 +37,7 @@ public partial class GradientForm : Form
 		{
 			if (linearGradientBrush != null)
 			{
-				((IDisposable)linearGradientBrush).Dispose();
+				linearGradientBrush.Dispose();
 			}
 		}
 	}

@@ -1,5 +1,4 @@
 using Common;
-using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -53,7 +52,7 @@ public sealed partial class UpdateForm : Form
 		{
 			if (linearGradientBrush != null)
 			{
-				((IDisposable)linearGradientBrush).Dispose();
+				linearGradientBrush.Dispose();
 			}
 		}
 	}
