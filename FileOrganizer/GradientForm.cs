@@ -28,7 +28,7 @@ public partial class GradientForm : Form
 	protected override void OnPaintBackground(PaintEventArgs e)
 	{
 		Rectangle bounds = new Rectangle(0, 0, base.ClientSize.Width, base.ClientSize.Height);
-		LinearGradientBrush linearGradientBrush = new LinearGradientBrush(bounds, ThemeColors.GetGradientTop(), ThemeColors.GetGradientBottom(), LinearGradientMode.Vertical);
+		LinearGradientBrush linearGradientBrush = new LinearGradientBrush(bounds, ThemeColors.GradientBegin, ThemeColors.GradientEnd, LinearGradientMode.Vertical);
 		try
 		{
 			e.Graphics.FillRectangle(linearGradientBrush, bounds);

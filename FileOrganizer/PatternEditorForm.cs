@@ -390,8 +390,8 @@ public sealed partial class PatternEditorForm : Form
 		Rectangle bounds = new Rectangle(0, 0, ClientSize.Width, ClientSize.Height);
 
 		using (LinearGradientBrush brush = new LinearGradientBrush(
-			   bounds, ThemeColors.BackgroundGradientTop(),
-			   ThemeColors.BackgroundGradientBottom(), LinearGradientMode.Vertical))
+			   bounds, ThemeColors.GradientBegin,
+			   ThemeColors.GradientEnd, LinearGradientMode.Vertical))
 		{
 			e.Graphics.FillRectangle(brush, bounds);
 		}

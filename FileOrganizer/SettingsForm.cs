@@ -71,7 +71,7 @@ public sealed partial class SettingsForm : Form
 	protected override void OnPaintBackground(PaintEventArgs e)
 	{
 		Rectangle bounds = new Rectangle(0, 0, base.ClientSize.Width, base.ClientSize.Height);
-		LinearGradientBrush linearGradientBrush = new LinearGradientBrush(bounds, ThemeColors.GetGradientTop(), ThemeColors.GetGradientBottom(), LinearGradientMode.Vertical);
+		LinearGradientBrush linearGradientBrush = new LinearGradientBrush(bounds, ThemeColors.GradientBegin, ThemeColors.GradientEnd, LinearGradientMode.Vertical);
 		try
 		{
 			e.Graphics.FillRectangle(linearGradientBrush, bounds);

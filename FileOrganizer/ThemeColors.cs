@@ -20,34 +20,4 @@ public static class ThemeColors
 	{
 		get { return Color.FromArgb(36, 78, 150); }
 	}
-
-	public static Color GetGradientTop()
-	{
-		return GradientBegin;
-	}
-
-	public static Color GetGradientBottom()
-	{
-		return GradientEnd;
-	}
-
-	public static Color BackgroundGradientTop()
-	{
-		return GradientBegin;
-	}
-
-	public static Color BackgroundGradientBottom()
-	{
-		return GradientEnd;
-	}
-
-	public static Color GetBackgroundColour1()
-	{
-		return GradientBegin;
-	}
-
-	public static Color GetBackgroundColour2()
-	{
-		return GradientEnd;
-	}
 }

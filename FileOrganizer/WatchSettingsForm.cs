@@ -324,7 +324,7 @@ public sealed class WatchSettingsForm : Form
 		Rectangle rect = new Rectangle(0, 0, this.ClientSize.Width, this.ClientSize.Height);
 		// Fills the whole client area and does not call the base method, so BackColor is never
 		// painted. The transparent panels show this gradient instead.
-		using (System.Drawing.Drawing2D.LinearGradientBrush gbrush = new System.Drawing.Drawing2D.LinearGradientBrush(rect, ThemeColors.GetBackgroundColour1(), ThemeColors.GetBackgroundColour2(), System.Drawing.Drawing2D.LinearGradientMode.Vertical))
+		using (System.Drawing.Drawing2D.LinearGradientBrush gbrush = new System.Drawing.Drawing2D.LinearGradientBrush(rect, ThemeColors.GradientBegin, ThemeColors.GradientEnd, System.Drawing.Drawing2D.LinearGradientMode.Vertical))
 		{
 			e.Graphics.FillRectangle(gbrush, rect);
 		}
