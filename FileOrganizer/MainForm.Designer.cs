@@ -16,7 +16,7 @@ public sealed partial class MainForm
 		progressTimer = new Timer(components);
 		openMenuItem = new ToolStripMenuItem("&Open", null, OpenMenuItemClick);
 		firstSeparator = new ToolStripSeparator();
-		optionsMenuItem = new ToolStripMenuItem("&Patterns...", null, PatternsClick);
+		patternsMenuItem = new ToolStripMenuItem("&Patterns...", null, PatternsClick);
 		settingsMenuItem = new ToolStripMenuItem("&Settings...", null, SettingsClick);
 		secondSeparator = new ToolStripSeparator();
 		checkNowMenuItem = new ToolStripMenuItem("&Check now", null, CheckNowClick);
@@ -30,19 +30,19 @@ public sealed partial class MainForm
 		logoPictureBox = new PictureBox();
 		titleLabel = new Label();
 		buttonsPanel = new Panel();
-		actionButton1 = new HoverImageBox();
-		actionButton2 = new HoverImageBox();
-		actionButton3 = new HoverImageBox();
-		actionButton4 = new HoverImageBox();
-		actionButton5 = new HoverImageBox();
-		actionButton6 = new HoverImageBox();
-		actionButton7 = new HoverImageBox();
-		actionButton8 = new HoverImageBox();
-		actionButton9 = new HoverImageBox();
-		actionButton10 = new HoverImageBox();
-		actionButton11 = new HoverImageBox();
-		actionButton12 = new HoverImageBox();
-		actionButton13 = new HoverImageBox();
+		patternsButton = new HoverImageBox();
+		foldersButton = new HoverImageBox();
+		wizardButton = new HoverImageBox();
+		settingsButton = new HoverImageBox();
+		checkNowButton = new HoverImageBox();
+		logButton = new HoverImageBox();
+		helpButton = new HoverImageBox();
+		aboutButton = new HoverImageBox();
+		licenseButton = new HoverImageBox();
+		updatesButton = new HoverImageBox();
+		toTrayButton = new HoverImageBox();
+		exitButton = new HoverImageBox();
+		clearButton = new HoverImageBox();
 		statusPanel = new Panel();
 		statusPictureBox = new PictureBox();
 		statusLabel = new Label();
@@ -60,7 +60,7 @@ public sealed partial class MainForm
 		// trayMenu and notifyIcon
 		// 
 		trayMenu.Name = "trayMenu";
-		trayMenu.Items.AddRange(new ToolStripItem[] { openMenuItem, firstSeparator, optionsMenuItem, settingsMenuItem, secondSeparator, checkNowMenuItem, thirdSeparator, helpMenuItem, updatesMenuItem, aboutMenuItem, fourthSeparator, exitMenuItem });
+		trayMenu.Items.AddRange(new ToolStripItem[] { openMenuItem, firstSeparator, patternsMenuItem, settingsMenuItem, secondSeparator, checkNowMenuItem, thirdSeparator, helpMenuItem, updatesMenuItem, aboutMenuItem, fourthSeparator, exitMenuItem });
 		openMenuItem.Font = new Font(openMenuItem.Font, FontStyle.Bold);
 		notifyIcon.ContextMenuStrip = trayMenu;
 		notifyIcon.Icon = Resources2.GetApplicationIcon();
@@ -97,18 +97,18 @@ public sealed partial class MainForm
 		buttonsPanel.Dock = DockStyle.Top;
 		buttonsPanel.Name = "buttonsPanel";
 		buttonsPanel.Size = new Size(600, 150);
-		SetupButton(actionButton1, "Patterns", PatternsClick, buttonsPanel, new Point(10, 10));
-		SetupButton(actionButton2, "Folders", FoldersClick, buttonsPanel, new Point(107, 10));
-		SetupButton(actionButton3, "Wizard", WizardClick, buttonsPanel, new Point(204, 10));
-		SetupButton(actionButton4, "Settings", SettingsClick, buttonsPanel, new Point(301, 10));
-		SetupButton(actionButton5, "Check now", CheckNowClick, buttonsPanel, new Point(398, 10));
-		SetupButton(actionButton6, "Log", LogClick, buttonsPanel, new Point(495, 10));
-		SetupButton(actionButton7, "Help", HelpClick, buttonsPanel, new Point(10, 80));
-		SetupButton(actionButton8, "About", AboutClick, buttonsPanel, new Point(107, 80));
-		SetupButton(actionButton9, "Licence", LicenseClick, buttonsPanel, new Point(204, 80));
-		SetupButton(actionButton10, "Updates", UpdatesClick, buttonsPanel, new Point(301, 80));
-		SetupButton(actionButton11, "To tray", ToTrayClick, buttonsPanel, new Point(398, 80));
-		SetupButton(actionButton12, "Exit", ExitClick, buttonsPanel, new Point(495, 80));
+		SetupButton(patternsButton, "Patterns", PatternsClick, buttonsPanel, new Point(10, 10));
+		SetupButton(foldersButton, "Folders", FoldersClick, buttonsPanel, new Point(107, 10));
+		SetupButton(wizardButton, "Wizard", WizardClick, buttonsPanel, new Point(204, 10));
+		SetupButton(settingsButton, "Settings", SettingsClick, buttonsPanel, new Point(301, 10));
+		SetupButton(checkNowButton, "Check now", CheckNowClick, buttonsPanel, new Point(398, 10));
+		SetupButton(logButton, "Log", LogClick, buttonsPanel, new Point(495, 10));
+		SetupButton(helpButton, "Help", HelpClick, buttonsPanel, new Point(10, 80));
+		SetupButton(aboutButton, "About", AboutClick, buttonsPanel, new Point(107, 80));
+		SetupButton(licenseButton, "Licence", LicenseClick, buttonsPanel, new Point(204, 80));
+		SetupButton(updatesButton, "Updates", UpdatesClick, buttonsPanel, new Point(301, 80));
+		SetupButton(toTrayButton, "To tray", ToTrayClick, buttonsPanel, new Point(398, 80));
+		SetupButton(exitButton, "Exit", ExitClick, buttonsPanel, new Point(495, 80));
 		// 
 		// statusPanel
 		// 
@@ -142,8 +142,8 @@ public sealed partial class MainForm
 		autoCheckBox.Name = "autoCheckBox";
 		autoCheckBox.Text = "Watch folders automatically";
 		autoCheckBox.CheckedChanged += AutoCheckBoxCheckedChanged;
-		SetupButton(actionButton13, "Clear", ClearClick, statusPanel, new Point(495, 150));
-		actionButton13.Size = new Size(80, 30);
+		SetupButton(clearButton, "Clear", ClearClick, statusPanel, new Point(495, 150));
+		clearButton.Size = new Size(80, 30);
 		statusPanel.Controls.AddRange(new Control[] { statusPictureBox, statusLabel, progressBar, detailsLabel, resultLabel, countLabel, sizeLabel, timeLabel, detailsLinkLabel, autoCheckBox });
 		// 
 		// footer

@@ -14,7 +14,7 @@ public sealed partial class MainForm
 	{
 		bool showHints = actionEngine.Settings.ShowHints;
 		toolTip.Active = showHints;
-		foreach (HoverImageBox button in new HoverImageBox[] { actionButton1, actionButton2, actionButton3, actionButton4, actionButton5, actionButton6, actionButton7, actionButton8, actionButton9, actionButton10, actionButton11, actionButton12, actionButton13 })
+		foreach (HoverImageBox button in new HoverImageBox[] { patternsButton, foldersButton, wizardButton, settingsButton, checkNowButton, logButton, helpButton, aboutButton, licenseButton, updatesButton, toTrayButton, exitButton, clearButton })
 		{
 			button.SetPopupEnabled(showHints);
 		}
@@ -22,19 +22,19 @@ public sealed partial class MainForm
 
 	private void SetupToolTips()
 	{
-		SetPopup(actionButton1, "Edit the file patterns: the rules a file must match and the actions run on it.");
-		SetPopup(actionButton2, "Choose the folders that are watched and how often they are scanned.");
-		SetPopup(actionButton3, "Set up a pattern and a watched folder step by step.");
-		SetPopup(actionButton4, "Notifications, start-up and the ignore list.");
-		SetPopup(actionButton5, "Scan every watched folder now.");
-		SetPopup(actionButton6, "Open the log of handled files.");
-		SetPopup(actionButton7, "Open the help.");
-		SetPopup(actionButton8, "Version and licence details.");
-		SetPopup(actionButton9, "Enter or buy a licence.");
-		SetPopup(actionButton10, "Look for a newer version.");
-		SetPopup(actionButton11, "Hide this window; the program keeps watching from the tray.");
-		SetPopup(actionButton12, "Stop watching and close the program (Alt+X).");
-		toolTip.SetToolTip(actionButton13, "Clear the counts.");
+		SetPopup(patternsButton, "Edit the file patterns: the rules a file must match and the actions run on it.");
+		SetPopup(foldersButton, "Choose the folders that are watched and how often they are scanned.");
+		SetPopup(wizardButton, "Set up a pattern and a watched folder step by step.");
+		SetPopup(settingsButton, "Notifications, start-up and the ignore list.");
+		SetPopup(checkNowButton, "Scan every watched folder now.");
+		SetPopup(logButton, "Open the log of handled files.");
+		SetPopup(helpButton, "Open the help.");
+		SetPopup(aboutButton, "Version and licence details.");
+		SetPopup(licenseButton, "Enter or buy a licence.");
+		SetPopup(updatesButton, "Look for a newer version.");
+		SetPopup(toTrayButton, "Hide this window; the program keeps watching from the tray.");
+		SetPopup(exitButton, "Stop watching and close the program (Alt+X).");
+		toolTip.SetToolTip(clearButton, "Clear the counts.");
 		toolTip.SetToolTip(autoCheckBox, "Handle files as soon as they land in a watched folder.");
 		toolTip.SetToolTip(detailsLinkLabel, "List the files handled, skipped and failed.");
 	}

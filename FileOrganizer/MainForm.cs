@@ -34,7 +34,7 @@ public sealed partial class MainForm : Form
 
 	private ToolStripMenuItem helpMenuItem;
 
-	private ToolStripMenuItem optionsMenuItem;
+	private ToolStripMenuItem patternsMenuItem;
 
 	private ToolStripMenuItem updatesMenuItem;
 
@@ -44,29 +44,29 @@ public sealed partial class MainForm : Form
 
 	private Panel buttonsPanel;
 
-	private HoverImageBox actionButton1;
+	private HoverImageBox patternsButton;
 
-	private HoverImageBox actionButton2;
+	private HoverImageBox foldersButton;
 
-	private HoverImageBox actionButton3;
+	private HoverImageBox wizardButton;
 
-	private HoverImageBox actionButton4;
+	private HoverImageBox settingsButton;
 
-	private HoverImageBox actionButton5;
+	private HoverImageBox checkNowButton;
 
-	private HoverImageBox actionButton6;
+	private HoverImageBox logButton;
 
-	private HoverImageBox actionButton7;
+	private HoverImageBox helpButton;
 
-	private HoverImageBox actionButton8;
+	private HoverImageBox aboutButton;
 
-	private HoverImageBox actionButton9;
+	private HoverImageBox licenseButton;
 
-	private HoverImageBox actionButton10;
+	private HoverImageBox updatesButton;
 
-	private HoverImageBox actionButton11;
+	private HoverImageBox toTrayButton;
 
-	private HoverImageBox actionButton12;
+	private HoverImageBox exitButton;
 
 	private PictureBox statusPictureBox;
 
@@ -90,7 +90,7 @@ public sealed partial class MainForm : Form
 
 	private CheckBox autoCheckBox;
 
-	private HoverImageBox actionButton13;
+	private HoverImageBox clearButton;
 
 	private Label footerLabel;
 
@@ -128,7 +128,7 @@ public sealed partial class MainForm : Form
 		SetupToolTips();
 		UpdateStatus();
 		openMenuItem.Image = Resources2.GetApplicationIcon().ToBitmap();
-		optionsMenuItem.Image = Resources2.GetOptionsIcon().ToBitmap();
+		patternsMenuItem.Image = Resources2.GetOptionsIcon().ToBitmap();
 	}
 
 	protected override void Dispose(bool disposing)

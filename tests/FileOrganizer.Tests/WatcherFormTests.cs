@@ -331,7 +331,7 @@ namespace FileOrganizer.Tests
                     Call(list, "btnAdd_Click", list, EventArgs.Empty);
                     Call(list, "btnOK_Click", list, EventArgs.Empty);
                 };
-                Run(() => typeof(Control).GetMethod("OnClick", Private).Invoke(Get(main, "actionButton2"), new object[] { EventArgs.Empty }));
+                Run(() => typeof(Control).GetMethod("OnClick", Private).Invoke(Get(main, "foldersButton"), new object[] { EventArgs.Empty }));
 
                 List<FolderWatcher> saved = IO.ReadGeneralSettings(new TypeManager()).FolderWatchers;
                 Assert.Equal(new[] { dir + " 128 True", off + " 0 False" }, saved.Select(w => w.Path + " " + (int)w.ScanMode + " " + w.Enabled));

@@ -149,7 +149,7 @@ namespace FileOrganizer.Tests
                     answers[pages.Count - 1](page);
                 };
                 timer.Start();
-                Click(Get<Control>(main, "actionButton3"));
+                Click(Get<Control>(main, "wizardButton"));
                 timer.Stop();
                 while (!handled() && DateTime.Now < end)
                 {
