@@ -15,25 +15,25 @@ public sealed partial class SettingsForm
 	}
 
 	/// <summary>
-	/// The notification box stands for success, warning and failure messages; the fourth option
+	/// The notification box stands for success, warning and failure messages; the found-file box
 	/// adds the message for each file found (OnDiscover).
 	/// </summary>
 	private void ShowValues(Settings values)
 	{
 		runAtStartupCheckBox.Checked = values.LaunchOnStartup;
 		showNotificationsCheckBox.Checked = (values.NotificationType & ~Settings.Notification.OnDiscover) != Settings.Notification.None;
-		fourthOptionCheckBox.Checked = values.ShouldNotify(Settings.Notification.OnDiscover);
-		fourthOptionCheckBox.Enabled = showNotificationsCheckBox.Checked;
+		notifyOnDiscoverCheckBox.Checked = values.ShouldNotify(Settings.Notification.OnDiscover);
+		notifyOnDiscoverCheckBox.Enabled = showNotificationsCheckBox.Checked;
 		updatesCheckBox.Checked = values.CheckForUpdates;
-		firstOptionCheckBox.Checked = values.ApplyRulesOnExistingFiles;
-		secondOptionCheckBox.Checked = values.AllowIgnore;
-		thirdOptionCheckBox.Checked = values.ShowHints;
-		intervalUpDown.Value = Math.Max(intervalUpDown.Minimum, Math.Min(intervalUpDown.Maximum, values.WaitForLock));
+		applyToExistingFilesCheckBox.Checked = values.ApplyRulesOnExistingFiles;
+		allowIgnoreCheckBox.Checked = values.AllowIgnore;
+		showHintsCheckBox.Checked = values.ShowHints;
+		waitForLockUpDown.Value = Math.Max(waitForLockUpDown.Minimum, Math.Min(waitForLockUpDown.Maximum, values.WaitForLock));
 	}
 
 	private void ValueChanged(object sender, EventArgs e)
 	{
-		fourthOptionCheckBox.Enabled = showNotificationsCheckBox.Checked;
+		notifyOnDiscoverCheckBox.Enabled = showNotificationsCheckBox.Checked;
 		if (!isLoading)
 		{
 			isDirty = true;
@@ -109,17 +109,17 @@ public sealed partial class SettingsForm
 			return;
 		}
 		Settings.Notification notification = showNotificationsCheckBox.Checked ? (Settings.Notification.OnSuccess | Settings.Notification.OnWarning | Settings.Notification.OnFailure) : Settings.Notification.None;
-		if (showNotificationsCheckBox.Checked && fourthOptionCheckBox.Checked)
+		if (showNotificationsCheckBox.Checked && notifyOnDiscoverCheckBox.Checked)
 		{
 			notification |= Settings.Notification.OnDiscover;
 		}
 		settings.NotificationType = notification;
 		settings.LaunchOnStartup = runAtStartupCheckBox.Checked;
 		settings.CheckForUpdates = updatesCheckBox.Checked;
-		settings.ApplyRulesOnExistingFiles = firstOptionCheckBox.Checked;
-		settings.AllowIgnore = secondOptionCheckBox.Checked;
-		settings.ShowHints = thirdOptionCheckBox.Checked;
-		settings.WaitForLock = (int)intervalUpDown.Value;
+		settings.ApplyRulesOnExistingFiles = applyToExistingFilesCheckBox.Checked;
+		settings.AllowIgnore = allowIgnoreCheckBox.Checked;
+		settings.ShowHints = showHintsCheckBox.Checked;
+		settings.WaitForLock = (int)waitForLockUpDown.Value;
 		settings.IgnoredItems = ignoredItems;
 	}
 
@@ -130,13 +130,13 @@ public sealed partial class SettingsForm
 		showNotificationsCheckBox = new CheckBox();
 		updatesCheckBox = new CheckBox();
 		optionsGroupBox = new GroupBox();
-		firstOptionCheckBox = new CheckBox();
-		secondOptionCheckBox = new CheckBox();
-		thirdOptionCheckBox = new CheckBox();
-		fourthOptionCheckBox = new CheckBox();
-		intervalLabel = new Label();
-		intervalUpDown = new NumericUpDown();
-		daysLabel = new Label();
+		applyToExistingFilesCheckBox = new CheckBox();
+		allowIgnoreCheckBox = new CheckBox();
+		showHintsCheckBox = new CheckBox();
+		notifyOnDiscoverCheckBox = new CheckBox();
+		waitForLockLabel = new Label();
+		waitForLockUpDown = new NumericUpDown();
+		minutesLabel = new Label();
 		ignoredItemsLinkLabel = new LinkLabel();
 		resetLinkLabel = new LinkLabel();
 		toolTip = new ToolTip(components);
@@ -144,7 +144,7 @@ public sealed partial class SettingsForm
 		okButton = new Button();
 		cancelButton = new Button();
 		optionsGroupBox.SuspendLayout();
-		((ISupportInitialize)intervalUpDown).BeginInit();
+		((ISupportInitialize)waitForLockUpDown).BeginInit();
 		buttonsPanel.SuspendLayout();
 		SuspendLayout();
 		runAtStartupCheckBox.AutoSize = true;
@@ -169,59 +169,59 @@ public sealed partial class SettingsForm
 		updatesCheckBox.Text = "Check for &updates at start";
 		updatesCheckBox.CheckedChanged += ValueChanged;
 		optionsGroupBox.BackColor = Color.Transparent;
-		optionsGroupBox.Controls.Add(firstOptionCheckBox);
-		optionsGroupBox.Controls.Add(secondOptionCheckBox);
-		optionsGroupBox.Controls.Add(thirdOptionCheckBox);
-		optionsGroupBox.Controls.Add(fourthOptionCheckBox);
-		optionsGroupBox.Controls.Add(intervalLabel);
-		optionsGroupBox.Controls.Add(intervalUpDown);
-		optionsGroupBox.Controls.Add(daysLabel);
+		optionsGroupBox.Controls.Add(applyToExistingFilesCheckBox);
+		optionsGroupBox.Controls.Add(allowIgnoreCheckBox);
+		optionsGroupBox.Controls.Add(showHintsCheckBox);
+		optionsGroupBox.Controls.Add(notifyOnDiscoverCheckBox);
+		optionsGroupBox.Controls.Add(waitForLockLabel);
+		optionsGroupBox.Controls.Add(waitForLockUpDown);
+		optionsGroupBox.Controls.Add(minutesLabel);
 		optionsGroupBox.Location = new Point(12, 84);
 		optionsGroupBox.Name = "optionsGroupBox";
 		optionsGroupBox.Size = new Size(346, 150);
 		optionsGroupBox.TabIndex = 3;
 		optionsGroupBox.TabStop = false;
 		optionsGroupBox.Text = "Options";
-		firstOptionCheckBox.AutoSize = true;
-		firstOptionCheckBox.Location = new Point(10, 20);
-		firstOptionCheckBox.Name = "firstOptionCheckBox";
-		firstOptionCheckBox.TabIndex = 0;
-		firstOptionCheckBox.Text = "Apply the patterns to files already in watched folders";
-		firstOptionCheckBox.CheckedChanged += ValueChanged;
-		secondOptionCheckBox.AutoSize = true;
-		secondOptionCheckBox.Location = new Point(10, 43);
-		secondOptionCheckBox.Name = "secondOptionCheckBox";
-		secondOptionCheckBox.TabIndex = 1;
-		secondOptionCheckBox.Text = "Skip the items on the ignore list";
-		secondOptionCheckBox.CheckedChanged += ValueChanged;
-		thirdOptionCheckBox.AutoSize = true;
-		thirdOptionCheckBox.Location = new Point(10, 66);
-		thirdOptionCheckBox.Name = "thirdOptionCheckBox";
-		thirdOptionCheckBox.TabIndex = 2;
-		thirdOptionCheckBox.Text = "Show hints";
-		thirdOptionCheckBox.CheckedChanged += ValueChanged;
-		fourthOptionCheckBox.AutoSize = true;
-		fourthOptionCheckBox.Location = new Point(10, 89);
-		fourthOptionCheckBox.Name = "fourthOptionCheckBox";
-		fourthOptionCheckBox.TabIndex = 3;
-		fourthOptionCheckBox.Text = "Notify when a file is found";
-		fourthOptionCheckBox.CheckedChanged += ValueChanged;
-		intervalLabel.AutoSize = true;
-		intervalLabel.Location = new Point(8, 120);
-		intervalLabel.Name = "intervalLabel";
-		intervalLabel.TabIndex = 4;
-		intervalLabel.Text = "Wait for a locked file up to";
-		intervalUpDown.Location = new Point(160, 117);
-		intervalUpDown.Maximum = 1440;
-		intervalUpDown.Name = "intervalUpDown";
-		intervalUpDown.Size = new Size(55, 20);
-		intervalUpDown.TabIndex = 5;
-		intervalUpDown.ValueChanged += ValueChanged;
-		daysLabel.AutoSize = true;
-		daysLabel.Location = new Point(220, 120);
-		daysLabel.Name = "daysLabel";
-		daysLabel.TabIndex = 6;
-		daysLabel.Text = "minutes";
+		applyToExistingFilesCheckBox.AutoSize = true;
+		applyToExistingFilesCheckBox.Location = new Point(10, 20);
+		applyToExistingFilesCheckBox.Name = "applyToExistingFilesCheckBox";
+		applyToExistingFilesCheckBox.TabIndex = 0;
+		applyToExistingFilesCheckBox.Text = "Apply the patterns to files already in watched folders";
+		applyToExistingFilesCheckBox.CheckedChanged += ValueChanged;
+		allowIgnoreCheckBox.AutoSize = true;
+		allowIgnoreCheckBox.Location = new Point(10, 43);
+		allowIgnoreCheckBox.Name = "allowIgnoreCheckBox";
+		allowIgnoreCheckBox.TabIndex = 1;
+		allowIgnoreCheckBox.Text = "Skip the items on the ignore list";
+		allowIgnoreCheckBox.CheckedChanged += ValueChanged;
+		showHintsCheckBox.AutoSize = true;
+		showHintsCheckBox.Location = new Point(10, 66);
+		showHintsCheckBox.Name = "showHintsCheckBox";
+		showHintsCheckBox.TabIndex = 2;
+		showHintsCheckBox.Text = "Show hints";
+		showHintsCheckBox.CheckedChanged += ValueChanged;
+		notifyOnDiscoverCheckBox.AutoSize = true;
+		notifyOnDiscoverCheckBox.Location = new Point(10, 89);
+		notifyOnDiscoverCheckBox.Name = "notifyOnDiscoverCheckBox";
+		notifyOnDiscoverCheckBox.TabIndex = 3;
+		notifyOnDiscoverCheckBox.Text = "Notify when a file is found";
+		notifyOnDiscoverCheckBox.CheckedChanged += ValueChanged;
+		waitForLockLabel.AutoSize = true;
+		waitForLockLabel.Location = new Point(8, 120);
+		waitForLockLabel.Name = "waitForLockLabel";
+		waitForLockLabel.TabIndex = 4;
+		waitForLockLabel.Text = "Wait for a locked file up to";
+		waitForLockUpDown.Location = new Point(160, 117);
+		waitForLockUpDown.Maximum = 1440;
+		waitForLockUpDown.Name = "waitForLockUpDown";
+		waitForLockUpDown.Size = new Size(55, 20);
+		waitForLockUpDown.TabIndex = 5;
+		waitForLockUpDown.ValueChanged += ValueChanged;
+		minutesLabel.AutoSize = true;
+		minutesLabel.Location = new Point(220, 120);
+		minutesLabel.Name = "minutesLabel";
+		minutesLabel.TabIndex = 6;
+		minutesLabel.Text = "minutes";
 		ignoredItemsLinkLabel.AutoSize = true;
 		ignoredItemsLinkLabel.BackColor = Color.Transparent;
 		ignoredItemsLinkLabel.Location = new Point(12, 244);
@@ -285,7 +285,7 @@ public sealed partial class SettingsForm
 		Text = "Settings";
 		optionsGroupBox.ResumeLayout(false);
 		optionsGroupBox.PerformLayout();
-		((ISupportInitialize)intervalUpDown).EndInit();
+		((ISupportInitialize)waitForLockUpDown).EndInit();
 		buttonsPanel.ResumeLayout(false);
 		ResumeLayout(false);
 		PerformLayout();

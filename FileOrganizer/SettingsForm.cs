@@ -33,19 +33,19 @@ public sealed partial class SettingsForm : Form
 
 	private GroupBox optionsGroupBox;
 
-	private CheckBox firstOptionCheckBox;
+	private CheckBox applyToExistingFilesCheckBox;
 
-	private CheckBox secondOptionCheckBox;
+	private CheckBox allowIgnoreCheckBox;
 
-	private CheckBox thirdOptionCheckBox;
+	private CheckBox showHintsCheckBox;
 
-	private CheckBox fourthOptionCheckBox;
+	private CheckBox notifyOnDiscoverCheckBox;
 
-	private Label intervalLabel;
+	private Label waitForLockLabel;
 
-	private NumericUpDown intervalUpDown;
+	private NumericUpDown waitForLockUpDown;
 
-	private Label daysLabel;
+	private Label minutesLabel;
 
 	private LinkLabel ignoredItemsLinkLabel;
 

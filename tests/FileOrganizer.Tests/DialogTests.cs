@@ -95,10 +95,10 @@ namespace FileOrganizer.Tests
                 Get<CheckBox>(form, "runAtStartupCheckBox").Checked = true;
                 Get<CheckBox>(form, "showNotificationsCheckBox").Checked = false;
                 Get<CheckBox>(form, "updatesCheckBox").Checked = false;
-                Get<CheckBox>(form, "firstOptionCheckBox").Checked = false;
-                Get<CheckBox>(form, "secondOptionCheckBox").Checked = false;
-                Get<CheckBox>(form, "thirdOptionCheckBox").Checked = false;
-                Get<NumericUpDown>(form, "intervalUpDown").Value = 5;
+                Get<CheckBox>(form, "applyToExistingFilesCheckBox").Checked = false;
+                Get<CheckBox>(form, "allowIgnoreCheckBox").Checked = false;
+                Get<CheckBox>(form, "showHintsCheckBox").Checked = false;
+                Get<NumericUpDown>(form, "waitForLockUpDown").Value = 5;
                 Get<Button>(form, "okButton").PerformClick();
                 Assert.Equal(DialogResult.OK, form.DialogResult);
             }
@@ -131,11 +131,11 @@ namespace FileOrganizer.Tests
             {
                 form.Show();
                 Assert.True(Get<CheckBox>(form, "showNotificationsCheckBox").Checked);
-                Assert.True(Get<CheckBox>(form, "fourthOptionCheckBox").Checked);
+                Assert.True(Get<CheckBox>(form, "notifyOnDiscoverCheckBox").Checked);
                 form.GetType().GetMethod("ResetLinkClicked", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, null });
-                Assert.Equal(30, Get<NumericUpDown>(form, "intervalUpDown").Value);
+                Assert.Equal(30, Get<NumericUpDown>(form, "waitForLockUpDown").Value);
                 Assert.Equal(2, settings.WaitForLock);
-                Get<CheckBox>(form, "fourthOptionCheckBox").Checked = false;
+                Get<CheckBox>(form, "notifyOnDiscoverCheckBox").Checked = false;
                 Get<Button>(form, "okButton").PerformClick();
             }
             Assert.Equal(Settings.Notification.OnSuccess | Settings.Notification.OnWarning | Settings.Notification.OnFailure, settings.NotificationType);
