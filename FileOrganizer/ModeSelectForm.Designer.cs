@@ -9,14 +9,14 @@ internal sealed partial class ModeSelectForm
 	/// </summary>
 	protected override void LoadState()
 	{
-		firstModeRadioButton.Checked = state.GetReplacingPattern() != PatternMode.EditExistingPattern;
-		secondModeRadioButton.Checked = !firstModeRadioButton.Checked;
+		replaceRadioButton.Checked = state.GetReplacingPattern() != PatternMode.EditExistingPattern;
+		addNewRadioButton.Checked = !replaceRadioButton.Checked;
 		modePanel.Enabled = state.GetPatternExists();
 	}
 
 	protected override void SaveSelection()
 	{
-		state.SetReplacingPattern(secondModeRadioButton.Checked ? PatternMode.EditExistingPattern : PatternMode.ReplaceExistingPattern);
+		state.SetReplacingPattern(addNewRadioButton.Checked ? PatternMode.EditExistingPattern : PatternMode.ReplaceExistingPattern);
 	}
 
 	private void InitializeComponent()
@@ -24,10 +24,10 @@ internal sealed partial class ModeSelectForm
 		titleLabel = CreateTitle("Existing pattern");
 		descriptionLabel = new Label();
 		modePanel = new Panel();
-		firstModeRadioButton = new RadioButton();
-		firstModeLabel = new Label();
-		secondModeRadioButton = new RadioButton();
-		secondModeLabel = new Label();
+		replaceRadioButton = new RadioButton();
+		replaceLabel = new Label();
+		addNewRadioButton = new RadioButton();
+		addNewLabel = new Label();
 		modePanel.SuspendLayout();
 		SuspendLayout();
 		descriptionLabel.BackColor = Color.Transparent;
@@ -35,30 +35,30 @@ internal sealed partial class ModeSelectForm
 		descriptionLabel.Name = "descriptionLabel";
 		descriptionLabel.Size = new Size(511, 40);
 		descriptionLabel.Text = "Choose what happens to the pattern an earlier run of this wizard made.";
-		firstModeRadioButton.AutoSize = true;
-		firstModeRadioButton.Location = new Point(16, 14);
-		firstModeRadioButton.Name = "firstModeRadioButton";
-		firstModeRadioButton.TabIndex = 0;
-		firstModeRadioButton.Text = "Replace the existing pattern";
-		firstModeLabel.Location = new Point(34, 36);
-		firstModeLabel.Name = "firstModeLabel";
-		firstModeLabel.Size = new Size(460, 30);
-		firstModeLabel.Text = "Its rules and actions are rebuilt from your answers.";
-		secondModeRadioButton.AutoSize = true;
-		secondModeRadioButton.Location = new Point(16, 74);
-		secondModeRadioButton.Name = "secondModeRadioButton";
-		secondModeRadioButton.TabIndex = 1;
-		secondModeRadioButton.Text = "Keep it and add a new pattern";
-		secondModeLabel.Location = new Point(34, 96);
-		secondModeLabel.Name = "secondModeLabel";
-		secondModeLabel.Size = new Size(460, 30);
-		secondModeLabel.Text = "The existing pattern stays as it is.";
+		replaceRadioButton.AutoSize = true;
+		replaceRadioButton.Location = new Point(16, 14);
+		replaceRadioButton.Name = "replaceRadioButton";
+		replaceRadioButton.TabIndex = 0;
+		replaceRadioButton.Text = "Replace the existing pattern";
+		replaceLabel.Location = new Point(34, 36);
+		replaceLabel.Name = "replaceLabel";
+		replaceLabel.Size = new Size(460, 30);
+		replaceLabel.Text = "Its rules and actions are rebuilt from your answers.";
+		addNewRadioButton.AutoSize = true;
+		addNewRadioButton.Location = new Point(16, 74);
+		addNewRadioButton.Name = "addNewRadioButton";
+		addNewRadioButton.TabIndex = 1;
+		addNewRadioButton.Text = "Keep it and add a new pattern";
+		addNewLabel.Location = new Point(34, 96);
+		addNewLabel.Name = "addNewLabel";
+		addNewLabel.Size = new Size(460, 30);
+		addNewLabel.Text = "The existing pattern stays as it is.";
 		modePanel.BackColor = Color.White;
 		modePanel.ForeColor = SystemColors.ControlText;
-		modePanel.Controls.Add(firstModeRadioButton);
-		modePanel.Controls.Add(firstModeLabel);
-		modePanel.Controls.Add(secondModeRadioButton);
-		modePanel.Controls.Add(secondModeLabel);
+		modePanel.Controls.Add(replaceRadioButton);
+		modePanel.Controls.Add(replaceLabel);
+		modePanel.Controls.Add(addNewRadioButton);
+		modePanel.Controls.Add(addNewLabel);
 		modePanel.Location = new Point(12, 100);
 		modePanel.Name = "modePanel";
 		modePanel.Size = new Size(511, 140);

@@ -9,13 +9,13 @@ internal sealed partial class ModeSelectForm : GradientForm
 
 	private Panel modePanel;
 
-	private RadioButton firstModeRadioButton;
+	private RadioButton replaceRadioButton;
 
-	private RadioButton secondModeRadioButton;
+	private RadioButton addNewRadioButton;
 
-	private Label firstModeLabel;
+	private Label replaceLabel;
 
-	private Label secondModeLabel;
+	private Label addNewLabel;
 
 	private WizardState state;
 

@@ -84,7 +84,7 @@ namespace FileOrganizer.Tests
         {
             return page =>
             {
-                Get<RadioButton>(page, addNew ? "secondModeRadioButton" : "firstModeRadioButton").Checked = true;
+                Get<RadioButton>(page, addNew ? "addNewRadioButton" : "replaceRadioButton").Checked = true;
                 Next(page);
             };
         }
