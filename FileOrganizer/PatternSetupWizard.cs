@@ -5,7 +5,6 @@ using Common;
 using Common.Entities;
 using Common.Entities.Actions;
 using Interfaces;
-using ImportOptions = WizardState;
 
 /// <summary>
 /// Walks the user through the setup pages, then builds or rebuilds the single file pattern named
@@ -17,7 +16,7 @@ internal sealed class PatternSetupWizard : WizardStepBase
 
     private readonly Form _form;
     private readonly ActionEngine _actionEngine;
-    private ImportOptions _data = new ImportOptions();
+    private WizardState _data = new WizardState();
     public PatternSetupWizard(Form form, ActionEngine actionEngine)
     { 
         _form = form;
@@ -25,7 +24,7 @@ internal sealed class PatternSetupWizard : WizardStepBase
     }
 
     private FilePattern _filePattern;
-    private bool _closed;
+    private bool _confirmed;
 
     private static string FilePattern_Name
     {
@@ -48,17 +47,17 @@ internal sealed class PatternSetupWizard : WizardStepBase
             switch (step)
             {
                 case 0:
-                { result = _RunTheScreen<LicenseKeyForm, ImportOptions>(_form, _data); }break;
+                { result = _RunTheScreen<LicenseKeyForm, WizardState>(_form, _data); }break;
                 case 1:
-                { result = _RunTheScreen<ModeSelectForm, ImportOptions>(_form, _data); }break;
+                { result = _RunTheScreen<ModeSelectForm, WizardState>(_form, _data); }break;
                 case 2:
-                { result = _RunTheScreen<ChooseActionsPage, ImportOptions>(_form, _data); }break;
+                { result = _RunTheScreen<ChooseActionsPage, WizardState>(_form, _data); }break;
                 case 3:
-                { result = _RunTheScreen<ChooseWatcherPage, ImportOptions>(_form, _data); }break;
+                { result = _RunTheScreen<ChooseWatcherPage, WizardState>(_form, _data); }break;
                 case 4:
-                { result = _RunTheScreen<CachePolicyForm, ImportOptions>(_form, _data); _OK(result == DialogResult.Yes);}break;
+                { result = _RunTheScreen<CachePolicyForm, WizardState>(_form, _data); _SetConfirmed(result == DialogResult.Yes);}break;
                 case 5:
-                { result = _RunTheScreen<MessageForm, ImportOptions>(_form, _data); }break;
+                { result = _RunTheScreen<MessageForm, WizardState>(_form, _data); }break;
             }
 
             if (result != DialogResult.Yes)
@@ -79,12 +78,12 @@ internal sealed class PatternSetupWizard : WizardStepBase
             {  step += 1; }
             step += 1;
 
-            if (_Closed())
-            { _Shutdown(); }
+            if (_IsConfirmed())
+            { _SavePattern(); }
         }
     }
 
-    private void _Shutdown()
+    private void _SavePattern()
     {
         FilePattern filePattern;
 
@@ -217,12 +216,12 @@ internal sealed class PatternSetupWizard : WizardStepBase
                 fw.ScanMode == FolderWatcher.ScanModes.Routine);
             if (folderWatcher == null)
             {
-                FolderWatcher rpw = new FolderWatcher(_data.GetWatchingFolderPath(), true)
+                FolderWatcher newWatcher = new FolderWatcher(_data.GetWatchingFolderPath(), true)
                     {
                         ScanOnStart = false
                     };
-                rpw.PatternsId.Add(filePattern.Id);
-                _actionEngine.Settings.FolderWatchers.Add(rpw);
+                newWatcher.PatternsId.Add(filePattern.Id);
+                _actionEngine.Settings.FolderWatchers.Add(newWatcher);
                 _actionEngine.ReloadWatchingSettings(true);
             }   
             else if (folderWatcher.PatternsId != null && folderWatcher.PatternsId.Count > 0)
@@ -240,17 +239,17 @@ internal sealed class PatternSetupWizard : WizardStepBase
         {
             // This watcher is started directly and never added to the settings. It is recursive
             // only when a matched existing watcher was.
-            FolderWatcher rpw = new FolderWatcher(_data.GetWatchingFolderPath(), folderWatcher != null && folderWatcher.Recursive);
-            rpw.PatternsId.Add(filePattern.Id);
-            _actionEngine.ActiveWatch(rpw);
+            FolderWatcher watcher = new FolderWatcher(_data.GetWatchingFolderPath(), folderWatcher != null && folderWatcher.Recursive);
+            watcher.PatternsId.Add(filePattern.Id);
+            _actionEngine.ActiveWatch(watcher);
         }
     }
 
-    private bool _Closed()
-    { return _closed; }
+    private bool _IsConfirmed()
+    { return _confirmed; }
 
-    private void _OK(bool value)
-    { _closed = value; }
+    private void _SetConfirmed(bool value)
+    { _confirmed = value; }
     
     private static bool _FindFilePattern(FilePattern fp)
     { return (string.Compare(fp.Name, FilePattern_Name, true) == 0); }

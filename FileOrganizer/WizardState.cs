@@ -1,6 +1,6 @@
 /// <summary>
-/// What the setup wizard's pages choose (the wizard names it ImportOptions): how an existing
-/// pattern is treated, the watched folder, the resize, the album and whether the original stays.
+/// What the setup wizard's pages choose: how an existing pattern is treated, the watched folder,
+/// the resize, the album and whether the original stays.
 /// </summary>
 public sealed class WizardState
 {
