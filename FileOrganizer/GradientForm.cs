@@ -1,4 +1,3 @@
-using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -29,7 +28,7 @@ public partial class GradientForm : Form
 	protected override void OnPaintBackground(PaintEventArgs e)
 	{
 		Rectangle bounds = new Rectangle(0, 0, base.ClientSize.Width, base.ClientSize.Height);
-		LinearGradientBrush linearGradientBrush = new LinearGradientBrush(bounds, ThemeColors.GetGradientTop(), ThemeColors.GetGradientBottom(), LinearGradientMode.Vertical);
+		LinearGradientBrush linearGradientBrush = new LinearGradientBrush(bounds, ThemeColors.GradientBegin, ThemeColors.GradientEnd, LinearGradientMode.Vertical);
 		try
 		{
 			e.Graphics.FillRectangle(linearGradientBrush, bounds);
@@ -38,7 +37,7 @@ public partial class GradientForm : Form
 		{
 			if (linearGradientBrush != null)
 			{
-				((IDisposable)linearGradientBrush).Dispose();
+				linearGradientBrush.Dispose();
 			}
 		}
 	}

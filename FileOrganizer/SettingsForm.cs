@@ -1,6 +1,5 @@
 using Common;
 using Common.Entities;
-using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -34,19 +33,19 @@ public sealed partial class SettingsForm : Form
 
 	private GroupBox optionsGroupBox;
 
-	private CheckBox firstOptionCheckBox;
+	private CheckBox applyToExistingFilesCheckBox;
 
-	private CheckBox secondOptionCheckBox;
+	private CheckBox allowIgnoreCheckBox;
 
-	private CheckBox thirdOptionCheckBox;
+	private CheckBox showHintsCheckBox;
 
-	private CheckBox fourthOptionCheckBox;
+	private CheckBox notifyOnDiscoverCheckBox;
 
-	private Label intervalLabel;
+	private Label waitForLockLabel;
 
-	private NumericUpDown intervalUpDown;
+	private NumericUpDown waitForLockUpDown;
 
-	private Label daysLabel;
+	private Label minutesLabel;
 
 	private LinkLabel ignoredItemsLinkLabel;
 
@@ -72,7 +71,7 @@ public sealed partial class SettingsForm : Form
 	protected override void OnPaintBackground(PaintEventArgs e)
 	{
 		Rectangle bounds = new Rectangle(0, 0, base.ClientSize.Width, base.ClientSize.Height);
-		LinearGradientBrush linearGradientBrush = new LinearGradientBrush(bounds, ThemeColors.GetGradientTop(), ThemeColors.GetGradientBottom(), LinearGradientMode.Vertical);
+		LinearGradientBrush linearGradientBrush = new LinearGradientBrush(bounds, ThemeColors.GradientBegin, ThemeColors.GradientEnd, LinearGradientMode.Vertical);
 		try
 		{
 			e.Graphics.FillRectangle(linearGradientBrush, bounds);
@@ -81,7 +80,7 @@ public sealed partial class SettingsForm : Form
 		{
 			if (linearGradientBrush != null)
 			{
-				((IDisposable)linearGradientBrush).Dispose();
+				linearGradientBrush.Dispose();
 			}
 		}
 	}

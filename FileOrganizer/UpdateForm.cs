@@ -1,5 +1,4 @@
 using Common;
-using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -44,7 +43,7 @@ public sealed partial class UpdateForm : Form
 	protected override void OnPaintBackground(PaintEventArgs e)
 	{
 		Rectangle bounds = new Rectangle(0, 0, base.ClientSize.Width, base.ClientSize.Height);
-		LinearGradientBrush linearGradientBrush = new LinearGradientBrush(bounds, ThemeColors.GetGradientTop(), ThemeColors.GetGradientBottom(), LinearGradientMode.Vertical);
+		LinearGradientBrush linearGradientBrush = new LinearGradientBrush(bounds, ThemeColors.GradientBegin, ThemeColors.GradientEnd, LinearGradientMode.Vertical);
 		try
 		{
 			e.Graphics.FillRectangle(linearGradientBrush, bounds);
@@ -53,7 +52,7 @@ public sealed partial class UpdateForm : Form
 		{
 			if (linearGradientBrush != null)
 			{
-				((IDisposable)linearGradientBrush).Dispose();
+				linearGradientBrush.Dispose();
 			}
 		}
 	}
