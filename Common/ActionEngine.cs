@@ -746,7 +746,7 @@ namespace Common
                 catch
                 {
                     // Registry failures only show a message; the settings are still written below.
-                    MessageBox.Show(Resources2.RegistryErrorMessage, Resources2.WarningMessage, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show(Strings.RegistryErrorMessage, Strings.WarningMessage, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
             }
 

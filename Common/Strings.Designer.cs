@@ -8,14 +8,14 @@
 [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
 [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
 [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-internal sealed class Resources2 {
+internal sealed class Strings {
 	
 	private static global::System.Resources.ResourceManager resourceMan;
 	
 	private static global::System.Globalization.CultureInfo resourceCulture;
 	
 	[global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
-	internal Resources2() {
+	internal Strings() {
 	}
 	
 	/// <summary>
@@ -25,7 +25,7 @@ internal sealed class Resources2 {
 	internal static global::System.Resources.ResourceManager ResourceManager {
 		get {
 			if (object.ReferenceEquals(resourceMan, null)) {
-				global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Common.Strings", typeof(Resources2).Assembly);
+				global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Common.Strings", typeof(Strings).Assembly);
 				resourceMan = temp;
 			}
 			return resourceMan;
