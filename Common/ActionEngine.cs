@@ -333,7 +333,7 @@ namespace Common
                 string fileShort = Path.GetFileName(fileName);
                 // Process data is stored under the file's short name, the key the Last handled
                 // rule reads it by; ActiveWatch reads every record and matches the full path.
-                List<ProcessData> ListOfFiles = IO.FolderWatcherScan(fileShort);
+                List<ProcessData> ListOfFiles = IO.ReadProcessData(fileShort);
                 ProcessData myProcessData = ListOfFiles.Find(delegate(ProcessData processData) { return processData.FileName == fileName; });
                 if (myProcessData == null)
                 {
@@ -638,7 +638,7 @@ namespace Common
                 }
 
                 // Read once for the whole scan: every record, each matched below by its full path.
-                List<ProcessData> ListOfFiles = IO.FolderWatcherScan(null);
+                List<ProcessData> ListOfFiles = IO.ReadProcessData(null);
 
                 foreach (FileInfo fi in files)
                 {

@@ -186,7 +186,7 @@ namespace Common
         /// <summary>
         /// The records kept under this file's short name; every record when it is null.
         /// </summary>
-        public static List<ProcessData> FolderWatcherScan(string fileShortName)
+        public static List<ProcessData> ReadProcessData(string fileShortName)
         {
             List<ProcessData> data = new List<ProcessData>();
             lock (fileLock)

@@ -174,7 +174,7 @@ namespace FileOrganizer.Tests
             Assert.True(WaitFor(() => File.Exists(Path.Combine(target, "dropped.txt")) && completed.Count == 1));
             Assert.Equal(0, watcher.Processing);
             Assert.Equal(new[] { file }, started);
-            Assert.True(WaitFor(() => IO.FolderWatcherScan("dropped.txt").Any(d => d.FileName == file)));
+            Assert.True(WaitFor(() => IO.ReadProcessData("dropped.txt").Any(d => d.FileName == file)));
             Assert.Contains(file, File.ReadAllText(IO.LogFile));
             Assert.True(WaitFor(() => { lock (found) return found.Contains(file); }));
             reloaded.UnloadWatchers();
@@ -225,7 +225,7 @@ namespace FileOrganizer.Tests
             Assert.True(engine.TryPerformAction(file, watcher));
             Assert.Equal(new[] { file }, failed);
             Assert.False(File.Exists(Path.Combine(target, "fails.txt")));
-            Assert.Empty(IO.FolderWatcherScan("fails.txt"));
+            Assert.Empty(IO.ReadProcessData("fails.txt"));
 
             failing.ContinueToNextActionIfFails = true;
             Assert.True(engine.TryPerformAction(file, watcher));

@@ -105,7 +105,7 @@ namespace Common.BuiltIn.Rules
             {
                 var filePath = file.FullName;
                 // Records are kept under the file's short name and hold its full path.
-                var processInfo = ProcessDataStore.ReadProcessInfo(Path.GetFileName(filePath));
+                var processInfo = IO.ReadProcessData(Path.GetFileName(filePath));
                 var data = processInfo.Find(f => f.FileName == filePath);
                 if (rule.Predicate == "never")
                 {
