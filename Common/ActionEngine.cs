@@ -169,7 +169,7 @@ namespace Common
             // only starts the scan threads.
             this.doEveryHour.Interval = 3600000; // (Milliseconds for 1Hour)
             // The tick's handler ignores its arguments and rescans the watchers that apply today.
-            this.doEveryHour.Tick += new EventHandler(FolderWatcherEngine_FileFound);
+            this.doEveryHour.Tick += new EventHandler(DoEveryHour_Tick);
         }
 
         private void CheckForErrors()
@@ -231,8 +231,8 @@ namespace Common
             Guid actionId = Guid.NewGuid();
             OnActionStarted(fp, fileName);
 
-            bool DecideFileCanMove = false;
-            bool DecideFileCanMoveFails = false;
+            bool anyActionWarned = false;
+            bool anyActionFailed = false;
 
             foreach (IAction action in actionsList)
             {
@@ -257,7 +257,7 @@ namespace Common
                         logType = LogMessage.LogType.Warning;
                         // A false return counts as a warning, not a failure; an exception is what
                         // marks the run as failed.
-                        DecideFileCanMove = true;
+                        anyActionWarned = true;
                         continueIfFails = action.ContinueToNextActionIfFails;
                     }
                 }
@@ -265,7 +265,7 @@ namespace Common
                 {
                     actionArgs.Message = ex.Message;
                     logType = LogMessage.LogType.Error;
-                    DecideFileCanMoveFails = true;
+                    anyActionFailed = true;
                     continueIfFails = action.ContinueToNextActionIfFails;
                 }
                 if (actionArgs.State == ActionState.Exited)
@@ -283,11 +283,11 @@ namespace Common
 
             // Failure outranks warning: any exception raises ActionFailed even if other actions
             // only warned.
-            if (!DecideFileCanMove && !DecideFileCanMoveFails)
+            if (!anyActionWarned && !anyActionFailed)
             {
                 OnActionCompleted(fp, originalFileName, fileName);
             }
-            else if (DecideFileCanMoveFails)
+            else if (anyActionFailed)
             {
                 OnActionFailed(fp, originalFileName, fileName);
             }
@@ -507,7 +507,7 @@ namespace Common
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="e">The event data.</param>
-        private void FolderWatcherEngine_FileFound(object sender, EventArgs e)
+        private void DoEveryHour_Tick(object sender, EventArgs e)
         {
             List<FolderWatcher> fws = settings.FolderWatchers.FindAll(delegate(FolderWatcher fw) { return IsApplicableToday(fw); });
 
@@ -624,13 +624,13 @@ namespace Common
                 string watchDirectory = fw.Path;
                 DirectoryInfo di = new DirectoryInfo(watchDirectory);
 
-                SearchOption kk = fw.Recursive ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly;
+                SearchOption searchOption = fw.Recursive ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly;
 
                 FileInfo[] files = new FileInfo[] { };
 
                 try
                 {
-                    files = di.GetFiles("*.*", kk);
+                    files = di.GetFiles("*.*", searchOption);
                 }
                 catch
                 {
@@ -730,7 +730,7 @@ namespace Common
                             dropItKey = dropItKey.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run", true);
                             // The bool.TrueString comparison always holds, so the value always
                             // ends with /tray.
-                            dropItKey.SetValue(Application.ProductName, "\"" + Application.ExecutablePath.ToString() + "\"" + (bool.TrueString == "True" ? @" /tray" : string.Empty), Microsoft.Win32.RegistryValueKind.String);
+                            dropItKey.SetValue(Application.ProductName, "\"" + Application.ExecutablePath + "\"" + (bool.TrueString == "True" ? @" /tray" : string.Empty), Microsoft.Win32.RegistryValueKind.String);
                         }
                     }
                     else if (!settings.LaunchOnStartup)
@@ -790,7 +790,7 @@ namespace Common
                 SaveSettings(IO.SettingTypes.All);
             folderWatcherEngine.FileFound -= new FileFoundEventHandler(ActiveFileWatch);
             folderWatcherEngine.UnloadWatchers();
-            doEveryHour.Tick -= new EventHandler(FolderWatcherEngine_FileFound);
+            doEveryHour.Tick -= new EventHandler(DoEveryHour_Tick);
             // Running scan threads and lock waits poll Exit; the short sleep gives them a moment
             // to notice it.
             Exit = true;
