@@ -728,9 +728,7 @@ namespace Common
                             dropItKey.Close();
                             dropItKey = Microsoft.Win32.Registry.LocalMachine;
                             dropItKey = dropItKey.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run", true);
-                            // The bool.TrueString comparison always holds, so the value always
-                            // ends with /tray.
-                            dropItKey.SetValue(Application.ProductName, "\"" + Application.ExecutablePath + "\"" + (bool.TrueString == "True" ? @" /tray" : string.Empty), Microsoft.Win32.RegistryValueKind.String);
+                            dropItKey.SetValue(Application.ProductName, "\"" + Application.ExecutablePath + "\" /tray", Microsoft.Win32.RegistryValueKind.String);
                         }
                     }
                     else if (!settings.LaunchOnStartup)
