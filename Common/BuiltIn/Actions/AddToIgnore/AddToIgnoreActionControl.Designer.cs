@@ -29,7 +29,7 @@ namespace Common.BuiltIn.Actions.AddToIgnore
         {
             this.components = new System.ComponentModel.Container();
             this.panel = new System.Windows.Forms.Panel();
-            this.backupCheckBox = new System.Windows.Forms.CheckBox();
+            this.continueIfFailsCheckBox = new System.Windows.Forms.CheckBox();
             this.toolTip = new System.Windows.Forms.ToolTip(this.components);
             this.panel.SuspendLayout();
             this.SuspendLayout();
@@ -38,25 +38,25 @@ namespace Common.BuiltIn.Actions.AddToIgnore
             // 
             this.panel.AutoSize = true;
             this.panel.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-            this.panel.Controls.Add(this.backupCheckBox);
+            this.panel.Controls.Add(this.continueIfFailsCheckBox);
             this.panel.Location = new System.Drawing.Point(3, 2);
             this.panel.Name = "panel";
             this.panel.Size = new System.Drawing.Size(145, 23);
             this.panel.TabIndex = 0;
             // 
-            // backupCheckBox
+            // continueIfFailsCheckBox
             // 
-            this.backupCheckBox.AutoSize = true;
-            this.backupCheckBox.Checked = true;
-            this.backupCheckBox.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.backupCheckBox.Location = new System.Drawing.Point(13, 3);
-            this.backupCheckBox.Name = "backupCheckBox";
-            this.backupCheckBox.Size = new System.Drawing.Size(129, 17);
-            this.backupCheckBox.TabIndex = 2;
-            this.backupCheckBox.Text = "Continue if action fails";
-            this.toolTip.SetToolTip(this.backupCheckBox, "Continue with the next action when this action fails.");
-            this.backupCheckBox.UseVisualStyleBackColor = true;
-            this.backupCheckBox.CheckedChanged += new System.EventHandler(this.modificationHappened);
+            this.continueIfFailsCheckBox.AutoSize = true;
+            this.continueIfFailsCheckBox.Checked = true;
+            this.continueIfFailsCheckBox.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.continueIfFailsCheckBox.Location = new System.Drawing.Point(13, 3);
+            this.continueIfFailsCheckBox.Name = "continueIfFailsCheckBox";
+            this.continueIfFailsCheckBox.Size = new System.Drawing.Size(129, 17);
+            this.continueIfFailsCheckBox.TabIndex = 2;
+            this.continueIfFailsCheckBox.Text = "Continue if action fails";
+            this.toolTip.SetToolTip(this.continueIfFailsCheckBox, "Continue with the next action when this action fails.");
+            this.continueIfFailsCheckBox.UseVisualStyleBackColor = true;
+            this.continueIfFailsCheckBox.CheckedChanged += new System.EventHandler(this.modificationHappened);
             // 
             // AddToIgnoreActionControl
             // 
@@ -78,6 +78,6 @@ namespace Common.BuiltIn.Actions.AddToIgnore
 
         private System.Windows.Forms.Panel panel;
         private System.Windows.Forms.ToolTip toolTip;
-        private System.Windows.Forms.CheckBox backupCheckBox;
+        private System.Windows.Forms.CheckBox continueIfFailsCheckBox;
     }
 }

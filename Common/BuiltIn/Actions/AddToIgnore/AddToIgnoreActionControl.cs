@@ -40,11 +40,11 @@ namespace Common.BuiltIn.Actions.AddToIgnore
         private void RefreshFromModel()
         {
             // The designer checks this box by default, so the model's value has to overwrite it.
-            this.backupCheckBox.Checked = addToIgnoreAction.ContinueToNextActionIfFails;
+            this.continueIfFailsCheckBox.Checked = addToIgnoreAction.ContinueToNextActionIfFails;
         }
 
         #endregion
-        #region IDocumentActionControl Members
+        #region IActionControl Members
 
         /// <summary>
         /// Gets the user control which represents the action and is shown in the ActionMGR.
@@ -89,7 +89,7 @@ namespace Common.BuiltIn.Actions.AddToIgnore
         {
             // The action only changes when SaveChanges is called; toggling the box only raises
             // ActionControlModified.
-            addToIgnoreAction.ContinueToNextActionIfFails = this.backupCheckBox.Checked;
+            addToIgnoreAction.ContinueToNextActionIfFails = this.continueIfFailsCheckBox.Checked;
         }
         #endregion
 

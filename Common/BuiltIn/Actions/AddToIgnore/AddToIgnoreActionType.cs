@@ -30,13 +30,13 @@ namespace Common.BuiltIn.Actions.AddToIgnore
         /// </summary>
         public byte[] BytesToWrite(IAction action)
         {
-            AddToIgnoreAction wka = action as AddToIgnoreAction;
-            if (wka == null)
+            AddToIgnoreAction addToIgnoreAction = action as AddToIgnoreAction;
+            if (addToIgnoreAction == null)
                 return null;
 
             MemoryStream ms = new MemoryStream();
-            BinaryWriter br = new BinaryWriter(ms);
-            br.Write(wka.ContinueToNextActionIfFails);
+            BinaryWriter bw = new BinaryWriter(ms);
+            bw.Write(addToIgnoreAction.ContinueToNextActionIfFails);
 
             return ms.ToArray();
         }
@@ -47,9 +47,9 @@ namespace Common.BuiltIn.Actions.AddToIgnore
         public IAction Read(byte[] bytesToRead)
         {
             BinaryReader br = new BinaryReader(new MemoryStream(bytesToRead));
-            AddToIgnoreAction AddToIgnoreAction = new AddToIgnoreAction(this, actionEngine);
-            AddToIgnoreAction.ContinueToNextActionIfFails = br.ReadBoolean();
-            return AddToIgnoreAction;
+            AddToIgnoreAction addToIgnoreAction = new AddToIgnoreAction(this, actionEngine);
+            addToIgnoreAction.ContinueToNextActionIfFails = br.ReadBoolean();
+            return addToIgnoreAction;
         }
 
         public string Name
@@ -64,10 +64,10 @@ namespace Common.BuiltIn.Actions.AddToIgnore
 
         public IActionControl GetControl(IAction action)
         {
-            AddToIgnoreAction WriteToAction = action as AddToIgnoreAction;
-            if (WriteToAction != null)
+            AddToIgnoreAction addToIgnoreAction = action as AddToIgnoreAction;
+            if (addToIgnoreAction != null)
             {
-                return new AddToIgnoreActionControl(WriteToAction);
+                return new AddToIgnoreActionControl(addToIgnoreAction);
             }
             return null;
         }
