@@ -112,8 +112,7 @@ namespace Common
         /// </summary>
         private void RegisterRuleTypes()
         {
-            BuiltIn.Rules.LastHandledRuleType lastHandledRuleType = new BuiltIn.Rules.LastHandledRuleType();
-            ruleTypeManager.AddRuleType(lastHandledRuleType);
+            ruleTypeManager.AddRuleType(new BuiltIn.Rules.LastHandledRuleType());
             foreach (IRuleType ruleType in new RuleTypeFactory().RuleTypes)
                 ruleTypeManager.AddRuleType(ruleType);
         }
@@ -121,8 +120,7 @@ namespace Common
         /// Registers the action types.
         /// </summary>
         private void RegisterActionTypes() {
-            BuiltIn.Actions.AddToIgnore.AddToIgnoreActionType addToIgnoreActionType = new BuiltIn.Actions.AddToIgnore.AddToIgnoreActionType(this);
-            ruleTypeManager.AddActionType(addToIgnoreActionType);
+            ruleTypeManager.AddActionType(new BuiltIn.Actions.AddToIgnore.AddToIgnoreActionType(this));
             foreach (IActionType actionType in new ActionTypeFactory().ActionTypes)
                 ruleTypeManager.AddActionType(actionType);
         }
@@ -372,8 +370,7 @@ namespace Common
                         break;
                     try
                     {
-                        FileStream stream = File.Open(fileName, FileMode.Open, FileAccess.Read, FileShare.None);
-                        stream.Close();
+                        File.Open(fileName, FileMode.Open, FileAccess.Read, FileShare.None).Close();
                     }
                     catch (FileNotFoundException)
                     {
@@ -550,8 +547,7 @@ namespace Common
         {
             if (fw != null)
                 Interlocked.Increment(ref fw.Processing);
-            WaitCallback wc = new WaitCallback(WaitAndHandle);
-            ThreadPool.QueueUserWorkItem(wc, new WatchRequest(fileName, fw));
+            ThreadPool.QueueUserWorkItem(new WaitCallback(WaitAndHandle), new WatchRequest(fileName, fw));
         }
 
         /// <summary>
@@ -585,8 +581,7 @@ namespace Common
         public void PerformActiveWatch(bool newOnly)
         {
 
-            List<FolderWatcher> fws = settings.FolderWatchers;
-            foreach (FolderWatcher fw in fws)
+            foreach (FolderWatcher fw in settings.FolderWatchers)
             {
                 if (fw.IsNew || !newOnly)
                 {
@@ -599,8 +594,7 @@ namespace Common
 
         void CheckStartup()
         {
-            List<FolderWatcher> fws = settings.FolderWatchers;
-            foreach (FolderWatcher fw in fws)
+            foreach (FolderWatcher fw in settings.FolderWatchers)
             {
                 if (fw.ScanOnStart || IsApplicableToday(fw))
                 {
@@ -621,8 +615,7 @@ namespace Common
                 if (Exit || !fw.Enabled)
                     return;
                 //process matched directories 
-                string watchDirectory = fw.Path;
-                DirectoryInfo di = new DirectoryInfo(watchDirectory);
+                DirectoryInfo di = new DirectoryInfo(fw.Path);
 
                 SearchOption searchOption = fw.Recursive ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly;
 
@@ -688,8 +681,7 @@ namespace Common
             }
             if (fw != null)
                 Interlocked.Increment(ref fw.Processing);
-            WaitCallback wc = new WaitCallback(DoSingleItemHandling);
-            ThreadPool.QueueUserWorkItem(wc, new WatchRequest(fileName, fw));
+            ThreadPool.QueueUserWorkItem(new WaitCallback(DoSingleItemHandling), new WatchRequest(fileName, fw));
         }
 
         #region Exit
