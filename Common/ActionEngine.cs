@@ -112,8 +112,7 @@ namespace Common
         /// </summary>
         private void RegisterRuleTypes()
         {
-            BuiltIn.Rules.LastHandledRuleType lastHandledRuleType = new BuiltIn.Rules.LastHandledRuleType();
-            ruleTypeManager.AddRuleType(lastHandledRuleType);
+            ruleTypeManager.AddRuleType(new BuiltIn.Rules.LastHandledRuleType());
             foreach (IRuleType ruleType in new RuleTypeFactory().RuleTypes)
                 ruleTypeManager.AddRuleType(ruleType);
         }
@@ -121,8 +120,7 @@ namespace Common
         /// Registers the action types.
         /// </summary>
         private void RegisterActionTypes() {
-            BuiltIn.Actions.AddToIgnore.AddToIgnoreActionType addToIgnoreActionType = new BuiltIn.Actions.AddToIgnore.AddToIgnoreActionType(this);
-            ruleTypeManager.AddActionType(addToIgnoreActionType);
+            ruleTypeManager.AddActionType(new BuiltIn.Actions.AddToIgnore.AddToIgnoreActionType(this));
             foreach (IActionType actionType in new ActionTypeFactory().ActionTypes)
                 ruleTypeManager.AddActionType(actionType);
         }
@@ -169,7 +167,7 @@ namespace Common
             // only starts the scan threads.
             this.doEveryHour.Interval = 3600000; // (Milliseconds for 1Hour)
             // The tick's handler ignores its arguments and rescans the watchers that apply today.
-            this.doEveryHour.Tick += new EventHandler(FolderWatcherEngine_FileFound);
+            this.doEveryHour.Tick += new EventHandler(DoEveryHour_Tick);
         }
 
         private void CheckForErrors()
@@ -231,8 +229,8 @@ namespace Common
             Guid actionId = Guid.NewGuid();
             OnActionStarted(fp, fileName);
 
-            bool DecideFileCanMove = false;
-            bool DecideFileCanMoveFails = false;
+            bool anyActionWarned = false;
+            bool anyActionFailed = false;
 
             foreach (IAction action in actionsList)
             {
@@ -257,7 +255,7 @@ namespace Common
                         logType = LogMessage.LogType.Warning;
                         // A false return counts as a warning, not a failure; an exception is what
                         // marks the run as failed.
-                        DecideFileCanMove = true;
+                        anyActionWarned = true;
                         continueIfFails = action.ContinueToNextActionIfFails;
                     }
                 }
@@ -265,7 +263,7 @@ namespace Common
                 {
                     actionArgs.Message = ex.Message;
                     logType = LogMessage.LogType.Error;
-                    DecideFileCanMoveFails = true;
+                    anyActionFailed = true;
                     continueIfFails = action.ContinueToNextActionIfFails;
                 }
                 if (actionArgs.State == ActionState.Exited)
@@ -283,11 +281,11 @@ namespace Common
 
             // Failure outranks warning: any exception raises ActionFailed even if other actions
             // only warned.
-            if (!DecideFileCanMove && !DecideFileCanMoveFails)
+            if (!anyActionWarned && !anyActionFailed)
             {
                 OnActionCompleted(fp, originalFileName, fileName);
             }
-            else if (DecideFileCanMoveFails)
+            else if (anyActionFailed)
             {
                 OnActionFailed(fp, originalFileName, fileName);
             }
@@ -333,7 +331,7 @@ namespace Common
                 string fileShort = Path.GetFileName(fileName);
                 // Process data is stored under the file's short name, the key the Last handled
                 // rule reads it by; ActiveWatch reads every record and matches the full path.
-                List<ProcessData> ListOfFiles = IO.FolderWatcherScan(fileShort);
+                List<ProcessData> ListOfFiles = IO.ReadProcessData(fileShort);
                 ProcessData myProcessData = ListOfFiles.Find(delegate(ProcessData processData) { return processData.FileName == fileName; });
                 if (myProcessData == null)
                 {
@@ -372,8 +370,7 @@ namespace Common
                         break;
                     try
                     {
-                        FileStream stream = File.Open(fileName, FileMode.Open, FileAccess.Read, FileShare.None);
-                        stream.Close();
+                        File.Open(fileName, FileMode.Open, FileAccess.Read, FileShare.None).Close();
                     }
                     catch (FileNotFoundException)
                     {
@@ -507,7 +504,7 @@ namespace Common
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="e">The event data.</param>
-        private void FolderWatcherEngine_FileFound(object sender, EventArgs e)
+        private void DoEveryHour_Tick(object sender, EventArgs e)
         {
             List<FolderWatcher> fws = settings.FolderWatchers.FindAll(delegate(FolderWatcher fw) { return IsApplicableToday(fw); });
 
@@ -550,8 +547,7 @@ namespace Common
         {
             if (fw != null)
                 Interlocked.Increment(ref fw.Processing);
-            WaitCallback wc = new WaitCallback(WaitAndHandle);
-            ThreadPool.QueueUserWorkItem(wc, new WatchRequest(fileName, fw));
+            ThreadPool.QueueUserWorkItem(new WaitCallback(WaitAndHandle), new WatchRequest(fileName, fw));
         }
 
         /// <summary>
@@ -585,8 +581,7 @@ namespace Common
         public void PerformActiveWatch(bool newOnly)
         {
 
-            List<FolderWatcher> fws = settings.FolderWatchers;
-            foreach (FolderWatcher fw in fws)
+            foreach (FolderWatcher fw in settings.FolderWatchers)
             {
                 if (fw.IsNew || !newOnly)
                 {
@@ -599,8 +594,7 @@ namespace Common
 
         void CheckStartup()
         {
-            List<FolderWatcher> fws = settings.FolderWatchers;
-            foreach (FolderWatcher fw in fws)
+            foreach (FolderWatcher fw in settings.FolderWatchers)
             {
                 if (fw.ScanOnStart || IsApplicableToday(fw))
                 {
@@ -621,16 +615,15 @@ namespace Common
                 if (Exit || !fw.Enabled)
                     return;
                 //process matched directories 
-                string watchDirectory = fw.Path;
-                DirectoryInfo di = new DirectoryInfo(watchDirectory);
+                DirectoryInfo di = new DirectoryInfo(fw.Path);
 
-                SearchOption kk = fw.Recursive ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly;
+                SearchOption searchOption = fw.Recursive ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly;
 
                 FileInfo[] files = new FileInfo[] { };
 
                 try
                 {
-                    files = di.GetFiles("*.*", kk);
+                    files = di.GetFiles("*.*", searchOption);
                 }
                 catch
                 {
@@ -638,7 +631,7 @@ namespace Common
                 }
 
                 // Read once for the whole scan: every record, each matched below by its full path.
-                List<ProcessData> ListOfFiles = IO.FolderWatcherScan(null);
+                List<ProcessData> ListOfFiles = IO.ReadProcessData(null);
 
                 foreach (FileInfo fi in files)
                 {
@@ -688,8 +681,7 @@ namespace Common
             }
             if (fw != null)
                 Interlocked.Increment(ref fw.Processing);
-            WaitCallback wc = new WaitCallback(DoSingleItemHandling);
-            ThreadPool.QueueUserWorkItem(wc, new WatchRequest(fileName, fw));
+            ThreadPool.QueueUserWorkItem(new WaitCallback(DoSingleItemHandling), new WatchRequest(fileName, fw));
         }
 
         #region Exit
@@ -728,9 +720,7 @@ namespace Common
                             dropItKey.Close();
                             dropItKey = Microsoft.Win32.Registry.LocalMachine;
                             dropItKey = dropItKey.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run", true);
-                            // The bool.TrueString comparison always holds, so the value always
-                            // ends with /tray.
-                            dropItKey.SetValue(Application.ProductName, "\"" + Application.ExecutablePath.ToString() + "\"" + (bool.TrueString == "True" ? @" /tray" : string.Empty), Microsoft.Win32.RegistryValueKind.String);
+                            dropItKey.SetValue(Application.ProductName, "\"" + Application.ExecutablePath + "\" /tray", Microsoft.Win32.RegistryValueKind.String);
                         }
                     }
                     else if (!settings.LaunchOnStartup)
@@ -746,7 +736,7 @@ namespace Common
                 catch
                 {
                     // Registry failures only show a message; the settings are still written below.
-                    MessageBox.Show(Resources2.RegistryErrorMessage, Resources2.WarningMessage, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show(Strings.RegistryErrorMessage, Strings.WarningMessage, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
             }
 
@@ -790,7 +780,7 @@ namespace Common
                 SaveSettings(IO.SettingTypes.All);
             folderWatcherEngine.FileFound -= new FileFoundEventHandler(ActiveFileWatch);
             folderWatcherEngine.UnloadWatchers();
-            doEveryHour.Tick -= new EventHandler(FolderWatcherEngine_FileFound);
+            doEveryHour.Tick -= new EventHandler(DoEveryHour_Tick);
             // Running scan threads and lock waits poll Exit; the short sleep gives them a moment
             // to notice it.
             Exit = true;
