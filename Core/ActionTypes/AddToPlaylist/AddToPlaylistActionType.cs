@@ -21,12 +21,12 @@ namespace Core.ActionTypes.AddToPlaylist
 		/// </summary>
 		public byte[] BytesToWrite(IAction action)
 		{
-			AddToPlaylistAction pThis = action as AddToPlaylistAction;
-			if (pThis == null) return null;
+			AddToPlaylistAction playlistAction = action as AddToPlaylistAction;
+			if (playlistAction == null) return null;
 			MemoryStream ms = new MemoryStream();
 			BinaryWriter writer = new BinaryWriter(ms);
-			writer.Write(pThis.PlayListFileName);
-            writer.Write(pThis.ContinueToNextActionIfFails);
+			writer.Write(playlistAction.PlayListFileName);
+            writer.Write(playlistAction.ContinueToNextActionIfFails);
 			return ms.ToArray();
 		}
 
