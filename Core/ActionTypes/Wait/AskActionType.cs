@@ -32,8 +32,7 @@ namespace Core.ActionTypes.Wait
                 return null;
 
             MemoryStream s = new MemoryStream();
-            byte[] ret = s.ToArray();
-            return ret;            
+            return s.ToArray();
         }
 
         /// <summary>
@@ -41,8 +40,7 @@ namespace Core.ActionTypes.Wait
         /// </summary>
         public IAction Read(byte[] bytesToRead)
         {
-            AskAction act = new AskAction(this);
-            return act;
+            return new AskAction(this);
         }
 
         public string Name

@@ -88,9 +88,9 @@ namespace Core.ActionTypes.Wait
         private void RefreshUIValues()
         {
             // The NumericUpDown throws if the stored timeout lies outside its 1 to 9999999 range.
-            this.numericUpDown1.Value = ((WaitAction)this.action).Timeout;
-            this.chkContinueToNextActionIfFails.Checked = ((WaitAction)this.action).ContinueToNextActionIfFails;
-            this.timeMeasureCombobox.SelectedItem = ((WaitAction)this.action).TimeMeasure.ToString();
+            this.numericUpDown1.Value = this.action.Timeout;
+            this.chkContinueToNextActionIfFails.Checked = this.action.ContinueToNextActionIfFails;
+            this.timeMeasureCombobox.SelectedItem = this.action.TimeMeasure.ToString();
         }
 
         /// <summary>
@@ -140,9 +140,9 @@ namespace Core.ActionTypes.Wait
         /// </summary>
         public void SaveChanges()
         {
-            ((WaitAction)this.action).Timeout = this.numericUpDown1.Value;
-            ((WaitAction)this.action).ContinueToNextActionIfFails = this.chkContinueToNextActionIfFails.Checked;
-            ((WaitAction)this.action).TimeMeasure = (WaitAction.TimeMeasures)Enum.Parse(typeof(WaitAction.TimeMeasures), this.timeMeasureCombobox.SelectedItem.ToString());
+            this.action.Timeout = this.numericUpDown1.Value;
+            this.action.ContinueToNextActionIfFails = this.chkContinueToNextActionIfFails.Checked;
+            this.action.TimeMeasure = (WaitAction.TimeMeasures)Enum.Parse(typeof(WaitAction.TimeMeasures), this.timeMeasureCombobox.SelectedItem.ToString());
         }
         /// <summary>
         /// The numeric up down 1 value changed.
