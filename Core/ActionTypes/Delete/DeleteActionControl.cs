@@ -92,7 +92,7 @@ namespace Core.ActionTypes.Delete
             this.chkDelContaintingWhenEmpty.TabIndex = 3;
             this.chkDelContaintingWhenEmpty.Text = "Delete containing folder if it is empty";
             this.chkDelContaintingWhenEmpty.UseVisualStyleBackColor = true;
-            this.chkDelContaintingWhenEmpty.CheckedChanged += new System.EventHandler(this.FillData);
+            this.chkDelContaintingWhenEmpty.CheckedChanged += new System.EventHandler(this.anyCheckBox_CheckedChanged);
             // 
             // lblFile
             // 
@@ -149,7 +149,7 @@ namespace Core.ActionTypes.Delete
             this.chkContinueOnFailed.Text = "Continue if operation fails";
             this.toolTip.SetToolTip(this.chkContinueOnFailed, "Go to the next action if this operations fails");
             this.chkContinueOnFailed.UseVisualStyleBackColor = true;
-            this.chkContinueOnFailed.CheckedChanged += new System.EventHandler(this.FillData);
+            this.chkContinueOnFailed.CheckedChanged += new System.EventHandler(this.anyCheckBox_CheckedChanged);
             // 
             // pImage
             // 
@@ -215,7 +215,7 @@ namespace Core.ActionTypes.Delete
                 do
                 {
                     currentHandler = initialHandler;
-                    EventHandler newHandler = (EventHandler) Delegate.Combine((Delegate)currentHandler, (Delegate)value);
+                    EventHandler newHandler = (EventHandler) Delegate.Combine(currentHandler, value);
                     initialHandler = System.Threading.Interlocked.CompareExchange(ref this.fActionControlModified, newHandler, currentHandler);
                 } while (initialHandler != currentHandler);
             }
@@ -228,7 +228,7 @@ namespace Core.ActionTypes.Delete
                 do
                 {
                     currentHandler = initialHandler;
-                    EventHandler newHandler = (EventHandler) Delegate.Remove((Delegate)currentHandler, (Delegate)value);
+                    EventHandler newHandler = (EventHandler) Delegate.Remove(currentHandler, value);
                     initialHandler = System.Threading.Interlocked.CompareExchange(ref this.fActionControlModified, newHandler, currentHandler);
                 } while (initialHandler != currentHandler);
             }
@@ -287,10 +287,9 @@ namespace Core.ActionTypes.Delete
         }
 
         /// <summary>
-        /// Shared handler for both checkboxes; it only signals a change, despite sharing the name
-        /// with the loading method.
+        /// Shared handler for both checkboxes; it only signals a change.
         /// </summary>
-        private void FillData(object sender, EventArgs e)
+        private void anyCheckBox_CheckedChanged(object sender, EventArgs e)
         {
             if (!loadingAction)
                 OnFileActionControlModified();
