@@ -105,8 +105,7 @@ namespace Core.ActionTypes.Facebook
 		{
 		    // A directory cannot be uploaded as a single image, so it is rejected with an
 		    // exception rather than a false result.
-		    var isNotDir = !Directory.Exists(inputFile);
-		    if (!isNotDir)
+		    if (Directory.Exists(inputFile))
 		    {
 		        throw new Exception(Captions.Cache.Core_FacebookUploadImageAction_DoAction_Could_not_upload_an_album_);
 		    }

@@ -28,7 +28,7 @@ namespace Core.ActionTypes.Facebook
             this.label1 = new System.Windows.Forms.Label();
             this.panel1 = new System.Windows.Forms.Panel();
             this.useLastEXIFDateCheckBox = new System.Windows.Forms.CheckBox();
-            this.panelImageDescription = new System.Windows.Forms.Label();
+            this.labelImageDescription = new System.Windows.Forms.Label();
             this.quickDynamicNameAccessLabel1 = new QuickDynamicNameAccessLabel();
             this.textBoxImageDescription = new Core.HelperTextBox.HelperTextBox();
             this.descriptionCheckBox = new System.Windows.Forms.CheckBox();
@@ -37,7 +37,7 @@ namespace Core.ActionTypes.Facebook
             this.albumNameHelperTextBox = new Core.HelperTextBox.HelperTextBox();
             this.missingActionLabel1 = new System.Windows.Forms.Label();
             this.information_Image = new System.Windows.Forms.PictureBox();
-            this.continueCheckBox = new System.Windows.Forms.CheckBox();
+            this.createAlbumCheckBox = new System.Windows.Forms.CheckBox();
             this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
             this.panel1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.information_Image)).BeginInit();
@@ -55,7 +55,7 @@ namespace Core.ActionTypes.Facebook
             // panel1
             // 
             this.panel1.Controls.Add(this.useLastEXIFDateCheckBox);
-            this.panel1.Controls.Add(this.panelImageDescription);
+            this.panel1.Controls.Add(this.labelImageDescription);
             this.panel1.Controls.Add(this.quickDynamicNameAccessLabel1);
             this.panel1.Controls.Add(this.textBoxImageDescription);
             this.panel1.Controls.Add(this.descriptionCheckBox);
@@ -63,7 +63,7 @@ namespace Core.ActionTypes.Facebook
             this.panel1.Controls.Add(this.quickDynamicNameAccessLabel);
             this.panel1.Controls.Add(this.missingActionLabel1);
             this.panel1.Controls.Add(this.information_Image);
-            this.panel1.Controls.Add(this.continueCheckBox);
+            this.panel1.Controls.Add(this.createAlbumCheckBox);
             this.panel1.Controls.Add(this.albumNameHelperTextBox);
             this.panel1.Controls.Add(this.label1);
             this.panel1.Location = new System.Drawing.Point(3, 2);
@@ -87,14 +87,14 @@ namespace Core.ActionTypes.Facebook
             this.useLastEXIFDateCheckBox.UseVisualStyleBackColor = true;
             this.useLastEXIFDateCheckBox.CheckedChanged += new System.EventHandler(this.EXIFDateChanged);
             // 
-            // panelImageDescription
+            // labelImageDescription
             // 
-            this.panelImageDescription.AutoSize = true;
-            this.panelImageDescription.Location = new System.Drawing.Point(76, 81);
-            this.panelImageDescription.Name = "panelImageDescription";
-            this.panelImageDescription.Size = new System.Drawing.Size(63, 13);
-            this.panelImageDescription.TabIndex = 7;
-            this.panelImageDescription.Text = "copy descr:";
+            this.labelImageDescription.AutoSize = true;
+            this.labelImageDescription.Location = new System.Drawing.Point(76, 81);
+            this.labelImageDescription.Name = "labelImageDescription";
+            this.labelImageDescription.Size = new System.Drawing.Size(63, 13);
+            this.labelImageDescription.TabIndex = 7;
+            this.labelImageDescription.Text = "copy descr:";
             // 
             // quickDynamicNameAccessLabel1
             // 
@@ -192,20 +192,20 @@ namespace Core.ActionTypes.Facebook
             this.information_Image.TabStop = false;
             this.information_Image.Visible = false;
             // 
-            // continueCheckBox
+            // createAlbumCheckBox
             // 
-            this.continueCheckBox.AutoSize = true;
-            this.continueCheckBox.Checked = true;
-            this.continueCheckBox.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.continueCheckBox.Location = new System.Drawing.Point(79, 32);
-            this.continueCheckBox.Name = "continueCheckBox";
-            this.continueCheckBox.Size = new System.Drawing.Size(88, 17);
-            this.continueCheckBox.TabIndex = 3;
-            this.continueCheckBox.Text = "Create album";
-            this.toolTip1.SetToolTip(this.continueCheckBox, "If the album does not exist, \r\nunchecking this will skip adding \r\nimages when th" +
+            this.createAlbumCheckBox.AutoSize = true;
+            this.createAlbumCheckBox.Checked = true;
+            this.createAlbumCheckBox.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.createAlbumCheckBox.Location = new System.Drawing.Point(79, 32);
+            this.createAlbumCheckBox.Name = "createAlbumCheckBox";
+            this.createAlbumCheckBox.Size = new System.Drawing.Size(88, 17);
+            this.createAlbumCheckBox.TabIndex = 3;
+            this.createAlbumCheckBox.Text = "Create album";
+            this.toolTip1.SetToolTip(this.createAlbumCheckBox, "If the album does not exist, \r\nunchecking this will skip adding \r\nimages when th" +
                     "e album is not found");
-            this.continueCheckBox.UseVisualStyleBackColor = true;
-            this.continueCheckBox.CheckedChanged += new System.EventHandler(this.continueCheckBox_CheckedChanged);
+            this.createAlbumCheckBox.UseVisualStyleBackColor = true;
+            this.createAlbumCheckBox.CheckedChanged += new System.EventHandler(this.createAlbumCheckBox_CheckedChanged);
             // 
             // FacebookUploadImageControl
             // 
@@ -231,11 +231,11 @@ namespace Core.ActionTypes.Facebook
         private Panel panel1;
         private QuickDynamicNameAccessLabel quickDynamicNameAccessLabel;
         private ToolTip toolTip1;
-        private CheckBox continueCheckBox;
+        private CheckBox createAlbumCheckBox;
         private Label missingActionLabel1;
         private CheckBox skipIfImageExistsCheckBox;
         private PictureBox information_Image;
-        private Label panelImageDescription;
+        private Label labelImageDescription;
         private QuickDynamicNameAccessLabel quickDynamicNameAccessLabel1;
         private Core.HelperTextBox.HelperTextBox textBoxImageDescription;
         private CheckBox descriptionCheckBox;

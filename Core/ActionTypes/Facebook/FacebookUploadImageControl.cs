@@ -32,7 +32,7 @@ namespace Core.ActionTypes.Facebook
         private void FillGUIFromAction()
         {
             albumNameHelperTextBox.Text = action.TargetAlbum;
-            continueCheckBox.Checked = action.CreateAlbum;
+            createAlbumCheckBox.Checked = action.CreateAlbum;
 
             // A checked box means an empty description. SaveChanges applies the same rule in
             // reverse.
@@ -99,7 +99,7 @@ namespace Core.ActionTypes.Facebook
         public void SaveChanges()
         {
             action.TargetAlbum = albumNameHelperTextBox.Text;
-            action.CreateAlbum = continueCheckBox.Checked;
+            action.CreateAlbum = createAlbumCheckBox.Checked;
 
             action.ImageDescription = descriptionCheckBox.Checked ? string.Empty : textBoxImageDescription.Text;
             action.SkipIfImageExists = useLastEXIFDateCheckBox.Checked;
@@ -113,7 +113,7 @@ namespace Core.ActionTypes.Facebook
 
         #endregion
 
-        private void continueCheckBox_CheckedChanged(object sender, EventArgs e)
+        private void createAlbumCheckBox_CheckedChanged(object sender, EventArgs e)
         {
             if (_initializingControl)
             {

@@ -83,13 +83,13 @@ namespace Core.ActionTypes.Facebook
         /// </summary>
         public IActionControl GetControl(IAction action)
         {
-            FacebookUploadImageAction ftpAction = action as FacebookUploadImageAction;
-            if (ftpAction == null)
+            FacebookUploadImageAction uploadImageAction = action as FacebookUploadImageAction;
+            if (uploadImageAction == null)
             {
                 return null;
             }
 
-            return new FacebookUploadImageControl(ftpAction);
+            return new FacebookUploadImageControl(uploadImageAction);
         }
 
         public IAction CreateAction()
