@@ -137,8 +137,8 @@ namespace Core.ActionTypes.Copy {
         #region methods
 
         internal bool ValidateTargetFolder() {
-            string message2;
-            return ValidateDirectory(_TargetFolder, _CreateFolder, out message2);
+            string message;
+            return ValidateDirectory(_TargetFolder, _CreateFolder, out message);
         }
 
         internal bool ValidateDirectory(string destinationFolder, bool createFolder, out string brokenTokens) {
@@ -466,8 +466,7 @@ namespace Core.ActionTypes.Copy {
             // loop until we have a file (we try n number of times before returning null)
             for (int i = 0; i < retries; i++) {
                 try {
-                    var file = new FileStream(path, FileMode.Open, FileAccess.Read);
-                    return file;
+                    return new FileStream(path, FileMode.Open, FileAccess.Read);
 
                 } catch {
                     // a missing file does not appear by waiting

@@ -14,7 +14,7 @@ namespace Core.ActionTypes.Copy
 
 		CopyAction action;
 		bool isValid = true;
-		bool mustBeInitialized;
+		bool mustValidate;
 		/// <summary>
 		/// Stays true while PopulateForm sets controls, so their change events neither raise
 		/// ActionControlModified nor update the error display.
@@ -43,10 +43,10 @@ namespace Core.ActionTypes.Copy
 		private Label label1;
 		private HelperTextBox.QuickDynamicNameAccessLabel variableAccessLabel;
 		private GroupBox groupBoxNoDestFolder;
-		private Panel panelNoDestFile1;
-		private RadioButton radioNoDestFile4;
-		private RadioButton radioNoDestFile5;
-		private RadioButton radioNoDestFile6;
+		private Panel panelNoDestFolder;
+		private RadioButton radioButtonNoneFolder;
+		private RadioButton radioButtonCopyFilesFolder;
+		private RadioButton radioButtonRenameFolder;
 		private Label label3;
 		private Label labelSubFolderWarning;
 		private CheckBox checkBoxCopySubFolders;
@@ -60,7 +60,7 @@ namespace Core.ActionTypes.Copy
 			// Set after PopulateForm so the TextChanged fired by filling the folder box cannot
 			// mark a saved action for revalidation; only a new action is validated on first
 			// IsValid.
-			mustBeInitialized = action.IsNew;
+			mustValidate = action.IsNew;
 			isInitializing = false;
 		}
 
@@ -69,9 +69,9 @@ namespace Core.ActionTypes.Copy
 			radioButtonOverwriteFile.Checked = (action.OverwriteFile == CopyAction.DestinationFileExistsAction.Overwrite);
 			radioButtonRenameFile.Checked = (action.OverwriteFile == CopyAction.DestinationFileExistsAction.Rename);
 			radioButtonNoneFile.Checked = (action.OverwriteFile == CopyAction.DestinationFileExistsAction.DoNothing);
-			radioNoDestFile5.Checked = (action.OverwriteFolder == CopyAction.DestinationFolderExistsAction.CopyFiles);
-			radioNoDestFile6.Checked = (action.OverwriteFolder == CopyAction.DestinationFolderExistsAction.Rename);
-			radioNoDestFile4.Checked = (action.OverwriteFolder == CopyAction.DestinationFolderExistsAction.DoNothing);
+			radioButtonCopyFilesFolder.Checked = (action.OverwriteFolder == CopyAction.DestinationFolderExistsAction.CopyFiles);
+			radioButtonRenameFolder.Checked = (action.OverwriteFolder == CopyAction.DestinationFolderExistsAction.Rename);
+			radioButtonNoneFolder.Checked = (action.OverwriteFolder == CopyAction.DestinationFolderExistsAction.DoNothing);
 			checkBoxCopySubFolders.Checked = action.CopySubFolders;
 			// Subfolder copying and passing the new file on are unavailable for a move.
 			checkBoxCopySubFolders.Enabled = (!action.Move);
@@ -113,7 +113,7 @@ namespace Core.ActionTypes.Copy
 		/// </summary>
 		public bool IsValid()
 		{
-			if (!mustBeInitialized)
+			if (!mustValidate)
 				return isValid;
 			
 			string error;
@@ -127,7 +127,7 @@ namespace Core.ActionTypes.Copy
 				toolTips.SetToolTip(pictureBoxMoveInvalid, error);
 			}
 
-			mustBeInitialized = false;
+			mustValidate = false;
 			return this.isValid;
 		}
 
@@ -148,7 +148,7 @@ namespace Core.ActionTypes.Copy
 					textFolderMove.Text = fb.SelectedPath;
 					// Sets the flag after the text change so the next IsValid call rechecks even
 					// if TextChanged already consumed it.
-					mustBeInitialized = true;
+					mustValidate = true;
 				}
 			}
 		}
@@ -161,8 +161,8 @@ namespace Core.ActionTypes.Copy
 				: (radioButtonRenameFile.Checked) ? CopyAction.DestinationFileExistsAction.Rename
 				: CopyAction.DestinationFileExistsAction.DoNothing);
 
-			action.OverwriteFolder = ((radioNoDestFile5.Checked) ? CopyAction.DestinationFolderExistsAction.CopyFiles
-				: (radioNoDestFile6.Checked) ? CopyAction.DestinationFolderExistsAction.Rename
+			action.OverwriteFolder = ((radioButtonCopyFilesFolder.Checked) ? CopyAction.DestinationFolderExistsAction.CopyFiles
+				: (radioButtonRenameFolder.Checked) ? CopyAction.DestinationFolderExistsAction.Rename
 				: CopyAction.DestinationFolderExistsAction.DoNothing);
 
 			action.CopySubFolders = checkBoxCopySubFolders.Checked;
@@ -188,7 +188,7 @@ namespace Core.ActionTypes.Copy
 		/// </summary>
 		private void checkBoxCreateFolder_CheckedChanged(object sender, EventArgs e)
 		{
-			mustBeInitialized = true;
+			mustValidate = true;
 			IsValid();
 			if (!isInitializing)
 				OnControlModified();
@@ -207,7 +207,7 @@ namespace Core.ActionTypes.Copy
 		{
 			if (isInitializing)
 				return;
-			mustBeInitialized = true;
+			mustValidate = true;
 			if (!isInitializing)
 				OnControlModified();
 			IsValid();
@@ -245,10 +245,10 @@ namespace Core.ActionTypes.Copy
 			this.panelDetails = new System.Windows.Forms.Panel();
 			this.groupBoxNoDestFolder = new System.Windows.Forms.GroupBox();
 			this.checkBoxCopySubFolders = new System.Windows.Forms.CheckBox();
-			this.panelNoDestFile1 = new System.Windows.Forms.Panel();
-			this.radioNoDestFile4 = new System.Windows.Forms.RadioButton();
-			this.radioNoDestFile5 = new System.Windows.Forms.RadioButton();
-			this.radioNoDestFile6 = new System.Windows.Forms.RadioButton();
+			this.panelNoDestFolder = new System.Windows.Forms.Panel();
+			this.radioButtonNoneFolder = new System.Windows.Forms.RadioButton();
+			this.radioButtonCopyFilesFolder = new System.Windows.Forms.RadioButton();
+			this.radioButtonRenameFolder = new System.Windows.Forms.RadioButton();
 			this.label3 = new System.Windows.Forms.Label();
 			this.labelSubFolderWarning = new System.Windows.Forms.Label();
 			this.checkBoxContinueToNextActionIfFails = new System.Windows.Forms.CheckBox();
@@ -264,7 +264,7 @@ namespace Core.ActionTypes.Copy
 			((System.ComponentModel.ISupportInitialize)(this.pictureBoxAdvanced)).BeginInit();
 			this.panelDetails.SuspendLayout();
 			this.groupBoxNoDestFolder.SuspendLayout();
-			this.panelNoDestFile1.SuspendLayout();
+			this.panelNoDestFolder.SuspendLayout();
 			this.panelNoDestFile.SuspendLayout();
 			this.SuspendLayout();
 			// 
@@ -405,7 +405,7 @@ namespace Core.ActionTypes.Copy
 			// groupBoxNoDestFolder
 			// 
 			this.groupBoxNoDestFolder.Controls.Add(this.checkBoxCopySubFolders);
-			this.groupBoxNoDestFolder.Controls.Add(this.panelNoDestFile1);
+			this.groupBoxNoDestFolder.Controls.Add(this.panelNoDestFolder);
 			this.groupBoxNoDestFolder.Controls.Add(this.label3);
 			this.groupBoxNoDestFolder.Location = new System.Drawing.Point(72, 52);
 			this.groupBoxNoDestFolder.Name = "groupBoxNoDestFolder";
@@ -425,53 +425,53 @@ namespace Core.ActionTypes.Copy
 			this.checkBoxCopySubFolders.UseVisualStyleBackColor = true;
 			this.checkBoxCopySubFolders.CheckedChanged += new System.EventHandler(this.anyCkeckBox_CheckedChanged);
 			// 
-			// panelNoDestFile1
+			// panelNoDestFolder
 			// 
-			this.panelNoDestFile1.Controls.Add(this.radioNoDestFile4);
-			this.panelNoDestFile1.Controls.Add(this.radioNoDestFile5);
-			this.panelNoDestFile1.Controls.Add(this.radioNoDestFile6);
-			this.panelNoDestFile1.Location = new System.Drawing.Point(111, 16);
-			this.panelNoDestFile1.Name = "panelNoDestFile1";
-			this.panelNoDestFile1.Size = new System.Drawing.Size(346, 23);
-			this.panelNoDestFile1.TabIndex = 1;
+			this.panelNoDestFolder.Controls.Add(this.radioButtonNoneFolder);
+			this.panelNoDestFolder.Controls.Add(this.radioButtonCopyFilesFolder);
+			this.panelNoDestFolder.Controls.Add(this.radioButtonRenameFolder);
+			this.panelNoDestFolder.Location = new System.Drawing.Point(111, 16);
+			this.panelNoDestFolder.Name = "panelNoDestFolder";
+			this.panelNoDestFolder.Size = new System.Drawing.Size(346, 23);
+			this.panelNoDestFolder.TabIndex = 1;
 			// 
-			// radioNoDestFile4
+			// radioButtonNoneFolder
 			// 
-			this.radioNoDestFile4.AutoSize = true;
-			this.radioNoDestFile4.Checked = true;
-			this.radioNoDestFile4.Location = new System.Drawing.Point(0, 3);
-			this.radioNoDestFile4.Name = "radioNoDestFile4";
-            this.radioNoDestFile4.Size = new System.Drawing.Size(77, 17);
-			this.radioNoDestFile4.TabIndex = 0;
-			this.radioNoDestFile4.TabStop = true;
-            this.radioNoDestFile4.Text = Resources.CopyActionControl_None;
-            this.toolTips.SetToolTip(this.radioNoDestFile4, Resources.CopyActionControl_None);
-			this.radioNoDestFile4.UseVisualStyleBackColor = true;
-			this.radioNoDestFile4.CheckedChanged += new System.EventHandler(this.anyCkeckBox_CheckedChanged);
+			this.radioButtonNoneFolder.AutoSize = true;
+			this.radioButtonNoneFolder.Checked = true;
+			this.radioButtonNoneFolder.Location = new System.Drawing.Point(0, 3);
+			this.radioButtonNoneFolder.Name = "radioButtonNoneFolder";
+            this.radioButtonNoneFolder.Size = new System.Drawing.Size(77, 17);
+			this.radioButtonNoneFolder.TabIndex = 0;
+			this.radioButtonNoneFolder.TabStop = true;
+            this.radioButtonNoneFolder.Text = Resources.CopyActionControl_None;
+            this.toolTips.SetToolTip(this.radioButtonNoneFolder, Resources.CopyActionControl_None);
+			this.radioButtonNoneFolder.UseVisualStyleBackColor = true;
+			this.radioButtonNoneFolder.CheckedChanged += new System.EventHandler(this.anyCkeckBox_CheckedChanged);
 			// 
-			// radioNoDestFile5
+			// radioButtonCopyFilesFolder
 			// 
-			this.radioNoDestFile5.AutoSize = true;
-			this.radioNoDestFile5.Location = new System.Drawing.Point(162, 3);
-			this.radioNoDestFile5.Name = "radioNoDestFile5";
-            this.radioNoDestFile5.Size = new System.Drawing.Size(89, 17);
-			this.radioNoDestFile5.TabIndex = 2;
-            this.radioNoDestFile5.Text = Resources.CopyActionControlDesigner_CopyActionControl_radioNoDestFile5_Text;
-            this.toolTips.SetToolTip(this.radioNoDestFile5, Resources.CopyActionControlDesigner_CopyActionControl_radioNoDestFile5_ToolTip);
-			this.radioNoDestFile5.UseVisualStyleBackColor = true;
-			this.radioNoDestFile5.CheckedChanged += new System.EventHandler(this.anyCkeckBox_CheckedChanged);
+			this.radioButtonCopyFilesFolder.AutoSize = true;
+			this.radioButtonCopyFilesFolder.Location = new System.Drawing.Point(162, 3);
+			this.radioButtonCopyFilesFolder.Name = "radioButtonCopyFilesFolder";
+            this.radioButtonCopyFilesFolder.Size = new System.Drawing.Size(89, 17);
+			this.radioButtonCopyFilesFolder.TabIndex = 2;
+            this.radioButtonCopyFilesFolder.Text = Resources.CopyActionControlDesigner_CopyActionControl_radioNoDestFile5_Text;
+            this.toolTips.SetToolTip(this.radioButtonCopyFilesFolder, Resources.CopyActionControlDesigner_CopyActionControl_radioNoDestFile5_ToolTip);
+			this.radioButtonCopyFilesFolder.UseVisualStyleBackColor = true;
+			this.radioButtonCopyFilesFolder.CheckedChanged += new System.EventHandler(this.anyCkeckBox_CheckedChanged);
 			// 
-			// radioNoDestFile6
+			// radioButtonRenameFolder
 			// 
-			this.radioNoDestFile6.AutoSize = true;
-			this.radioNoDestFile6.Location = new System.Drawing.Point(88, 3);
-			this.radioNoDestFile6.Name = "radioNoDestFile6";
-            this.radioNoDestFile6.Size = new System.Drawing.Size(65, 17);
-			this.radioNoDestFile6.TabIndex = 1;
-            this.radioNoDestFile6.Text = Resources.CopyActionControlDesigner_CopyActionControl_radioNoDestFile6_Text;
-            this.toolTips.SetToolTip(this.radioNoDestFile6, Resources.CopyActionControlDesigner_CopyActionControl_radioNoDestFile6_ToolTip);
-			this.radioNoDestFile6.UseVisualStyleBackColor = true;
-			this.radioNoDestFile6.CheckedChanged += new System.EventHandler(this.anyCkeckBox_CheckedChanged);
+			this.radioButtonRenameFolder.AutoSize = true;
+			this.radioButtonRenameFolder.Location = new System.Drawing.Point(88, 3);
+			this.radioButtonRenameFolder.Name = "radioButtonRenameFolder";
+            this.radioButtonRenameFolder.Size = new System.Drawing.Size(65, 17);
+			this.radioButtonRenameFolder.TabIndex = 1;
+            this.radioButtonRenameFolder.Text = Resources.CopyActionControlDesigner_CopyActionControl_radioNoDestFile6_Text;
+            this.toolTips.SetToolTip(this.radioButtonRenameFolder, Resources.CopyActionControlDesigner_CopyActionControl_radioNoDestFile6_ToolTip);
+			this.radioButtonRenameFolder.UseVisualStyleBackColor = true;
+			this.radioButtonRenameFolder.CheckedChanged += new System.EventHandler(this.anyCkeckBox_CheckedChanged);
 			// 
 			// label3
 			// 
@@ -591,8 +591,8 @@ namespace Core.ActionTypes.Copy
 			this.panelDetails.PerformLayout();
 			this.groupBoxNoDestFolder.ResumeLayout(false);
 			this.groupBoxNoDestFolder.PerformLayout();
-			this.panelNoDestFile1.ResumeLayout(false);
-			this.panelNoDestFile1.PerformLayout();
+			this.panelNoDestFolder.ResumeLayout(false);
+			this.panelNoDestFolder.PerformLayout();
 			this.panelNoDestFile.ResumeLayout(false);
 			this.panelNoDestFile.PerformLayout();
 			this.ResumeLayout(false);
