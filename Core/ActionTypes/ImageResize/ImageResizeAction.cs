@@ -18,7 +18,7 @@ namespace Core.ActionTypes.ImageResize
         private static Dictionary<string, int> extensionIndexes;
 
         private IActionType at;
-        private ResizeUnits ru = ResizeUnits.Percents;
+        private ResizeUnits resizeUnit = ResizeUnits.Percents;
         private string targetFolder;
         private int newWidth;
         private int newHeight;
@@ -48,8 +48,8 @@ namespace Core.ActionTypes.ImageResize
 
         public ResizeUnits ResizeUnit
         {
-            get { return ru; }
-            set { ru = value; }
+            get { return resizeUnit; }
+            set { resizeUnit = value; }
         }
 
         public string TargetFolder
@@ -88,7 +88,7 @@ namespace Core.ActionTypes.ImageResize
             set { quality = value; }
         }
 
-        private DynamicNamesService ddns()
+        private DynamicNamesService GetDynamicNames()
         {
             return ServiceLocator.Resolve<DynamicNamesService>();
         }
@@ -144,7 +144,7 @@ namespace Core.ActionTypes.ImageResize
             }
 
             //check the path
-            return ddns().IsValidDirectory(pathToTest, true, out error);
+            return GetDynamicNames().IsValidDirectory(pathToTest, true, out error);
         }
 
         /// <summary>
@@ -213,7 +213,7 @@ namespace Core.ActionTypes.ImageResize
                 //get target folder path (if blank, the source file's path)
                 string fullTargetPath = (string.IsNullOrEmpty(this.TargetFolder))
                     ? Path.GetDirectoryName(inputFile)
-                    : ddns().ReplacePathTokens(this.TargetFolder, inputFile, false);
+                    : GetDynamicNames().ReplacePathTokens(this.TargetFolder, inputFile, false);
 
                 //get output filename
                 outputFilename = Path.Combine(fullTargetPath,
@@ -236,7 +236,7 @@ namespace Core.ActionTypes.ImageResize
                 {
                     // sourceIsDir is always false at this point, because a directory input has
                     // already thrown, so only file existence is checked.
-                    outputFilename = GetRandomEntryName(outputFilename, !sourceIsDir);
+                    outputFilename = GetUniqueEntryName(outputFilename, !sourceIsDir);
                 }
 
                 //resize image
@@ -410,12 +410,12 @@ namespace Core.ActionTypes.ImageResize
         }
 
         /// <summary>
-        /// Gets a random unique filename, given a filename. If the given filename does not exist, it is returned unchanged.
+        /// Gets a unique filename, given a filename. If the given filename does not exist, it is returned unchanged.
         /// </summary>
         /// <param name="newFilename">A source filename to check.</param>
         /// <param name="newIsFile">Indicates whether the source filename is supposed to be a file or a directory.</param>
-        /// <returns>New random filename.</returns>
-        private string GetRandomEntryName(string newFilename, bool newIsFile)
+        /// <returns>New unique filename.</returns>
+        private string GetUniqueEntryName(string newFilename, bool newIsFile)
         {
             //get pieces of original filename
             string originalDir = Path.GetDirectoryName(newFilename);

@@ -39,7 +39,7 @@ namespace Core.ActionTypes.ImageResize
 
         private bool _loaded;
         private ImageResizeAction _action;
-        private bool _changesNeedToBeSaved = false;
+        private bool _mustValidate = false;
         private bool _valid = true;
 
         public ImageResizeActionControl(ImageResizeAction action)
@@ -47,7 +47,7 @@ namespace Core.ActionTypes.ImageResize
             InitializeComponent();
             this._action = action;
             PopulateFields();
-            this._changesNeedToBeSaved = action.IsNew;
+            this._mustValidate = action.IsNew;
             _loaded = true;
         }
 
@@ -456,12 +456,12 @@ namespace Core.ActionTypes.ImageResize
 
         bool unitIsPixels
         {
-            get { return cboResizeUnit.SelectedIndex == 1; }
+            get { return cboResizeUnit.SelectedIndex == (int)ImageResizeAction.ResizeUnits.Pixels; }
         }
 
         bool unitIsPercent
         {
-            get { return cboResizeUnit.SelectedIndex == 0; }
+            get { return cboResizeUnit.SelectedIndex == (int)ImageResizeAction.ResizeUnits.Percents; }
         }
 
         void PopulateFields()
@@ -492,7 +492,7 @@ namespace Core.ActionTypes.ImageResize
 
         public bool IsValid()
         {
-            if (!_changesNeedToBeSaved) return _valid;
+            if (!_mustValidate) return _valid;
 
             string message;
             _valid = ValidateFields(out message);
@@ -503,7 +503,7 @@ namespace Core.ActionTypes.ImageResize
                 lblError.Text = message;
                 tipBottom.SetToolTip(picError, message);
             }
-            _changesNeedToBeSaved = false;
+            _mustValidate = false;
             return _valid;
         }
 
@@ -538,7 +538,7 @@ namespace Core.ActionTypes.ImageResize
         {
             if (_loaded)
             {
-                _changesNeedToBeSaved = true;
+                _mustValidate = true;
                 IsValid();   // don't do this within action_Modified to avoid logical recursion
                 if (_loaded)
                 {
@@ -662,7 +662,7 @@ namespace Core.ActionTypes.ImageResize
                 if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
                 {
                     txtTargetFolder.Text = folderBrowserDialog.SelectedPath;
-                    _changesNeedToBeSaved = true;
+                    _mustValidate = true;
                 }
             }
         }

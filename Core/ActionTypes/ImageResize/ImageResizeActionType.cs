@@ -90,8 +90,7 @@ namespace Core.ActionTypes.ImageResize
 
         public IAction CreateAction()
         {
-            ImageResizeAction action = new ImageResizeAction(this, true);
-            return (action);
+            return new ImageResizeAction(this, true);
         }
 
         #endregion
