@@ -13,7 +13,7 @@ namespace Core.ActionTypes.LaunchApp
         /// Holds the last validation result, so IsValid can return it without rechecking until a
         /// text box changes.
         /// </summary>
-        private bool needsValidity = true;
+        private bool isValid = true;
         private bool initializing;
         private bool checkForValidity;
 
@@ -65,14 +65,14 @@ namespace Core.ActionTypes.LaunchApp
             if (checkForValidity)
             {
                 string message;
-                needsValidity = IsValid(out message);
+                isValid = IsValid(out message);
 
                 // While initializing, the error label, icon and tooltip are left as they are. Only
                 // the cached result is updated.
                 if (!initializing)
                 {
-                    errImg.Visible = !needsValidity;
-                    lblValidity.Visible = !needsValidity;
+                    errImg.Visible = !isValid;
+                    lblValidity.Visible = !isValid;
                     lblValidity.Text = message;
                     toolTip.SetToolTip(errImg, message);
                 }
@@ -80,7 +80,7 @@ namespace Core.ActionTypes.LaunchApp
                 checkForValidity = false;
             }
 
-            return needsValidity;
+            return isValid;
         }
 
         private bool IsValid(out string message)
