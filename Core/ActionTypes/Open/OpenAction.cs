@@ -15,7 +15,7 @@ namespace Core.ActionTypes.Open
         #region Init
 
         private IActionType actionType;
-        private string file;
+        private string application;
         private string commandline;
         private bool continueFlag = true;
 
@@ -60,8 +60,8 @@ namespace Core.ActionTypes.Open
         /// </summary>
         public string Application
         {
-            get { return file; }
-            set { file = value; }
+            get { return application; }
+            set { application = value; }
         }
 
         /// <summary>
@@ -88,7 +88,7 @@ namespace Core.ActionTypes.Open
         {
             // Tokens in both the target and the command line are resolved against the current
             // input file before launch.
-            string resolvedCommand = dnManager().ReplaceTokens(file, inputFile);
+            string resolvedCommand = dnManager().ReplaceTokens(application, inputFile);
             string resolvedCmdLine = dnManager().ReplaceTokens(
                 commandline, inputFile);
 
@@ -119,7 +119,7 @@ namespace Core.ActionTypes.Open
             string unimportant;
             // The default-program mode, with no command line, keeps the file token as its program,
             // so as in the editor there is no application to check.
-            return string.IsNullOrEmpty(commandline) || IsValid(file, commandline, out unimportant);
+            return string.IsNullOrEmpty(commandline) || IsValid(application, commandline, out unimportant);
         }
 
         /// <summary>

@@ -16,16 +16,16 @@ namespace Core.ActionTypes.Open
         {
             InitializeComponent();
             actionToEdit = action;
-            // SetValues raises the change handlers while initialized is still false, before the
+            // SetValues raises the change handlers while initializing is still false, before the
             // field is assigned.
             SetValues();
-            // Note that initialized false is the state in which handlers do raise
+            // Note that initializing false is the state in which handlers do raise
             // ActionControlModified and update the error icon.
-            initialized = false;
+            initializing = false;
         }
 
         private OpenAction actionToEdit;
-        private bool initialized;
+        private bool initializing;
 
         void SetValues()
         {
@@ -83,9 +83,9 @@ namespace Core.ActionTypes.Open
             string message;
             bool valid = IsValid(out message);
 
-            // The error icon and tooltip are updated only while initialized is false, which is the
+            // The error icon and tooltip are updated only while initializing is false, which is the
             // case after construction.
-            if (!initialized)
+            if (!initializing)
             {
                 errImg.Visible = !valid;
                 toolTip.SetToolTip(errImg, message);
@@ -146,7 +146,7 @@ namespace Core.ActionTypes.Open
         {
             IsValid();
 
-            if (!initialized)
+            if (!initializing)
             {
                 OnModified();
             }
@@ -158,7 +158,7 @@ namespace Core.ActionTypes.Open
             // program.
             pnlCommandline.Visible = !chkOpenWith.Checked;
 
-            if (!initialized)
+            if (!initializing)
             {
                 OnModified();
             }
@@ -166,7 +166,7 @@ namespace Core.ActionTypes.Open
 
         private void chkContinue_CheckedChanged(object sender, EventArgs e)
         {
-            if (!initialized)
+            if (!initializing)
             {
                 OnModified();
             }

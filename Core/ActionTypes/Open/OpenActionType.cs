@@ -72,9 +72,7 @@ namespace Core.ActionTypes.Open
                 return null;
             }
 
-            OpenActionControl control = new OpenActionControl(openAction);
-
-            return control;
+            return new OpenActionControl(openAction);
         }
 
         public IAction CreateAction()
