@@ -89,7 +89,7 @@ namespace Core.ActionTypes.ProcessOtherFile
             // 
             this.InvalidPb.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.InvalidPb.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
-            this.InvalidPb.Image = ((System.Drawing.Image)(ResourceImages.GetBitmapF()));
+            this.InvalidPb.Image = ResourceImages.GetBitmapF();
             this.InvalidPb.Location = new System.Drawing.Point(531, 5);
             this.InvalidPb.Margin = new System.Windows.Forms.Padding(0);
             this.InvalidPb.Name = "InvalidPb";

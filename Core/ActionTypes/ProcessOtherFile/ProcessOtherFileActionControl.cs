@@ -11,7 +11,7 @@ namespace Core.ActionTypes.ProcessOtherFile
         /// Stays true until the constructor ends, so TextChanged raised while LoadData fills the
         /// text box neither validates nor raises ActionControlModified.
         /// </summary>
-        private bool _initialized = true;
+        private bool _initializing = true;
         private bool _validated = true;
         /// <summary>
         /// Set when the text changes; IsValid only re-runs the check while this is true and
@@ -27,7 +27,7 @@ namespace Core.ActionTypes.ProcessOtherFile
             // Only a new action is checked on first IsValid; an existing one is taken as valid
             // until its text is edited.
             validate = action.IsNew;
-            _initialized = false;
+            _initializing = false;
         }
 
         #region IActionControl Members
@@ -82,7 +82,7 @@ namespace Core.ActionTypes.ProcessOtherFile
 
             // While the constructor runs the indicators are left hidden, so the result is only
             // cached.
-            if (!_initialized)
+            if (!_initializing)
             {
                 this.InvalidPb.Visible = !_validated;
                 this.InvalidL.Visible = !_validated;
@@ -118,12 +118,12 @@ namespace Core.ActionTypes.ProcessOtherFile
 
         private void FilenameTb_TextChanged(object sender, EventArgs e)
         {
-            if (_initialized)
+            if (_initializing)
                 return;
             // Forces a fresh check of the new text before the parent is told of the change.
             validate = true;
             IsValid();
-            if(!_initialized)
+            if(!_initializing)
                 OnModified();
         }
     }

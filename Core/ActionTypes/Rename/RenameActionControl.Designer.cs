@@ -105,7 +105,7 @@ namespace Core.ActionTypes.Rename
             // 
             this.InvalidPb.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.InvalidPb.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
-            this.InvalidPb.Image = ((System.Drawing.Image)(ResourceImages.GetBitmapF()));
+            this.InvalidPb.Image = ResourceImages.GetBitmapF();
             this.InvalidPb.Location = new System.Drawing.Point(532, 7);
             this.InvalidPb.Margin = new System.Windows.Forms.Padding(0);
             this.InvalidPb.Name = "InvalidPb";
@@ -118,7 +118,7 @@ namespace Core.ActionTypes.Rename
             // OptionsPb
             // 
             this.OptionsPb.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.OptionsPb.Image = ((System.Drawing.Image)(ResourceImages.GetBitmapD()));
+            this.OptionsPb.Image = ResourceImages.GetBitmapD();
             this.OptionsPb.Location = new System.Drawing.Point(508, 30);
             this.OptionsPb.Name = "OptionsPb";
             this.OptionsPb.Size = new System.Drawing.Size(16, 16);

@@ -14,7 +14,7 @@ namespace Core.ActionTypes.Rename
         /// True during construction so events raised while LoadData sets the controls do not
         /// validate or signal a change.
         /// </summary>
-        private bool _initialized = true;
+        private bool _initializing = true;
         private bool _validated = true;
         /// <summary>
         /// Only a new action is checked at first; after that only text edits request a fresh check.
@@ -28,7 +28,7 @@ namespace Core.ActionTypes.Rename
             _action = action;
             LoadData();
             validate = action.IsNew;
-            _initialized = false;
+            _initializing = false;
         }
 
         #region IActionControl Members
@@ -84,7 +84,7 @@ namespace Core.ActionTypes.Rename
 
             // Only the cached result is kept during construction; the error indicators update once
             // the control is built.
-            if (!_initialized)
+            if (!_initializing)
             {
                 this.InvalidPb.Visible = !_validated;
                 this.InvalidL.Visible = !_validated;
@@ -144,12 +144,12 @@ namespace Core.ActionTypes.Rename
 
         private void NewNameTb_TextChanged(object sender, EventArgs e)
         {
-            if (_initialized)
+            if (_initializing)
                 return;
             // Forces the check to run for the new text, then the parent is told to refresh.
             validate = true;
             IsValid();
-            if(!_initialized)
+            if(!_initializing)
                 OnModified();
         }
 
@@ -159,7 +159,7 @@ namespace Core.ActionTypes.Rename
         /// </summary>
         private void IfExistsRb_CheckedChanged(object sender, EventArgs e)
         {
-            if (!_initialized)
+            if (!_initializing)
                 OnModified();
         }
     }
