@@ -43,14 +43,13 @@ namespace Core.ActionTypes.Rename
             var br = new BinaryReader(new System.IO.MemoryStream(bytesToRead));
             // The IsNew flag is not stored, so a read action is never new and its control skips
             // the first check.
-            var raction = new RenameAction(this)
+            return new RenameAction(this)
                           {
                               NewName = br.ReadString(),
                               DestinationExists = (RenameAction.DestinationExistsAction)br.ReadInt16(),
                               ContinueToNextActionIfFails = br.ReadBoolean(),
                               MissingDataExtractorAction = (RenameAction.MissingDataExtractorActions)br.ReadInt16()
                           };
-            return raction;
         }
 
         public string Name
@@ -73,8 +72,7 @@ namespace Core.ActionTypes.Rename
 
         public IAction CreateAction()
         {
-            var raction = new RenameAction(this, true);
-            return raction;
+            return new RenameAction(this, true);
         }
 
         #endregion
