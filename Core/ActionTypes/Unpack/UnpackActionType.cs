@@ -45,8 +45,8 @@ namespace Core.ActionTypes.Unpack
         public byte[] BytesToWrite(IAction action)
         {
             // Any other action type yields null instead of throwing.
-            var uploadAction = action as UnpackAction;
-            if (uploadAction == null)
+            var unpackAction = action as UnpackAction;
+            if (unpackAction == null)
             {
                 return null;
             }
@@ -56,10 +56,10 @@ namespace Core.ActionTypes.Unpack
             // The field order is the saved format: a length-prefixed target string, then
             // overwrite, create-folder and continue-on-fail as one byte each. Read must use the
             // same order.
-            writer.Write(uploadAction.TargetDirectory);
-            writer.Write(uploadAction.Overwrite);
-            writer.Write(uploadAction.CreateFolder);
-            writer.Write(uploadAction.ContinueToNextActionIfFails);
+            writer.Write(unpackAction.TargetDirectory);
+            writer.Write(unpackAction.Overwrite);
+            writer.Write(unpackAction.CreateFolder);
+            writer.Write(unpackAction.ContinueToNextActionIfFails);
             return memoryStream.ToArray();
         }
 
