@@ -10,7 +10,7 @@ namespace Core.ActionTypes.Copy
 	/// </summary>
 	public class CopyActionControl : UserControl, IActionControl
 	{
-		EventHandler modifiedOverride;
+		EventHandler actionControlModified;
 
 		CopyAction action;
 		bool isValid = true;
@@ -93,18 +93,18 @@ namespace Core.ActionTypes.Copy
 		{
 			add
 			{
-				this.modifiedOverride += value;
+				this.actionControlModified += value;
 			}
 			remove
 			{
-				this.modifiedOverride -= value;
+				this.actionControlModified -= value;
 			}
 		}
 
 		void OnControlModified()
 		{
-			if (this.modifiedOverride != null)
-				this.modifiedOverride(this, EventArgs.Empty);
+			if (this.actionControlModified != null)
+				this.actionControlModified(this, EventArgs.Empty);
 		}
 
 		/// <summary>
