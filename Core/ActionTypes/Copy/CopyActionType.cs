@@ -82,8 +82,7 @@ namespace Core.ActionTypes.Copy
             if (action is CopyAction == false)
                 return null;
 
-            var ca = action as CopyAction;
-            return new CopyActionControl(ca);
+            return new CopyActionControl(action as CopyAction);
         }
 
         public IAction CreateAction()

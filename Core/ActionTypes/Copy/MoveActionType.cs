@@ -76,9 +76,8 @@ namespace Core.ActionTypes.Copy
             if (action is CopyAction == false)
                 return null;
 
-            var ca = action as CopyAction;
             // Uses the same settings control as the copy type.
-            return new CopyActionControl(ca);
+            return new CopyActionControl(action as CopyAction);
         }
 
         public IAction CreateAction()
