@@ -53,8 +53,7 @@ namespace Core.ActionTypes.ImageResize
         /// </summary>
         public IAction Read(byte[] bytesToRead)
         {
-            MemoryStream ms = new MemoryStream(bytesToRead);
-            BinaryReader br = new BinaryReader(ms);
+            BinaryReader br = new BinaryReader(new MemoryStream(bytesToRead));
 
             ImageResizeAction resizeAction = new ImageResizeAction(this);
 

@@ -54,8 +54,7 @@ namespace Core.ActionTypes.LaunchApp
         {
             // Reads fields in the order BytesToWrite wrote them. Too few bytes make BinaryReader
             // throw EndOfStreamException.
-            MemoryStream ms = new MemoryStream(bytesToRead);
-            BinaryReader reader = new BinaryReader(ms);
+            BinaryReader reader = new BinaryReader(new MemoryStream(bytesToRead));
 
             // The resulting action is not marked new, so its editor skips validation until a text
             // box changes.

@@ -39,8 +39,7 @@ namespace Core.ActionTypes.Wait
         /// </summary>
         public IAction Read(byte[] bytesToRead)
         {
-            MemoryStream ms = new MemoryStream(bytesToRead);
-            BinaryReader br = new BinaryReader(ms);
+            BinaryReader br = new BinaryReader(new MemoryStream(bytesToRead));
 
             WaitAction wAction = new WaitAction(this);
 
