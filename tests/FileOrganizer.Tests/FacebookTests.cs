@@ -178,7 +178,7 @@ namespace FileOrganizer.Tests
             control.Controls.Find("albumNameHelperTextBox", true)[0].Text = "<No Such Tag>";
 
             Assert.False(control.IsValid());
-            Assert.Contains("No Such Tag", control.Controls.Find("missingActionLabel1", true)[0].Text);
+            Assert.Contains("No Such Tag", control.Controls.Find("errorLabel", true)[0].Text);
         }
     }
 }

@@ -35,7 +35,7 @@ namespace Core.ActionTypes.Facebook
             this.skipIfImageExistsCheckBox = new System.Windows.Forms.CheckBox();
             this.quickDynamicNameAccessLabel = new QuickDynamicNameAccessLabel();
             this.albumNameHelperTextBox = new Core.HelperTextBox.HelperTextBox();
-            this.missingActionLabel1 = new System.Windows.Forms.Label();
+            this.errorLabel = new System.Windows.Forms.Label();
             this.information_Image = new System.Windows.Forms.PictureBox();
             this.createAlbumCheckBox = new System.Windows.Forms.CheckBox();
             this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
@@ -61,7 +61,7 @@ namespace Core.ActionTypes.Facebook
             this.panel1.Controls.Add(this.descriptionCheckBox);
             this.panel1.Controls.Add(this.skipIfImageExistsCheckBox);
             this.panel1.Controls.Add(this.quickDynamicNameAccessLabel);
-            this.panel1.Controls.Add(this.missingActionLabel1);
+            this.panel1.Controls.Add(this.errorLabel);
             this.panel1.Controls.Add(this.information_Image);
             this.panel1.Controls.Add(this.createAlbumCheckBox);
             this.panel1.Controls.Add(this.albumNameHelperTextBox);
@@ -167,16 +167,16 @@ namespace Core.ActionTypes.Facebook
             this.albumNameHelperTextBox.TextChanged += new System.EventHandler(this.albumNameHelperTextBox_TextChanged);
             this.albumNameHelperTextBox.Leave += new System.EventHandler(this.textBoxUploadToAlbum_Leave);
             // 
-            // missingActionLabel1
+            // errorLabel
             // 
-            this.missingActionLabel1.AutoEllipsis = true;
-            this.missingActionLabel1.ForeColor = System.Drawing.Color.Red;
-            this.missingActionLabel1.Location = new System.Drawing.Point(3, 101);
-            this.missingActionLabel1.Name = "missingActionLabel1";
-            this.missingActionLabel1.Size = new System.Drawing.Size(549, 14);
-            this.missingActionLabel1.TabIndex = 10;
-            this.missingActionLabel1.Text = "label2";
-            this.missingActionLabel1.Visible = false;
+            this.errorLabel.AutoEllipsis = true;
+            this.errorLabel.ForeColor = System.Drawing.Color.Red;
+            this.errorLabel.Location = new System.Drawing.Point(3, 101);
+            this.errorLabel.Name = "errorLabel";
+            this.errorLabel.Size = new System.Drawing.Size(549, 14);
+            this.errorLabel.TabIndex = 10;
+            this.errorLabel.Text = "label2";
+            this.errorLabel.Visible = false;
             // 
             // information_Image
             // 
@@ -232,7 +232,7 @@ namespace Core.ActionTypes.Facebook
         private QuickDynamicNameAccessLabel quickDynamicNameAccessLabel;
         private ToolTip toolTip1;
         private CheckBox createAlbumCheckBox;
-        private Label missingActionLabel1;
+        private Label errorLabel;
         private CheckBox skipIfImageExistsCheckBox;
         private PictureBox information_Image;
         private Label labelImageDescription;

@@ -82,8 +82,8 @@ namespace Core.ActionTypes.Facebook
             {
                 this.information_Image.Visible = !_isValid;
 
-                missingActionLabel1.Visible = !_isValid;
-                missingActionLabel1.Text = msg;
+                errorLabel.Visible = !_isValid;
+                errorLabel.Text = msg;
                 this.toolTip1.SetToolTip(this.information_Image, msg);
             }
             _checkIfValid = false;
