@@ -32,7 +32,7 @@ namespace Core.ActionTypes.Facebook
         private void FillGUIFromAction()
         {
             albumNameHelperTextBox.Text = action.TargetAlbum;
-            continueCheckBox.Checked = action.CreateAlbum;
+            createAlbumCheckBox.Checked = action.CreateAlbum;
 
             // A checked box means an empty description. SaveChanges applies the same rule in
             // reverse.
@@ -82,8 +82,8 @@ namespace Core.ActionTypes.Facebook
             {
                 this.information_Image.Visible = !_isValid;
 
-                missingActionLabel1.Visible = !_isValid;
-                missingActionLabel1.Text = msg;
+                errorLabel.Visible = !_isValid;
+                errorLabel.Text = msg;
                 this.toolTip1.SetToolTip(this.information_Image, msg);
             }
             _checkIfValid = false;
@@ -99,7 +99,7 @@ namespace Core.ActionTypes.Facebook
         public void SaveChanges()
         {
             action.TargetAlbum = albumNameHelperTextBox.Text;
-            action.CreateAlbum = continueCheckBox.Checked;
+            action.CreateAlbum = createAlbumCheckBox.Checked;
 
             action.ImageDescription = descriptionCheckBox.Checked ? string.Empty : textBoxImageDescription.Text;
             action.SkipIfImageExists = useLastEXIFDateCheckBox.Checked;
@@ -113,7 +113,7 @@ namespace Core.ActionTypes.Facebook
 
         #endregion
 
-        private void continueCheckBox_CheckedChanged(object sender, EventArgs e)
+        private void createAlbumCheckBox_CheckedChanged(object sender, EventArgs e)
         {
             if (_initializingControl)
             {
