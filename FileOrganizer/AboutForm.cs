@@ -64,11 +64,11 @@ public sealed class AboutForm : Form
 		DateTime expiration = default(DateTime);
 		LicenseDetails.GetLicenseInfo(ref licenseKey, ref userName, ref expiration, ref company);
 		bool evaluation = LicenseDetails.Evaluation;
-		licenseLabel.Text = evaluation ? Resources2.GetEvaluationText() : string.Format(Resources2.GetLicensedToFormat(), userName, company);
+		licenseLabel.Text = evaluation ? AppResources.GetEvaluationText() : string.Format(AppResources.GetLicensedToFormat(), userName, company);
 		trialLabel.Visible = evaluation;
 		int evalDays = LicenseDetails.EvalDays;
 		int trialPeriod = LicenseDetails.TrialPeriod;
-		trialLabel.Text = ((evalDays > trialPeriod) ? Resources2.GetTrialExpiredText() : string.Format(Resources2.GetTrialDaysFormat(), evalDays, trialPeriod));
+		trialLabel.Text = ((evalDays > trialPeriod) ? AppResources.GetTrialExpiredText() : string.Format(AppResources.GetTrialDaysFormat(), evalDays, trialPeriod));
 	}
 
 	private void CloseButtonClick(object sender, EventArgs e)
@@ -254,7 +254,7 @@ public sealed class AboutForm : Form
 		licensedToLabel.TabIndex = 5;
 		licensedToLabel.Text = StringResolver.ResolveString(-1590918554);
 		logoPictureBox.BackColor = Color.Transparent;
-		logoPictureBox.Image = Resources2.GetLogoImage();
+		logoPictureBox.Image = AppResources.GetLogoImage();
 		logoPictureBox.ImeMode = ImeMode.NoControl;
 		logoPictureBox.Location = new Point(216, 3);
 		logoPictureBox.Name = StringResolver.ResolveString(-1590913794);

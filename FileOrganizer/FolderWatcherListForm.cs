@@ -263,7 +263,7 @@ public sealed class FolderWatcherListForm : Form
 
 	private void RemoveFolder()
 	{
-		if (MessageBox.Show(Localizer.GetString("FolderSettings.ConfirmRemove"), Resources2.ApplicationName, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+		if (MessageBox.Show(Localizer.GetString("FolderSettings.ConfirmRemove"), AppResources.ApplicationName, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
 			return;
 
 		foreach (ListViewItem item in lvwFolders.SelectedItems)
@@ -492,8 +492,8 @@ public sealed class FolderWatcherListForm : Form
 		// btnAdd
 		// 
 		resources.ApplyResources(this.btnAdd, "btnAdd");
-		this.btnAdd.SetHoverImage(Resources2.AddSource32);
-		this.btnAdd.BackgroundImage = Resources2.AddButtonBackground;
+		this.btnAdd.SetHoverImage(AppResources.AddSource32);
+		this.btnAdd.BackgroundImage = AppResources.AddButtonBackground;
 		this.btnAdd.Cursor = System.Windows.Forms.Cursors.Hand;
 		this.btnAdd.Name = "btnAdd";
 		this.btnAdd.SetPopupText(null);

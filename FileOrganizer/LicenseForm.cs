@@ -48,7 +48,7 @@ public sealed class LicenseForm : Form {
 	
 		// EvalDays above TrialPeriod shows the ended text. Otherwise both values are formatted in,
 		// e.g. 12 and 30; at 30 and 30 the count is still shown.
-		lbBuyDesc.Text = (day > trial ? Resources2.lbString42 : string.Format(Resources2.lbString23, day, trial));
+		lbBuyDesc.Text = (day > trial ? AppResources.lbString42 : string.Format(AppResources.lbString23, day, trial));
 	}
 
 	#region Events
@@ -83,7 +83,7 @@ public sealed class LicenseForm : Form {
            }
            catch (Exception ex)
            {
-               MessageBox.Show(ex.Message, Resources2.caption1, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+               MessageBox.Show(ex.Message, AppResources.caption1, MessageBoxButtons.OK, MessageBoxIcon.Warning);
            }
 	}
 

@@ -63,8 +63,8 @@ public sealed partial class MainForm
 		trayMenu.Items.AddRange(new ToolStripItem[] { openMenuItem, firstSeparator, optionsMenuItem, settingsMenuItem, secondSeparator, checkNowMenuItem, thirdSeparator, helpMenuItem, updatesMenuItem, aboutMenuItem, fourthSeparator, exitMenuItem });
 		openMenuItem.Font = new Font(openMenuItem.Font, FontStyle.Bold);
 		notifyIcon.ContextMenuStrip = trayMenu;
-		notifyIcon.Icon = Resources2.GetApplicationIcon();
-		notifyIcon.Text = Resources2.ApplicationName;
+		notifyIcon.Icon = AppResources.GetApplicationIcon();
+		notifyIcon.Text = AppResources.ApplicationName;
 		notifyIcon.Visible = true;
 		notifyIcon.DoubleClick += OpenMenuItemClick;
 		progressTimer.Interval = 500;
@@ -79,7 +79,7 @@ public sealed partial class MainForm
 		headerPanel.Dock = DockStyle.Top;
 		headerPanel.Name = "headerPanel";
 		headerPanel.Size = new Size(600, 64);
-		logoPictureBox.Image = Resources2.GetLogoImage();
+		logoPictureBox.Image = AppResources.GetLogoImage();
 		logoPictureBox.Location = new Point(12, 8);
 		logoPictureBox.Name = "logoPictureBox";
 		logoPictureBox.Size = new Size(48, 48);
@@ -88,7 +88,7 @@ public sealed partial class MainForm
 		titleLabel.Font = new Font(Font.FontFamily, 14f, FontStyle.Bold);
 		titleLabel.Location = new Point(70, 20);
 		titleLabel.Name = "titleLabel";
-		titleLabel.Text = Resources2.ApplicationName;
+		titleLabel.Text = AppResources.ApplicationName;
 		// 
 		// buttonsPanel: two rows of six, the thirteenth sits in the status panel
 		// 
@@ -115,7 +115,7 @@ public sealed partial class MainForm
 		statusPanel.AutoScroll = true;
 		statusPanel.Dock = DockStyle.Fill;
 		statusPanel.Name = "statusPanel";
-		statusPictureBox.Image = Resources2.InfoImage();
+		statusPictureBox.Image = AppResources.InfoImage();
 		statusPictureBox.Location = new Point(12, 10);
 		statusPictureBox.Name = "statusPictureBox";
 		statusPictureBox.Size = new Size(16, 16);
@@ -167,11 +167,11 @@ public sealed partial class MainForm
 		Controls.Add(footerPictureBox);
 		Controls.Add(footerLabel);
 		FormBorderStyle = FormBorderStyle.FixedSingle;
-		Icon = Resources2.GetApplicationIcon();
+		Icon = AppResources.GetApplicationIcon();
 		MaximizeBox = false;
 		Name = "MainForm";
 		StartPosition = FormStartPosition.CenterScreen;
-		Text = Resources2.ApplicationName;
+		Text = AppResources.ApplicationName;
 		Load += MainFormLoad;
 		Shown += MainFormShown;
 		FormClosing += MainFormFormClosing;
@@ -182,7 +182,7 @@ public sealed partial class MainForm
 
 	private void SetupButton(HoverImageBox button, string text, EventHandler click, Control parent, Point location)
 	{
-		button.BackgroundImage = Resources2.AddButtonBackground;
+		button.BackgroundImage = AppResources.AddButtonBackground;
 		button.BackgroundImageLayout = ImageLayout.Stretch;
 		button.BorderStyle = BorderStyle.FixedSingle;
 		button.Cursor = Cursors.Hand;

@@ -100,7 +100,7 @@ public sealed partial class MainForm
 
 	private void ActionEngineErrorOccured(object sender, ErrorEventArgs e)
 	{
-		OnFormThread(delegate { MessageBox.Show(this, e.GetException().Message, Resources2.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning); });
+		OnFormThread(delegate { MessageBox.Show(this, e.GetException().Message, AppResources.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning); });
 	}
 
 	private void ActionEngineActionStarted(object sender, FileHandlingMessageEventArgs e)
@@ -299,7 +299,7 @@ public sealed partial class MainForm
 		details.AppendLine("Handled:").AppendLine(string.Join(Environment.NewLine, processedItems.ToArray()));
 		details.AppendLine("Skipped:").AppendLine(string.Join(Environment.NewLine, skippedItems.ToArray()));
 		details.AppendLine("Failed:").AppendLine(string.Join(Environment.NewLine, failedItems.ToArray()));
-		MessageBox.Show(this, details.ToString(), Resources2.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+		MessageBox.Show(this, details.ToString(), AppResources.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
 	}
 
 	/// <summary>
@@ -317,7 +317,7 @@ public sealed partial class MainForm
 		}
 		catch (System.ComponentModel.Win32Exception ex)
 		{
-			MessageBox.Show(this, ex.Message + Environment.NewLine + IO.LogFile, Resources2.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+			MessageBox.Show(this, ex.Message + Environment.NewLine + IO.LogFile, AppResources.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
 		}
 	}
 
@@ -411,7 +411,7 @@ public sealed partial class MainForm
 		{
 			if (!automatic)
 			{
-				MessageBox.Show(this, ex.Message, Resources2.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				MessageBox.Show(this, ex.Message, AppResources.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			}
 			return;
 		}
@@ -419,7 +419,7 @@ public sealed partial class MainForm
 		{
 			if (!automatic)
 			{
-				MessageBox.Show(this, "This is the latest version.", Resources2.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+				MessageBox.Show(this, "This is the latest version.", AppResources.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
 			}
 			return;
 		}

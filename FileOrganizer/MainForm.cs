@@ -127,8 +127,8 @@ public sealed partial class MainForm : Form
 		ApplySettings();
 		SetupToolTips();
 		UpdateStatus();
-		openMenuItem.Image = Resources2.GetApplicationIcon().ToBitmap();
-		optionsMenuItem.Image = Resources2.GetOptionsIcon().ToBitmap();
+		openMenuItem.Image = AppResources.GetApplicationIcon().ToBitmap();
+		optionsMenuItem.Image = AppResources.GetOptionsIcon().ToBitmap();
 	}
 
 	protected override void Dispose(bool disposing)

@@ -168,8 +168,8 @@ public sealed class PatternEditor : UserControl
 		// dropDownPictureBox1
 		// 
 		this.dropDownPictureBox1.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Right)));
-		this.dropDownPictureBox1.SetHoverImage(Resources2.GetDownHoverImage());
-		this.dropDownPictureBox1.BackgroundImage = Resources2.GetDownImage();
+		this.dropDownPictureBox1.SetHoverImage(AppResources.GetDownHoverImage());
+		this.dropDownPictureBox1.BackgroundImage = AppResources.GetDownImage();
 		this.dropDownPictureBox1.BackgroundImageLayout = ImageLayout.Stretch;
 		this.dropDownPictureBox1.Cursor = Cursors.Hand;
 		this.dropDownPictureBox1.Location = new Point(629, 10);
@@ -246,8 +246,8 @@ public sealed class PatternEditor : UserControl
 		// dropDownPictureBoxActions
 		// 
 		this.dropDownPictureBoxActions.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Right)));
-		this.dropDownPictureBoxActions.SetHoverImage(Resources2.GetDownHoverImage());
-		this.dropDownPictureBoxActions.BackgroundImage = Resources2.GetDownImage();
+		this.dropDownPictureBoxActions.SetHoverImage(AppResources.GetDownHoverImage());
+		this.dropDownPictureBoxActions.BackgroundImage = AppResources.GetDownImage();
 		this.dropDownPictureBoxActions.BackgroundImageLayout = ImageLayout.Stretch;
 		this.dropDownPictureBoxActions.Cursor = Cursors.Hand;
 		this.dropDownPictureBoxActions.Location = new Point(626, 15);

@@ -115,7 +115,7 @@ public sealed partial class PatternEditorForm : Form
 	void AddNewPattern(PatternEditor application)
 	{
 		if (String.IsNullOrEmpty(application.GetPattern().Name))
-			application.GetPattern().Name = String.Format(Resources2.NewPatternInitialName());
+			application.GetPattern().Name = String.Format(AppResources.NewPatternInitialName());
 
 		PatternItemControl patternView = new PatternItemControl(application.GetPattern().Name);
 
@@ -214,7 +214,7 @@ public sealed partial class PatternEditorForm : Form
 
 	string GenerateUniquePatternName()
 	{
-		return GenerateUniquePatternName(Resources2.NewPatternInitialName());
+		return GenerateUniquePatternName(AppResources.NewPatternInitialName());
 	}
 
 	/// <summary>

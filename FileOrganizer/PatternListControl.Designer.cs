@@ -67,8 +67,8 @@ partial class PatternListControl
 		// pbDeleteButton
 		// 
 		this.pbDeleteButton.Anchor = System.Windows.Forms.AnchorStyles.None;
-		this.pbDeleteButton.SetHoverImage(Resources2.DeleteIcon());
-		this.pbDeleteButton.BackgroundImage = Resources2.DeleteIconBack();
+		this.pbDeleteButton.SetHoverImage(AppResources.DeleteIcon());
+		this.pbDeleteButton.BackgroundImage = AppResources.DeleteIconBack();
 		this.pbDeleteButton.Cursor = System.Windows.Forms.Cursors.Hand;
 		this.pbDeleteButton.Location = new System.Drawing.Point(155, 3);
 		this.pbDeleteButton.Name = "pbDeleteButton";

@@ -306,7 +306,7 @@ public sealed partial class PatternListControl : UserControl
 	public void RemoveItem(PatternItemControl item)
 	{
 		// Answering No leaves the list unchanged.
-		if (MessageBox.Show("Are you sure you want to remove the selected pattern?", Resources2.RemoveTitle(), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+		if (MessageBox.Show("Are you sure you want to remove the selected pattern?", AppResources.RemoveTitle(), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
 			return;
 
 		items.Remove(item);

@@ -675,7 +675,7 @@ public sealed class RuleEditorControl : UserControl
         this.marginGroupBox.TabIndex = 1;
         this.marginGroupBox.TabStop = false;
         this.marginGroupBox.Visible = false;
-        this.moveUpButton.SetHoverImage(Resources2.MoveUpHoverImage());
+        this.moveUpButton.SetHoverImage(AppResources.MoveUpHoverImage());
         this.moveUpButton.BackgroundImage = (componentResourceManager.GetObject("pictureBox1.BackgroundImage") as Image);
         this.moveUpButton.BackgroundImageLayout = ImageLayout.Stretch;
         this.moveUpButton.Cursor = Cursors.Hand;
@@ -692,7 +692,7 @@ public sealed class RuleEditorControl : UserControl
         this.moveUpButton.TabStop = false;
         this.toolTip.SetToolTip(this.moveUpButton, "Move up");
         this.moveUpButton.Click += this.moveUpButton_Click;
-        this.moveDownButton.SetHoverImage(Resources2.MoveDownHoverImage());
+        this.moveDownButton.SetHoverImage(AppResources.MoveDownHoverImage());
         this.moveDownButton.BackgroundImage = (componentResourceManager.GetObject("pictureBox2.BackgroundImage") as Image);
         this.moveDownButton.BackgroundImageLayout = ImageLayout.Stretch;
         this.moveDownButton.Cursor = Cursors.Hand;
@@ -710,8 +710,8 @@ public sealed class RuleEditorControl : UserControl
         this.toolTip.SetToolTip(this.moveDownButton, "Move down");
         this.moveDownButton.Click += this.moveDownButton_Click;
         this.addRowButton.Anchor = (AnchorStyles.Top | AnchorStyles.Right);
-        this.addRowButton.SetHoverImage(Resources2.AddRowHoverImage());
-        this.addRowButton.BackgroundImage = Resources2.AddRowImage();
+        this.addRowButton.SetHoverImage(AppResources.AddRowHoverImage());
+        this.addRowButton.BackgroundImage = AppResources.AddRowImage();
         this.addRowButton.BackgroundImageLayout = ImageLayout.Stretch;
         this.addRowButton.Cursor = Cursors.Hand;
         this.addRowButton.Location = new Point(632, 10);
@@ -728,8 +728,8 @@ public sealed class RuleEditorControl : UserControl
         this.toolTip.SetToolTip(this.addRowButton, "Add new row under");
         this.addRowButton.Click += this.addRowButton_Click;
         this.removeRowButton.Anchor = (AnchorStyles.Top | AnchorStyles.Right);
-        this.removeRowButton.SetHoverImage(Resources2.RemoveRowHoverImage());
-        this.removeRowButton.BackgroundImage = Resources2.RemoveRowImage();
+        this.removeRowButton.SetHoverImage(AppResources.RemoveRowHoverImage());
+        this.removeRowButton.BackgroundImage = AppResources.RemoveRowImage();
         this.removeRowButton.BackgroundImageLayout = ImageLayout.Stretch;
         this.removeRowButton.Cursor = Cursors.Hand;
         this.removeRowButton.Location = new Point(614, 10);
@@ -789,7 +789,7 @@ public sealed class RuleEditorControl : UserControl
         this.infoLabel.Visible = false;
         this.infoPictureBox.Anchor = (AnchorStyles.Top | AnchorStyles.Right);
         this.infoPictureBox.BackgroundImageLayout = ImageLayout.Center;
-        this.infoPictureBox.Image = Resources2.InfoImage();
+        this.infoPictureBox.Image = AppResources.InfoImage();
         this.infoPictureBox.Location = new Point(87, 32);
         this.infoPictureBox.Margin = new Padding(0);
         this.infoPictureBox.Name = "pictureBox_info";

@@ -157,7 +157,7 @@ public sealed class WatchSettingsForm : Form
 	{
 		using (FolderBrowserDialog fbd = new FolderBrowserDialog())
 		{
-			fbd.Description = Resources2.GetFolderBrowserDescription();
+			fbd.Description = AppResources.GetFolderBrowserDescription();
 			fbd.SelectedPath = this._textBoxPath.Text;
 			if (fbd.ShowDialog() == DialogResult.OK)
 				this._textBoxPath.Text = fbd.SelectedPath;
@@ -300,7 +300,7 @@ public sealed class WatchSettingsForm : Form
 
 		if (!setAllCheckStatus && this._checkedListBoxPatterns.CheckedItems.Count == 0)
 		{
-			MessageBox.Show(StringResolver.ResolveString(-1590907348), Resources2.AsteriskedProductName(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+			MessageBox.Show(StringResolver.ResolveString(-1590907348), AppResources.AsteriskedProductName(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 			setAllCheckStatus = true;
 		}
 

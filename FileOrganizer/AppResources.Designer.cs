@@ -8,13 +8,13 @@ using System.Resources;
 /// </summary>
 [GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
 [DebuggerNonUserCode]
-internal sealed class Resources2
+internal sealed class AppResources
 {
     private static ResourceManager resourceMan;
 
     private static CultureInfo resourceCulture;
 
-    internal Resources2()
+    internal AppResources()
     { }
 
     /// <summary>
@@ -24,7 +24,7 @@ internal sealed class Resources2
     {
         if (object.ReferenceEquals(resourceMan, null))
         {
-            ResourceManager temp = new ResourceManager("Obrivel.FacebookRepository.Resources", typeof(Resources2).Assembly);
+            ResourceManager temp = new ResourceManager("Obrivel.FacebookRepository.Resources", typeof(AppResources).Assembly);
             resourceMan = temp;
         }
         return resourceMan;
