@@ -477,11 +477,11 @@ public sealed class PatternEditor : UserControl
 	private void AddRuleControl(Rule rule, int position)
 	{
 		RuleEditorControl ruleControl = new RuleEditorControl(rule, this, this.typeManager);
-		ruleControl.AddRuleChanged(new RuleChangedHandler(this.RuleControl_DeleteRuleEvent));
-		ruleControl.AddRuleAdded(new RuleChangedHandler(this.RuleControl_InsertRuleUpEvent));
+		ruleControl.AddRuleRemoved(new RuleChangedHandler(this.RuleControl_DeleteRuleEvent));
+		ruleControl.AddRuleAdded(new RuleChangedHandler(this.RuleControl_InsertRuleBelowEvent));
 		ruleControl.AddChanged(new EventHandler(this.ChildControl_CheckChanged));
-		ruleControl.AddRuleDeleted(new EditorActionHandler(this.RuleControl_MoveUpEvent));
-		ruleControl.AddRuleMoved(new EditorActionHandler(this.RuleControl_MoveDownEvent));
+		ruleControl.AddRuleMovedUp(new EditorActionHandler(this.RuleControl_MoveUpEvent));
+		ruleControl.AddRuleMovedDown(new EditorActionHandler(this.RuleControl_MoveDownEvent));
 		// The first rule is always read-only. A rule taking slot 0 turns that off on the previous
 		// first rule, which at this point is still ruleControls[0].
 		if (position == 0)
@@ -500,7 +500,7 @@ public sealed class PatternEditor : UserControl
 		this.flowLayoutPanel.Controls.SetChildIndex(this.containerPanel, flowLayoutPanel.Controls.Count-1);
 	}
 	
-	private void RuleControl_InsertRuleUpEvent(RuleEditorControl sender, Rule rule)
+	private void RuleControl_InsertRuleBelowEvent(RuleEditorControl sender, Rule rule)
 	{
 		int position = this.ruleControls.IndexOf(sender) + 1;
 		this.AddRuleControl(rule, position);
@@ -513,11 +513,11 @@ public sealed class PatternEditor : UserControl
 	private void RuleControl_DeleteRuleEvent(RuleEditorControl sender, Rule rule)
 	{
 		this.ruleControls.Remove(sender);
-		sender.RemoveRuleChanged(new RuleChangedHandler(this.RuleControl_DeleteRuleEvent));
-		sender.RemoveRuleAdded(new RuleChangedHandler(this.RuleControl_InsertRuleUpEvent));
+		sender.RemoveRuleRemoved(new RuleChangedHandler(this.RuleControl_DeleteRuleEvent));
+		sender.RemoveRuleAdded(new RuleChangedHandler(this.RuleControl_InsertRuleBelowEvent));
 		sender.RemoveChanged(new EventHandler(this.ChildControl_CheckChanged));
-		sender.RemoveRuleDeleted(new EditorActionHandler(this.RuleControl_MoveUpEvent));
-		sender.RemoveRuleMoved(new EditorActionHandler(this.RuleControl_MoveDownEvent));
+		sender.RemoveRuleMovedUp(new EditorActionHandler(this.RuleControl_MoveUpEvent));
+		sender.RemoveRuleMovedDown(new EditorActionHandler(this.RuleControl_MoveDownEvent));
 		if (this.ruleControls.Count > 0)
 		{
 			// Whichever rule is now first is made read-only. Re-applying this to an unchanged

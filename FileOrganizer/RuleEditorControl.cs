@@ -24,10 +24,10 @@ public sealed class RuleEditorControl : UserControl
     private bool loading = true;
     private TypeManager typeManager;
     private EventHandler changed;
-    private RuleChangedHandler ruleChanged;
+    private RuleChangedHandler ruleRemoved;
     private RuleChangedHandler ruleAdded;
-    private EditorActionHandler ruleDeleted;
-    private EditorActionHandler ruleMoved;
+    private EditorActionHandler ruleMovedUp;
+    private EditorActionHandler ruleMovedDown;
     private IContainer components;
     private ComboBox predicateComboBox;
     private ComboBox specificationComboBox;
@@ -48,11 +48,11 @@ public sealed class RuleEditorControl : UserControl
     private Label infoLabel;
     private PictureBox infoPictureBox;
 
-    public RuleEditorControl(Rule rule, PatternEditor fbGroupsRuleManager, TypeManager typeManager)
+    public RuleEditorControl(Rule rule, PatternEditor patternEditor, TypeManager typeManager)
     {
         this.InitializeComponent();
         this.rule = rule;
-        this.patternEditor = fbGroupsRuleManager;
+        this.patternEditor = patternEditor;
         this.typeManager = typeManager;
         // The rule is also kept in Tag, so a container holding only the control can still reach
         // its rule.
@@ -97,28 +97,28 @@ public sealed class RuleEditorControl : UserControl
         while (current != previous);
     }
 
-    public void RemoveRuleChanged(RuleChangedHandler handler)
+    public void RemoveRuleRemoved(RuleChangedHandler handler)
     {
-        RuleChangedHandler current = this.ruleChanged;
+        RuleChangedHandler current = this.ruleRemoved;
         RuleChangedHandler previous;
         do
         {
             previous = current;
             RuleChangedHandler value = (RuleChangedHandler)Delegate.Remove(previous, handler);
-            current = Interlocked.CompareExchange<RuleChangedHandler>(ref this.ruleChanged, value, previous);
+            current = Interlocked.CompareExchange<RuleChangedHandler>(ref this.ruleRemoved, value, previous);
         }
         while (current != previous);
     }
 
-    public void AddRuleChanged(RuleChangedHandler handler)
+    public void AddRuleRemoved(RuleChangedHandler handler)
     {
-        RuleChangedHandler current = this.ruleChanged;
+        RuleChangedHandler current = this.ruleRemoved;
         RuleChangedHandler previous;
         do
         {
             previous = current;
             RuleChangedHandler value = (RuleChangedHandler)Delegate.Combine(previous, handler);
-            current = Interlocked.CompareExchange<RuleChangedHandler>(ref this.ruleChanged, value, previous);
+            current = Interlocked.CompareExchange<RuleChangedHandler>(ref this.ruleRemoved, value, previous);
         }
         while (current != previous);
     }
@@ -149,54 +149,54 @@ public sealed class RuleEditorControl : UserControl
         while (current != previous);
     }
 
-    public void RemoveRuleDeleted(EditorActionHandler handler)
+    public void RemoveRuleMovedUp(EditorActionHandler handler)
     {
-        EditorActionHandler current = this.ruleDeleted;
+        EditorActionHandler current = this.ruleMovedUp;
         EditorActionHandler previous;
         do
         {
             previous = current;
             EditorActionHandler value = (EditorActionHandler)Delegate.Remove(previous, handler);
-            current = Interlocked.CompareExchange<EditorActionHandler>(ref this.ruleDeleted, value, previous);
+            current = Interlocked.CompareExchange<EditorActionHandler>(ref this.ruleMovedUp, value, previous);
         }
         while (current != previous);
     }
 
-    public void AddRuleDeleted(EditorActionHandler handler)
+    public void AddRuleMovedUp(EditorActionHandler handler)
     {
-        EditorActionHandler current = this.ruleDeleted;
+        EditorActionHandler current = this.ruleMovedUp;
         EditorActionHandler previous;
         do
         {
             previous = current;
             EditorActionHandler value = (EditorActionHandler)Delegate.Combine(previous, handler);
-            current = Interlocked.CompareExchange<EditorActionHandler>(ref this.ruleDeleted, value, previous);
+            current = Interlocked.CompareExchange<EditorActionHandler>(ref this.ruleMovedUp, value, previous);
         }
         while (current != previous);
     }
 
-    public void RemoveRuleMoved(EditorActionHandler handler)
+    public void RemoveRuleMovedDown(EditorActionHandler handler)
     {
-        EditorActionHandler current = this.ruleMoved;
+        EditorActionHandler current = this.ruleMovedDown;
         EditorActionHandler previous;
         do
         {
             previous = current;
             EditorActionHandler value = (EditorActionHandler)Delegate.Remove(previous, handler);
-            current = Interlocked.CompareExchange<EditorActionHandler>(ref this.ruleMoved, value, previous);
+            current = Interlocked.CompareExchange<EditorActionHandler>(ref this.ruleMovedDown, value, previous);
         }
         while (current != previous);
     }
 
-    public void AddRuleMoved(EditorActionHandler handler)
+    public void AddRuleMovedDown(EditorActionHandler handler)
     {
-        EditorActionHandler current = this.ruleMoved;
+        EditorActionHandler current = this.ruleMovedDown;
         EditorActionHandler previous;
         do
         {
             previous = current;
             EditorActionHandler value = (EditorActionHandler)Delegate.Combine(previous, handler);
-            current = Interlocked.CompareExchange<EditorActionHandler>(ref this.ruleMoved, value, previous);
+            current = Interlocked.CompareExchange<EditorActionHandler>(ref this.ruleMovedDown, value, previous);
         }
         while (current != previous);
     }
@@ -534,9 +534,9 @@ public sealed class RuleEditorControl : UserControl
 
     private void removeRowButton_Click(object sender, EventArgs e)
     {
-        if (this.ruleChanged != null)
+        if (this.ruleRemoved != null)
         {
-            this.ruleChanged(this, this.rule);
+            this.ruleRemoved(this, this.rule);
         }
     }
 
@@ -567,17 +567,17 @@ public sealed class RuleEditorControl : UserControl
 
     private void moveDownButton_Click(object sender, EventArgs e)
     {
-        if (this.ruleMoved != null)
+        if (this.ruleMovedDown != null)
         {
-            this.ruleMoved(this);
+            this.ruleMovedDown(this);
         }
     }
 
     private void moveUpButton_Click(object sender, EventArgs e)
     {
-        if (this.ruleDeleted != null)
+        if (this.ruleMovedUp != null)
         {
-            this.ruleDeleted(this);
+            this.ruleMovedUp(this);
         }
     }
 
