@@ -482,15 +482,15 @@ public sealed class PatternEditor : UserControl
 		ruleControl.AddChanged(new EventHandler(this.ChildControl_CheckChanged));
 		ruleControl.AddRuleMovedUp(new EditorActionHandler(this.RuleControl_MoveUpEvent));
 		ruleControl.AddRuleMovedDown(new EditorActionHandler(this.RuleControl_MoveDownEvent));
-		// The first rule is always read-only. A rule taking slot 0 turns that off on the previous
-		// first rule, which at this point is still ruleControls[0].
+		// Only the first rule is marked as the first row. A rule taking slot 0 clears that on the
+		// previous first rule, which at this point is still ruleControls[0].
 		if (position == 0)
 		{
 			if (this.ruleControls.Count > 0)
 			{
-				this.ruleControls[0].SetReadOnly(false);
+				this.ruleControls[0].SetFirstRow(false);
 			}
-			ruleControl.SetReadOnly(true);
+			ruleControl.SetFirstRow(true);
 		}
 		this.ruleControls.Insert(position, ruleControl);
 		this.flowLayoutPanel.Controls.Add(ruleControl);
@@ -520,9 +520,9 @@ public sealed class PatternEditor : UserControl
 		sender.RemoveRuleMovedDown(new EditorActionHandler(this.RuleControl_MoveDownEvent));
 		if (this.ruleControls.Count > 0)
 		{
-			// Whichever rule is now first is made read-only. Re-applying this to an unchanged
-			// first rule has no effect.
-			this.ruleControls[0].SetReadOnly(true);
+			// Whichever rule is now first is marked as the first row. Re-applying this to an
+			// unchanged first rule has no effect.
+			this.ruleControls[0].SetFirstRow(true);
 		}
 		this.flowLayoutPanel.Controls.Remove(sender);
 		sender.Dispose();
@@ -548,8 +548,8 @@ public sealed class PatternEditor : UserControl
 		// displaced from the top.
 		if (pos2 == 0)
 		{
-			this.ruleControls[0].SetReadOnly(false);
-			sender.SetReadOnly(true);
+			this.ruleControls[0].SetFirstRow(false);
+			sender.SetFirstRow(true);
 		}
 		this.ruleControls.Remove(sender);
 		this.ruleControls.Insert(pos2, sender);
@@ -573,8 +573,8 @@ public sealed class PatternEditor : UserControl
 		// slot.
 		if (pos1 == 0)
 		{
-			this.ruleControls[0].SetReadOnly(true);
-			sender.SetReadOnly(false);
+			this.ruleControls[0].SetFirstRow(true);
+			sender.SetFirstRow(false);
 		}
 	}
 	

@@ -365,7 +365,7 @@ public sealed class RuleEditorControl : UserControl
     /// The first row has no predecessor to join, so its And/Or box is hidden and the note is shown
     /// in its place. The margin marker appears only before an "Or" row.
     /// </summary>
-    public void SetReadOnly(bool isFirstRow)
+    public void SetFirstRow(bool isFirstRow)
     {
         this.isFirstRow = isFirstRow;
         this.booleanOperatorComboBox.Visible = !isFirstRow;
