@@ -22,7 +22,7 @@ public class ActionRow : UserControl
 	private Panel controlPanel;
 	private ToolTip toolTip = new ToolTip();
 	private ActionRowHandler deleteAction;
-	private ActionRowHandler insertActionUp;
+	private ActionRowHandler insertActionBelow;
 	private ActionRowHandler moveUp;
 	private ActionRowHandler moveDown;
 	private EventHandler checkChanged;
@@ -65,7 +65,7 @@ public class ActionRow : UserControl
 		Controls.Add(controlPanel);
 		AddButton("^", "Move up", 192, delegate { Raise(moveUp); });
 		AddButton("v", "Move down", 216, delegate { Raise(moveDown); });
-		AddButton("+", "Add new action under", 240, delegate { Raise(insertActionUp); });
+		AddButton("+", "Add new action under", 240, delegate { Raise(insertActionBelow); });
 		AddButton("x", "Delete this action", 264, delegate { Raise(deleteAction); });
 		AutoScaleDimensions = new SizeF(6f, 13f);
 		AutoScaleMode = AutoScaleMode.Font;
@@ -151,9 +151,9 @@ public class ActionRow : UserControl
 
 	public void RemoveDeleteActionEvent(ActionRowHandler handler) { deleteAction -= handler; }
 
-	public void AddInsertActionUpEvent(ActionRowHandler handler) { insertActionUp += handler; }
+	public void AddInsertActionBelowEvent(ActionRowHandler handler) { insertActionBelow += handler; }
 
-	public void RemoveInsertActionUpEvent(ActionRowHandler handler) { insertActionUp -= handler; }
+	public void RemoveInsertActionBelowEvent(ActionRowHandler handler) { insertActionBelow -= handler; }
 
 	public void AddMoveUpEvent(ActionRowHandler handler) { moveUp += handler; }
 

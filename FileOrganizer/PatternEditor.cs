@@ -583,7 +583,7 @@ public sealed class PatternEditor : UserControl
 		ActionRow actionControl = new ActionRow(action, this.typeManager);
     	actionControl.AddDeleteActionEvent(new ActionRowHandler(this.ActionControl_DeleteActionEvent));
     	actionControl.AddCheckChangedEvent(new EventHandler(this.ActionControl_CheckChanged));
-    	actionControl.AddInsertActionUpEvent(new ActionRowHandler( this.ActionControl_InsertActionUpEvent));
+    	actionControl.AddInsertActionBelowEvent(new ActionRowHandler( this.ActionControl_InsertActionBelowEvent));
     	actionControl.AddMoveUpEvent(new ActionRowHandler( this.ActionControl_MoveUpEvent));
 		actionControl.AddMoveDownEvent(new ActionRowHandler( this.ActionControl_MoveDownEvent));
     	this.actionControls.Insert(position, actionControl);
@@ -600,7 +600,7 @@ public sealed class PatternEditor : UserControl
 		}
 	}
 	
-	private void ActionControl_InsertActionUpEvent(ActionRow sender)
+	private void ActionControl_InsertActionBelowEvent(ActionRow sender)
 	{
 		int position = this.actionControls.IndexOf(sender) + 1;
 		// Adds a new action of the same type as the sender, directly after it.
@@ -615,7 +615,7 @@ public sealed class PatternEditor : UserControl
 	{
 		this.actionControls.Remove(sender);
 		sender.RemoveDeleteActionEvent(new ActionRowHandler(this.ActionControl_DeleteActionEvent));
-		sender.RemoveInsertActionUpEvent(new ActionRowHandler(this.ActionControl_InsertActionUpEvent));
+		sender.RemoveInsertActionBelowEvent(new ActionRowHandler(this.ActionControl_InsertActionBelowEvent));
 		sender.RemoveCheckChangedEvent(new EventHandler(this.ActionControl_CheckChanged));
 		sender.RemoveMoveUpEvent(new ActionRowHandler(this.ActionControl_MoveUpEvent));
 		sender.RemoveMoveDownEvent(new ActionRowHandler(this.ActionControl_MoveDownEvent));
