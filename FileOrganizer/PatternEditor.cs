@@ -183,7 +183,7 @@ public sealed class PatternEditor : UserControl
 		this.dropDownPictureBox1.SetPopupSize(new Size(0, 0));
 		this.dropDownPictureBox1.TabIndex = 11;
 		this.dropDownPictureBox1.TabStop = false;
-		this.dropDownPictureBox1.Click += new EventHandler(this.BtnAdd_Click);
+		this.dropDownPictureBox1.Click += new EventHandler(this.AddRuleButton_Click);
 		// 
 		// groupBox1
 		// 
@@ -261,7 +261,7 @@ public sealed class PatternEditor : UserControl
 		this.dropDownPictureBoxActions.SetPopupSize(new Size(0, 0));
 		this.dropDownPictureBoxActions.TabIndex = 12;
 		this.dropDownPictureBoxActions.TabStop = false;
-		this.dropDownPictureBoxActions.Click += new EventHandler(this.BtnAdd2_Click);
+		this.dropDownPictureBoxActions.Click += new EventHandler(this.AddActionButton_Click);
 		// 
 		// tabControl
 		// 
@@ -668,9 +668,8 @@ public sealed class PatternEditor : UserControl
 		{
 			actionControl.SaveAction();
 		}
-		// This is the parameterless overload. It copies the name, match level and current editor
-		// order into filePattern.
-		this.TextBoxName_TextChanged();
+		// Copies the name, match level and current editor order into filePattern.
+		this.CopyToPattern();
 		if (this.filePattern.Rules.Count > 0)
 		{
 			// The first rule's operator is forced to NOTHING whatever its editor held.
@@ -732,7 +731,7 @@ public sealed class PatternEditor : UserControl
 		}
 	}
 	
-	private void TextBoxName_TextChanged()
+	private void CopyToPattern()
 	{
 		this.filePattern.Name = this.textBoxName.Text;
 		// Rules and Actions are cleared and rebuilt from the editors, so their order follows the
@@ -750,7 +749,7 @@ public sealed class PatternEditor : UserControl
 		}
 	}
 	
-	private void BtnAdd_Click(object sender, EventArgs e)
+	private void AddRuleButton_Click(object sender, EventArgs e)
 	{
 		this.AddRuleControl(new Rule(), this.ruleControls.Count);
 		
@@ -760,7 +759,7 @@ public sealed class PatternEditor : UserControl
 		}
 	}
 	
-	private void BtnAdd2_Click(object sender, EventArgs e)
+	private void AddActionButton_Click(object sender, EventArgs e)
 	{
 		this.AddActionControl(null, this.actionControls.Count);
 		if (this.changed != null)
