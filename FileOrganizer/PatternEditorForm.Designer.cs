@@ -76,7 +76,7 @@ partial class PatternEditorForm
 			this.menuRemove});
 		this.cmsPatterns.Name = StringResolver.ResolveString(-1590911160);
 		resources.ApplyResources(this.cmsPatterns, StringResolver.ResolveString(-1590911160));
-		this.cmsPatterns.Opening += new System.ComponentModel.CancelEventHandler(this.OnRemoveClick);
+		this.cmsPatterns.Opening += new System.ComponentModel.CancelEventHandler(this.OnPatternsMenuOpening);
 		// 
 		// menuAdd
 		// 

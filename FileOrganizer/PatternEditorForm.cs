@@ -46,7 +46,7 @@ public sealed partial class PatternEditorForm : Form
 	~PatternEditorForm()
 	{
 		foreach (PatternItemControl pView in ptsMain.GetItems())
-			((PatternEditor)pView.Tag).RemoveChanged(new EventHandler(application_RenameClicked));
+			((PatternEditor)pView.Tag).RemoveChanged(new EventHandler(Editor_Changed));
 	}
 
 	#endregion
@@ -74,18 +74,18 @@ public sealed partial class PatternEditorForm : Form
 	/// Raised by an editor when its pattern changes. Apply is re-enabled first, so it stays on even
 	/// if the sender has no linked list item.
 	/// </summary>
-	void application_RenameClicked(object sender, EventArgs e)
+	void Editor_Changed(object sender, EventArgs e)
 	{
 		btApply.Enabled = true;
-		PatternEditor applicator = sender as PatternEditor;
-		if (applicator == null)
+		PatternEditor editor = sender as PatternEditor;
+		if (editor == null)
 			return;
 
-		PatternItemControl patternView = applicator.Tag as PatternItemControl;
+		PatternItemControl patternView = editor.Tag as PatternItemControl;
 		if (patternView == null)
 			return;
 
-		patternView.PatternName = applicator.GetName();
+		patternView.PatternName = editor.GetName();
 		patternView.ModifiedAppearence = true;
 	}
 	#endregion
@@ -102,7 +102,7 @@ public sealed partial class PatternEditorForm : Form
 		}
 		else
 		{
-			ShowAppearance((PatternEditor)ptsMain.GetItems()[0].Tag);
+			ShowEditor((PatternEditor)ptsMain.GetItems()[0].Tag);
 			lbEmptyHint.Visible = false;
 			lbPreview.Visible = false;
 		}
@@ -112,16 +112,16 @@ public sealed partial class PatternEditorForm : Form
 	/// Links editor and list item both ways through Tag, which later casts rely on. Selecting the
 	/// new item raises the list's selection event, which shows this editor.
 	/// </summary>
-	void AddNewPattern(PatternEditor application)
+	void AddNewPattern(PatternEditor editor)
 	{
-		if (String.IsNullOrEmpty(application.GetPattern().Name))
-			application.GetPattern().Name = String.Format(AppResources.NewPatternInitialName());
+		if (String.IsNullOrEmpty(editor.GetPattern().Name))
+			editor.GetPattern().Name = String.Format(AppResources.NewPatternInitialName());
 
-		PatternItemControl patternView = new PatternItemControl(application.GetPattern().Name);
+		PatternItemControl patternView = new PatternItemControl(editor.GetPattern().Name);
 
-		application.AddChanged(new EventHandler(application_RenameClicked));
-		patternView.Tag = application;
-		application.Tag = patternView;
+		editor.AddChanged(new EventHandler(Editor_Changed));
+		patternView.Tag = editor;
+		editor.Tag = patternView;
 		ptsMain.AddItem(patternView);
 		ptsMain.SelectItem(patternView);
 	}
@@ -158,7 +158,7 @@ public sealed partial class PatternEditorForm : Form
 	/// Handles the context menu opening. Duplicate and Remove are offered only while an item is
 	/// selected.
 	/// </summary>
-	private void OnRemoveClick(object sender, CancelEventArgs e)
+	private void OnPatternsMenuOpening(object sender, CancelEventArgs e)
 	{
 		bool patternSelected = (ptsMain.GetSelectedItem() != null);
 		menuRemove.Enabled = patternSelected;
@@ -194,19 +194,19 @@ public sealed partial class PatternEditorForm : Form
 		}
 	}
 
-	void SelectItem(PatternEditor application)
+	void SelectItem(PatternEditor editor)
 	{
 		foreach (PatternItemControl pView in ptsMain.GetItems())
-			if (pView.Tag == application)
+			if (pView.Tag == editor)
 				ptsMain.SelectItem(pView);
 	}
 
 	private void AddPattern()
 	{
-		FilePattern newOpts = new FilePattern();
-		newOpts.Name = GenerateUniquePatternName();
-		PatternEditor newApp = new PatternEditor(newOpts, manager);
-		AddNewPattern(newApp);
+		FilePattern newPattern = new FilePattern();
+		newPattern.Name = GenerateUniquePatternName();
+		PatternEditor newEditor = new PatternEditor(newPattern, manager);
+		AddNewPattern(newEditor);
 
 		lbEmptyHint.Visible = ptsMain.GetItems().Count == 0;
 		btApply.Enabled = true;
@@ -248,12 +248,12 @@ public sealed partial class PatternEditorForm : Form
 	/// </summary>
 	private void DuplicatePattern()
 	{
-		PatternEditor srcApp = (ptsMain.GetSelectedItem().Tag as PatternEditor);
-		FilePattern newOpts = (FilePattern)srcApp.GetPattern().Clone();
+		PatternEditor sourceEditor = (ptsMain.GetSelectedItem().Tag as PatternEditor);
+		FilePattern newPattern = (FilePattern)sourceEditor.GetPattern().Clone();
 
-		newOpts.Name = GenerateUniquePatternName(newOpts.Name);
-		PatternEditor newApp = new PatternEditor(newOpts, manager);
-		AddNewPattern(newApp);
+		newPattern.Name = GenerateUniquePatternName(newPattern.Name);
+		PatternEditor newEditor = new PatternEditor(newPattern, manager);
+		AddNewPattern(newEditor);
 
 		lbEmptyHint.Visible = ptsMain.GetItems().Count == 0;
 		btApply.Enabled = true;
@@ -269,9 +269,9 @@ public sealed partial class PatternEditorForm : Form
 
 		// The user may decline the removal prompt. The handler is detached only if the item really
 		// left the list.
-		PatternEditor app = selected.Tag as PatternEditor;
-		if (app != null && !ptsMain.GetItems().Contains(selected))
-			app.RemoveChanged(new EventHandler(application_RenameClicked));
+		PatternEditor editor = selected.Tag as PatternEditor;
+		if (editor != null && !ptsMain.GetItems().Contains(selected))
+			editor.RemoveChanged(new EventHandler(Editor_Changed));
 
 		btApply.Enabled = true;
 
@@ -296,11 +296,11 @@ public sealed partial class PatternEditorForm : Form
 	/// <summary>
 	/// The options panel shows one editor at a time.
 	/// </summary>
-	void ShowAppearance(PatternEditor applicator)
+	void ShowEditor(PatternEditor editor)
 	{
 		pnlOptions.Controls.Clear();
-		pnlOptions.Controls.Add(applicator);
-		applicator.Dock = DockStyle.Fill;
+		pnlOptions.Controls.Add(editor);
+		editor.Dock = DockStyle.Fill;
 	}
 
 	private void OnPatternSelected(object sender, EventArgs e)
@@ -308,7 +308,7 @@ public sealed partial class PatternEditorForm : Form
 		if (ptsMain.GetSelectedItem() == null)
 			return;
 
-		ShowAppearance((PatternEditor)ptsMain.GetSelectedItem().Tag);
+		ShowEditor((PatternEditor)ptsMain.GetSelectedItem().Tag);
 	}
 
 	#region Validation
@@ -320,28 +320,28 @@ public sealed partial class PatternEditorForm : Form
 	bool IsPatternValid()
 	{
 		StringBuilder errMsg = new StringBuilder();
-		PatternEditor invalidApplicator = null;
+		PatternEditor invalidEditor = null;
 		foreach (PatternItemControl pView in ptsMain.GetItems())
 		{
-			PatternEditor applicator = (PatternEditor)pView.Tag;
+			PatternEditor editor = (PatternEditor)pView.Tag;
 			try
 			{
-				applicator.Save();
+				editor.Save();
 
 				pView.ModifiedAppearence = false;
 			}
 			catch (Exception err)
 			{
-				errMsg.Append(String.Format("-{0}: {1}\r\n", applicator.GetPattern().Name, err.Message));
-				if (invalidApplicator == null)
-					invalidApplicator = applicator;
+				errMsg.Append(String.Format("-{0}: {1}\r\n", editor.GetPattern().Name, err.Message));
+				if (invalidEditor == null)
+					invalidEditor = editor;
 			}
 		}
 		if (!String.IsNullOrEmpty(errMsg.ToString()))
 		{
 			errMsg.Insert(0, StringResolver.ResolveString(-1590896557));
 			MessageBox.Show(errMsg.ToString(), StringResolver.ResolveString(-1590896232), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-			SelectItem(invalidApplicator);
+			SelectItem(invalidEditor);
 			DialogResult = DialogResult.None;
 			return false;
 		}
@@ -351,8 +351,8 @@ public sealed partial class PatternEditorForm : Form
 		patterns.Clear();
 		foreach (PatternItemControl pView in ptsMain.GetItems())
 		{
-			PatternEditor applicator = (PatternEditor)pView.Tag;
-			patterns.Add(applicator.GetPattern());
+			PatternEditor editor = (PatternEditor)pView.Tag;
+			patterns.Add(editor.GetPattern());
 		}
 
 		SetSaved(true);
