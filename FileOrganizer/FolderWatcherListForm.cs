@@ -205,11 +205,11 @@ public sealed class FolderWatcherListForm : Form
 		// The new watcher joins _foldersToAdd only after the dialog returns OK.
 		FolderWatcher fw = new FolderWatcher();
 
-		using (WatchSettingsForm li = new WatchSettingsForm(fw, _filePatterns))
+		using (WatchSettingsForm settingsForm = new WatchSettingsForm(fw, _filePatterns))
 		{
-			li.AddChangeHandler(new WatchChangeHandler(li_FolderWatcherSaved));
+			settingsForm.AddChangeHandler(new WatchChangeHandler(IsAlreadyWatched));
 
-			if (li.ShowDialog(this) == DialogResult.OK)
+			if (settingsForm.ShowDialog(this) == DialogResult.OK)
 			{
 				_isDirty = true;
 				_foldersToAdd.Add(fw);
@@ -231,11 +231,11 @@ public sealed class FolderWatcherListForm : Form
 		if (!_foldersBeforeEdit.ContainsKey(fw))
 			_foldersBeforeEdit.Add(fw, CopyFolder(fw, new FolderWatcher()));
 
-		using (WatchSettingsForm li = new WatchSettingsForm(fw, _filePatterns))
+		using (WatchSettingsForm settingsForm = new WatchSettingsForm(fw, _filePatterns))
 		{
-			li.AddChangeHandler(new WatchChangeHandler(li_FolderWatcherSaved));
+			settingsForm.AddChangeHandler(new WatchChangeHandler(IsAlreadyWatched));
 
-			if (li.ShowDialog(this) == DialogResult.OK)
+			if (settingsForm.ShowDialog(this) == DialogResult.OK)
 			{
 				_isDirty = true;
 				ListViewItems();
@@ -315,7 +315,7 @@ public sealed class FolderWatcherListForm : Form
 	#region checking for double watch
 
 	// this is called from the folder settings form to check for existing watchers
-	private bool li_FolderWatcherSaved(FolderWatcher watcher, string folderPath, FolderWatcher.ScanModes scanMode, bool trackNew, bool trackRenamed, bool trackDeleted)
+	private bool IsAlreadyWatched(FolderWatcher watcher, string folderPath, FolderWatcher.ScanModes scanMode, bool trackNew, bool trackRenamed, bool trackDeleted)
 	{
 		// first check the watchers already in the list
 		FolderWatcher folderInList = _folders.Find(delegate(FolderWatcher item) {

@@ -7,11 +7,11 @@ using Common.Entities;
 
 public sealed class WatchSettingsForm : Form
 {
-	private event WatchChangeHandler _onBuildInfoChange;
+	private event WatchChangeHandler _onWatchChange;
 
 	private FolderWatcher _folderWatcher;
 	private List<FilePattern> _filePatterns;
-	private bool _internalCheckedChecked;
+	private bool _updatingScanAll;
 
 	private IContainer _components = null;
 	private Button _buttonFolder;
@@ -85,14 +85,14 @@ public sealed class WatchSettingsForm : Form
 		this.InitControls();
 	}
 
-	public void AddChangeHandler(WatchChangeHandler oBuildInfoChange)
+	public void AddChangeHandler(WatchChangeHandler handler)
 	{
-		this._onBuildInfoChange += oBuildInfoChange;
+		this._onWatchChange += handler;
 	}
 
-	public void RemoveChangeHandler(WatchChangeHandler oBuildInfoChange)
+	public void RemoveChangeHandler(WatchChangeHandler handler)
 	{
-		this._onBuildInfoChange -= oBuildInfoChange;
+		this._onWatchChange -= handler;
 	}
 
 	#region Methods
@@ -103,9 +103,9 @@ public sealed class WatchSettingsForm : Form
 		this._checkBoxRecursive.Checked = this._folderWatcher.Recursive;
 		this._checkBoxScanOnStart.Checked = this._folderWatcher.ScanOnStart;
 
-		Boolean isbound = this._filePatterns.Count > 0;
-		this._checkBoxAnyPattern.Enabled = isbound;
-		if (!isbound)
+		Boolean hasPatterns = this._filePatterns.Count > 0;
+		this._checkBoxAnyPattern.Enabled = hasPatterns;
+		if (!hasPatterns)
 		{
 			this._checkedListBoxPatterns.Enabled = false;
 			this._labelAnyPattern.Enabled = false;
@@ -210,7 +210,7 @@ public sealed class WatchSettingsForm : Form
 		// The handler sees the proposed values while _folderWatcher still holds the old ones. True
 		// asks the user to confirm. With several subscribers, only the last one's return value
 		// counts.
-		if (this._onBuildInfoChange != null && this._onBuildInfoChange(this._folderWatcher, this._textBoxPath.Text, this.GetCheckMode(), this._checkBoxTrackNew.Checked, this._checkBoxTrackRenames.Checked, this._checkBoxTrackDeletions.Checked))
+		if (this._onWatchChange != null && this._onWatchChange(this._folderWatcher, this._textBoxPath.Text, this.GetScanMode(), this._checkBoxTrackNew.Checked, this._checkBoxTrackRenames.Checked, this._checkBoxTrackDeletions.Checked))
 		{
 			DialogResult result = MessageBox.Show(StringResolver.ResolveString(-1590907577), Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
 			if (result == DialogResult.No)
@@ -233,7 +233,7 @@ public sealed class WatchSettingsForm : Form
 		// A fresh list is assigned instead of clearing the old one. It stays empty when any
 		// pattern is allowed, and an empty list reads back as "all patterns" in BuildDialog_Shown.
 		this._folderWatcher.PatternsId = new List<Guid>();
-		this._folderWatcher.ScanMode = this.GetCheckMode();
+		this._folderWatcher.ScanMode = this.GetScanMode();
 		this._folderWatcher.TrackNew = this._checkBoxTrackNew.Checked;
 		this._folderWatcher.TrackRenamed = this._checkBoxTrackRenames.Checked;
 		this._folderWatcher.TrackDeleted = this._checkBoxTrackDeletions.Checked;
@@ -251,7 +251,7 @@ public sealed class WatchSettingsForm : Form
 	/// This must stay the inverse of the mapping in InitControls: Disabled radio, OnlyNew for
 	/// continuous, otherwise one flag per checked box.
 	/// </summary>
-	private FolderWatcher.ScanModes GetCheckMode()
+	private FolderWatcher.ScanModes GetScanMode()
 	{
 		if (this._radioButtonDisabled.Checked)
 			return FolderWatcher.ScanModes.Disabled;
@@ -336,9 +336,9 @@ public sealed class WatchSettingsForm : Form
 	/// </summary>
 	private void ScanModeCheckBoxCheckedChanged(Object sender, EventArgs e)
 	{
-		_internalCheckedChecked = true;
+		_updatingScanAll = true;
 		this.UpdateCheckAllCheckState();
-		_internalCheckedChecked = false;
+		_updatingScanAll = false;
 	}
 
 	private void UpdateCheckAllCheckState()
@@ -376,7 +376,7 @@ public sealed class WatchSettingsForm : Form
 		else
 		{
 			//the indeterminate state is only set internally, so skip it when the user cycles through
-			if (!_internalCheckedChecked)
+			if (!_updatingScanAll)
 			{
 				// A user click moves a three-state box from Checked to Indeterminate. This turns
 				// that into Unchecked, which raises this handler again and clears every scan box.
