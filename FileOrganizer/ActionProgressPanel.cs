@@ -44,7 +44,7 @@ public sealed partial class ActionProgressPanel : UserControl
 
     private void _LnkStopLinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
     {
-        ActionState aState = _actionArgs.State;
+        ActionState previousState = _actionArgs.State;
         // The action is held Paused while the confirmation box is open. Answering No restores
         // whatever state it had before, not Running.
         _actionArgs.State = ActionState.Paused;
@@ -55,7 +55,7 @@ public sealed partial class ActionProgressPanel : UserControl
                             MessageBoxIcon.Question) == DialogResult.Yes)
             _actionArgs.State = ActionState.Stop;
         else
-            _actionArgs.State = aState;
+            _actionArgs.State = previousState;
     }
 
     private void _LnkPauseClick(object sender, LinkLabelLinkClickedEventArgs e)
@@ -75,7 +75,7 @@ public sealed partial class ActionProgressPanel : UserControl
 
     private void _LnkRemoveClicked(object sender, LinkLabelLinkClickedEventArgs e)
     {
-        ActionState aState = _actionArgs.State;
+        ActionState previousState = _actionArgs.State;
         // Same hold-and-restore as Cancel: Paused during the question, earlier state back on No.
         _actionArgs.State = ActionState.Paused;
         const string MessageQuestion = "Are you sure you want to remove the file [{0}] from the Queue?";
@@ -85,7 +85,7 @@ public sealed partial class ActionProgressPanel : UserControl
                             MessageBoxIcon.Question) == DialogResult.Yes)
             _actionArgs.State = ActionState.Remove;
         else
-            _actionArgs.State = aState;
+            _actionArgs.State = previousState;
     }
 
     #endregion

@@ -217,8 +217,7 @@ public sealed class RuleEditorControl : UserControl
     private void LoadRuleTypes()
     {
         this.fieldNameComboBox.Items.Clear();
-        ICollection<IRuleType> ruleTypes = this.typeManager.GetRuleTypes();
-        foreach (IRuleType current in ruleTypes)
+        foreach (IRuleType current in this.typeManager.GetRuleTypes())
         {
             this.fieldNameComboBox.Items.Add(current);
         }
@@ -251,8 +250,7 @@ public sealed class RuleEditorControl : UserControl
     private void LoadOperators()
     {
         this.predicateComboBox.Items.Clear();
-        IEnumerable<string> operators = ((IRuleType)this.fieldNameComboBox.SelectedItem).Operators;
-        foreach (string current in operators)
+        foreach (string current in ((IRuleType)this.fieldNameComboBox.SelectedItem).Operators)
         {
             this.predicateComboBox.Items.Add(current);
         }
@@ -452,11 +450,11 @@ public sealed class RuleEditorControl : UserControl
         {
             return;
         }
-        string text;
-        bool isValid = ((IRuleType)this.fieldNameComboBox.SelectedItem).IsValid(this.predicateComboBox.SelectedItem.ToString(), this.GetValueText(), this.patternEditor.GetMatchLevel(), out text);
+        string invalidInfo;
+        bool isValid = ((IRuleType)this.fieldNameComboBox.SelectedItem).IsValid(this.predicateComboBox.SelectedItem.ToString(), this.GetValueText(), this.patternEditor.GetMatchLevel(), out invalidInfo);
         this.infoPictureBox.Visible = !isValid;
         this.infoLabel.Visible = !isValid;
-        this.infoLabel.Text = text;
+        this.infoLabel.Text = invalidInfo;
         if (isValid)
         {
             this.toolTip.RemoveAll();
@@ -466,7 +464,7 @@ public sealed class RuleEditorControl : UserControl
             this.Height = this.MinimumSize.Height;
             return;
         }
-        this.toolTip.SetToolTip(this.infoPictureBox, text);
+        this.toolTip.SetToolTip(this.infoPictureBox, invalidInfo);
         this.Height = this.MinimumSize.Height + this.infoPictureBox.Height;
     }
 

@@ -212,8 +212,7 @@ public sealed class WatchSettingsForm : Form
 		// counts.
 		if (this._onWatchChange != null && this._onWatchChange(this._folderWatcher, this._textBoxPath.Text, this.GetScanMode(), this._checkBoxTrackNew.Checked, this._checkBoxTrackRenames.Checked, this._checkBoxTrackDeletions.Checked))
 		{
-			DialogResult result = MessageBox.Show(StringResolver.ResolveString(-1590907577), Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
-			if (result == DialogResult.No)
+			if (MessageBox.Show(StringResolver.ResolveString(-1590907577), Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No)
 			{
 				this._textBoxPath.Focus();
 				return false;
