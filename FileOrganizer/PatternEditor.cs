@@ -22,7 +22,7 @@ public sealed class PatternEditor : UserControl
 	private GroupBox groupBox4;
 	private Label labelActions;
 	private HoverImageBox dropDownPictureBoxActions;
-	private HoverImageBox dropDownPictureBox1;
+	private HoverImageBox dropDownPictureBoxRules;
 	private Label label6;
 	private GroupBox groupBoxActions;
 	private TabControl tabControl;
@@ -33,7 +33,7 @@ public sealed class PatternEditor : UserControl
 	private Panel panel1;
 	private RadioButton rbRx;
 	private RadioButton rbPart;
-	private RadioButton rbCont;
+	private RadioButton rbExact;
 	private Label label5;
 	private FilePattern filePattern;
 	private TypeManager typeManager;
@@ -68,7 +68,7 @@ public sealed class PatternEditor : UserControl
 		this.containerPanel = new Panel();
 		this.label6 = new Label();
 		this.groupBox4 = new GroupBox();
-		this.dropDownPictureBox1 = new HoverImageBox();
+		this.dropDownPictureBoxRules = new HoverImageBox();
 		this.groupBox1 = new GroupBox();
 		this.flowLayoutPanel1 = new FlowLayoutPanel();
 		this.panel4 = new Panel();
@@ -81,13 +81,13 @@ public sealed class PatternEditor : UserControl
 		this.panel1 = new Panel();
 		this.rbRx = new RadioButton();
 		this.rbPart = new RadioButton();
-		this.rbCont = new RadioButton();
+		this.rbExact = new RadioButton();
 		this.matchPattern = new Label();
 		this.tabPageActions = new TabPage();
 		this.label1 = new Label();
 		this.flowLayoutPanel.SuspendLayout();
 		this.containerPanel.SuspendLayout();
-		((System.ComponentModel.ISupportInitialize)(this.dropDownPictureBox1)).BeginInit();
+		((System.ComponentModel.ISupportInitialize)(this.dropDownPictureBoxRules)).BeginInit();
 		this.flowLayoutPanel1.SuspendLayout();
 		this.panel4.SuspendLayout();
 		((System.ComponentModel.ISupportInitialize)(this.dropDownPictureBoxActions)).BeginInit();
@@ -139,7 +139,7 @@ public sealed class PatternEditor : UserControl
 		this.containerPanel.BackColor = Color.Transparent;
 		this.containerPanel.Controls.Add(this.label2);
 		this.containerPanel.Controls.Add(this.groupBox4);
-		this.containerPanel.Controls.Add(this.dropDownPictureBox1);
+		this.containerPanel.Controls.Add(this.dropDownPictureBoxRules);
 		this.containerPanel.Controls.Add(this.groupBox1);
 		this.containerPanel.Location = new Point(3, 3);
 		this.containerPanel.Name = "containerPanel";
@@ -165,25 +165,25 @@ public sealed class PatternEditor : UserControl
 		this.groupBox4.TabIndex = 1;
 		this.groupBox4.TabStop = false;
 		// 
-		// dropDownPictureBox1
+		// dropDownPictureBoxRules
 		// 
-		this.dropDownPictureBox1.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Right)));
-		this.dropDownPictureBox1.SetHoverImage(AppResources.GetDownHoverImage());
-		this.dropDownPictureBox1.BackgroundImage = AppResources.GetDownImage();
-		this.dropDownPictureBox1.BackgroundImageLayout = ImageLayout.Stretch;
-		this.dropDownPictureBox1.Cursor = Cursors.Hand;
-		this.dropDownPictureBox1.Location = new Point(629, 10);
-		this.dropDownPictureBox1.Name = "dropDownPictureBox1";
-		this.dropDownPictureBox1.Size = new Size(20, 20);
-		this.dropDownPictureBox1.SizeMode = PictureBoxSizeMode.StretchImage;
-		this.dropDownPictureBox1.SetPopupText(null);
-		this.dropDownPictureBox1.SetPopupEnabled(true);
-		this.dropDownPictureBox1.SetRelativeOffset(false);
-		this.dropDownPictureBox1.SetPopupOffset(new Point(0, 0));
-		this.dropDownPictureBox1.SetPopupSize(new Size(0, 0));
-		this.dropDownPictureBox1.TabIndex = 11;
-		this.dropDownPictureBox1.TabStop = false;
-		this.dropDownPictureBox1.Click += new EventHandler(this.AddRuleButton_Click);
+		this.dropDownPictureBoxRules.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Right)));
+		this.dropDownPictureBoxRules.SetHoverImage(AppResources.GetDownHoverImage());
+		this.dropDownPictureBoxRules.BackgroundImage = AppResources.GetDownImage();
+		this.dropDownPictureBoxRules.BackgroundImageLayout = ImageLayout.Stretch;
+		this.dropDownPictureBoxRules.Cursor = Cursors.Hand;
+		this.dropDownPictureBoxRules.Location = new Point(629, 10);
+		this.dropDownPictureBoxRules.Name = "dropDownPictureBoxRules";
+		this.dropDownPictureBoxRules.Size = new Size(20, 20);
+		this.dropDownPictureBoxRules.SizeMode = PictureBoxSizeMode.StretchImage;
+		this.dropDownPictureBoxRules.SetPopupText(null);
+		this.dropDownPictureBoxRules.SetPopupEnabled(true);
+		this.dropDownPictureBoxRules.SetRelativeOffset(false);
+		this.dropDownPictureBoxRules.SetPopupOffset(new Point(0, 0));
+		this.dropDownPictureBoxRules.SetPopupSize(new Size(0, 0));
+		this.dropDownPictureBoxRules.TabIndex = 11;
+		this.dropDownPictureBoxRules.TabStop = false;
+		this.dropDownPictureBoxRules.Click += new EventHandler(this.AddRuleButton_Click);
 		// 
 		// groupBox1
 		// 
@@ -304,7 +304,7 @@ public sealed class PatternEditor : UserControl
 		// 
 		this.panel1.Controls.Add(this.rbRx);
 		this.panel1.Controls.Add(this.rbPart);
-		this.panel1.Controls.Add(this.rbCont);
+		this.panel1.Controls.Add(this.rbExact);
 		this.panel1.Location = new Point(496, 3);
 		this.panel1.Name = "panel1";
 		this.panel1.Size = new Size(170, 26);
@@ -336,18 +336,18 @@ public sealed class PatternEditor : UserControl
 		this.rbPart.UseVisualStyleBackColor = true;
 		this.rbPart.CheckedChanged += new EventHandler(this.RbRx_CheckedChanged);
 		// 
-		// rbCont
+		// rbExact
 		// 
-		this.rbCont.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Right)));
-		this.rbCont.AutoSize = true;
-		this.rbCont.Location = new Point(2, 5);
-		this.rbCont.Name = "rbCont";
-		this.rbCont.Size = new Size(46, 17);
-		this.rbCont.TabIndex = 0;
-		this.rbCont.TabStop = true;
-		this.rbCont.Text = "Equal";
-		this.rbCont.UseVisualStyleBackColor = true;
-		this.rbCont.CheckedChanged += new EventHandler(this.RbRx_CheckedChanged);
+		this.rbExact.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Right)));
+		this.rbExact.AutoSize = true;
+		this.rbExact.Location = new Point(2, 5);
+		this.rbExact.Name = "rbExact";
+		this.rbExact.Size = new Size(46, 17);
+		this.rbExact.TabIndex = 0;
+		this.rbExact.TabStop = true;
+		this.rbExact.Text = "Equal";
+		this.rbExact.UseVisualStyleBackColor = true;
+		this.rbExact.CheckedChanged += new EventHandler(this.RbRx_CheckedChanged);
 		// 
 		// matchPattern
 		// 
@@ -394,7 +394,7 @@ public sealed class PatternEditor : UserControl
 		this.Size = new Size(709, 609);
 		this.flowLayoutPanel.ResumeLayout(false);
 		this.containerPanel.ResumeLayout(false);
-		((System.ComponentModel.ISupportInitialize)(this.dropDownPictureBox1)).EndInit();
+		((System.ComponentModel.ISupportInitialize)(this.dropDownPictureBoxRules)).EndInit();
 		this.flowLayoutPanel1.ResumeLayout(false);
 		this.panel4.ResumeLayout(false);
 		((System.ComponentModel.ISupportInitialize)(this.dropDownPictureBoxActions)).EndInit();
@@ -449,7 +449,7 @@ public sealed class PatternEditor : UserControl
 	private void Initialize()
 	{
 		this.textBoxName.Text = this.filePattern.Name;
-		this.rbCont.Checked = this.filePattern.MatchLevel == MatchLevels.EXACT;
+		this.rbExact.Checked = this.filePattern.MatchLevel == MatchLevels.EXACT;
 		this.rbPart.Checked = this.filePattern.MatchLevel == MatchLevels.PARTIAL;
 		this.rbRx.Checked = this.filePattern.MatchLevel == MatchLevels.REGEX;
 		
@@ -716,7 +716,7 @@ public sealed class PatternEditor : UserControl
 	
 	public MatchLevels GetMatchLevel()
 	{
-		if (this.rbCont.Checked)
+		if (this.rbExact.Checked)
 		{
 			return MatchLevels.EXACT;
 		}

@@ -105,7 +105,7 @@ namespace FileOrganizer.Tests
 
 		static RuleEditorControl AddRule(PatternEditor editor, string type, string op, string value)
 		{
-			Click(Get(editor, "dropDownPictureBox1"));
+			Click(Get(editor, "dropDownPictureBoxRules"));
 			RuleEditorControl row = Rules(editor).Last();
 			ComboBox field = (ComboBox)Get(row, "fieldNameComboBox");
 			field.SelectedItem = field.Items.Cast<IRuleType>().Single(t => t.Name == type);
