@@ -321,7 +321,7 @@ public sealed class PatternEditor : UserControl
 		this.rbRx.TabStop = true;
 		this.rbRx.Text = "Regex";
 		this.rbRx.UseVisualStyleBackColor = true;
-		this.rbRx.CheckedChanged += new EventHandler(this.RbRx_CheckedChanged);
+		this.rbRx.CheckedChanged += new EventHandler(this.MatchLevel_CheckedChanged);
 		// 
 		// rbPart
 		// 
@@ -334,7 +334,7 @@ public sealed class PatternEditor : UserControl
 		this.rbPart.TabStop = true;
 		this.rbPart.Text = "Contains";
 		this.rbPart.UseVisualStyleBackColor = true;
-		this.rbPart.CheckedChanged += new EventHandler(this.RbRx_CheckedChanged);
+		this.rbPart.CheckedChanged += new EventHandler(this.MatchLevel_CheckedChanged);
 		// 
 		// rbExact
 		// 
@@ -347,7 +347,7 @@ public sealed class PatternEditor : UserControl
 		this.rbExact.TabStop = true;
 		this.rbExact.Text = "Equal";
 		this.rbExact.UseVisualStyleBackColor = true;
-		this.rbExact.CheckedChanged += new EventHandler(this.RbRx_CheckedChanged);
+		this.rbExact.CheckedChanged += new EventHandler(this.MatchLevel_CheckedChanged);
 		// 
 		// matchPattern
 		// 
@@ -781,7 +781,7 @@ public sealed class PatternEditor : UserControl
         return this.textBoxName.Text;
     }
 	
-	private void RbRx_CheckedChanged(object sender, EventArgs e)
+	private void MatchLevel_CheckedChanged(object sender, EventArgs e)
 	{
 		if (this.changed != null)
 		{
