@@ -22,7 +22,7 @@ public sealed class PatternEditor : UserControl
 	private GroupBox groupBox4;
 	private Label labelActions;
 	private HoverImageBox dropDownPictureBoxActions;
-	private HoverImageBox dropDownPictureBox1;
+	private HoverImageBox dropDownPictureBoxRules;
 	private Label label6;
 	private GroupBox groupBoxActions;
 	private TabControl tabControl;
@@ -33,7 +33,7 @@ public sealed class PatternEditor : UserControl
 	private Panel panel1;
 	private RadioButton rbRx;
 	private RadioButton rbPart;
-	private RadioButton rbCont;
+	private RadioButton rbExact;
 	private Label label5;
 	private FilePattern filePattern;
 	private TypeManager typeManager;
@@ -68,7 +68,7 @@ public sealed class PatternEditor : UserControl
 		this.containerPanel = new Panel();
 		this.label6 = new Label();
 		this.groupBox4 = new GroupBox();
-		this.dropDownPictureBox1 = new HoverImageBox();
+		this.dropDownPictureBoxRules = new HoverImageBox();
 		this.groupBox1 = new GroupBox();
 		this.flowLayoutPanel1 = new FlowLayoutPanel();
 		this.panel4 = new Panel();
@@ -81,13 +81,13 @@ public sealed class PatternEditor : UserControl
 		this.panel1 = new Panel();
 		this.rbRx = new RadioButton();
 		this.rbPart = new RadioButton();
-		this.rbCont = new RadioButton();
+		this.rbExact = new RadioButton();
 		this.matchPattern = new Label();
 		this.tabPageActions = new TabPage();
 		this.label1 = new Label();
 		this.flowLayoutPanel.SuspendLayout();
 		this.containerPanel.SuspendLayout();
-		((System.ComponentModel.ISupportInitialize)(this.dropDownPictureBox1)).BeginInit();
+		((System.ComponentModel.ISupportInitialize)(this.dropDownPictureBoxRules)).BeginInit();
 		this.flowLayoutPanel1.SuspendLayout();
 		this.panel4.SuspendLayout();
 		((System.ComponentModel.ISupportInitialize)(this.dropDownPictureBoxActions)).BeginInit();
@@ -139,7 +139,7 @@ public sealed class PatternEditor : UserControl
 		this.containerPanel.BackColor = Color.Transparent;
 		this.containerPanel.Controls.Add(this.label2);
 		this.containerPanel.Controls.Add(this.groupBox4);
-		this.containerPanel.Controls.Add(this.dropDownPictureBox1);
+		this.containerPanel.Controls.Add(this.dropDownPictureBoxRules);
 		this.containerPanel.Controls.Add(this.groupBox1);
 		this.containerPanel.Location = new Point(3, 3);
 		this.containerPanel.Name = "containerPanel";
@@ -165,25 +165,25 @@ public sealed class PatternEditor : UserControl
 		this.groupBox4.TabIndex = 1;
 		this.groupBox4.TabStop = false;
 		// 
-		// dropDownPictureBox1
+		// dropDownPictureBoxRules
 		// 
-		this.dropDownPictureBox1.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Right)));
-		this.dropDownPictureBox1.SetHoverImage(Resources2.GetDownHoverImage());
-		this.dropDownPictureBox1.BackgroundImage = Resources2.GetDownImage();
-		this.dropDownPictureBox1.BackgroundImageLayout = ImageLayout.Stretch;
-		this.dropDownPictureBox1.Cursor = Cursors.Hand;
-		this.dropDownPictureBox1.Location = new Point(629, 10);
-		this.dropDownPictureBox1.Name = "dropDownPictureBox1";
-		this.dropDownPictureBox1.Size = new Size(20, 20);
-		this.dropDownPictureBox1.SizeMode = PictureBoxSizeMode.StretchImage;
-		this.dropDownPictureBox1.SetPopupText(null);
-		this.dropDownPictureBox1.SetPopupEnabled(true);
-		this.dropDownPictureBox1.SetRelativeOffset(false);
-		this.dropDownPictureBox1.SetPopupOffset(new Point(0, 0));
-		this.dropDownPictureBox1.SetPopupSize(new Size(0, 0));
-		this.dropDownPictureBox1.TabIndex = 11;
-		this.dropDownPictureBox1.TabStop = false;
-		this.dropDownPictureBox1.Click += new EventHandler(this.BtnAdd_Click);
+		this.dropDownPictureBoxRules.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Right)));
+		this.dropDownPictureBoxRules.SetHoverImage(AppResources.GetDownHoverImage());
+		this.dropDownPictureBoxRules.BackgroundImage = AppResources.GetDownImage();
+		this.dropDownPictureBoxRules.BackgroundImageLayout = ImageLayout.Stretch;
+		this.dropDownPictureBoxRules.Cursor = Cursors.Hand;
+		this.dropDownPictureBoxRules.Location = new Point(629, 10);
+		this.dropDownPictureBoxRules.Name = "dropDownPictureBoxRules";
+		this.dropDownPictureBoxRules.Size = new Size(20, 20);
+		this.dropDownPictureBoxRules.SizeMode = PictureBoxSizeMode.StretchImage;
+		this.dropDownPictureBoxRules.SetPopupText(null);
+		this.dropDownPictureBoxRules.SetPopupEnabled(true);
+		this.dropDownPictureBoxRules.SetRelativeOffset(false);
+		this.dropDownPictureBoxRules.SetPopupOffset(new Point(0, 0));
+		this.dropDownPictureBoxRules.SetPopupSize(new Size(0, 0));
+		this.dropDownPictureBoxRules.TabIndex = 11;
+		this.dropDownPictureBoxRules.TabStop = false;
+		this.dropDownPictureBoxRules.Click += new EventHandler(this.AddRuleButton_Click);
 		// 
 		// groupBox1
 		// 
@@ -246,8 +246,8 @@ public sealed class PatternEditor : UserControl
 		// dropDownPictureBoxActions
 		// 
 		this.dropDownPictureBoxActions.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Right)));
-		this.dropDownPictureBoxActions.SetHoverImage(Resources2.GetDownHoverImage());
-		this.dropDownPictureBoxActions.BackgroundImage = Resources2.GetDownImage();
+		this.dropDownPictureBoxActions.SetHoverImage(AppResources.GetDownHoverImage());
+		this.dropDownPictureBoxActions.BackgroundImage = AppResources.GetDownImage();
 		this.dropDownPictureBoxActions.BackgroundImageLayout = ImageLayout.Stretch;
 		this.dropDownPictureBoxActions.Cursor = Cursors.Hand;
 		this.dropDownPictureBoxActions.Location = new Point(626, 15);
@@ -261,7 +261,7 @@ public sealed class PatternEditor : UserControl
 		this.dropDownPictureBoxActions.SetPopupSize(new Size(0, 0));
 		this.dropDownPictureBoxActions.TabIndex = 12;
 		this.dropDownPictureBoxActions.TabStop = false;
-		this.dropDownPictureBoxActions.Click += new EventHandler(this.BtnAdd2_Click);
+		this.dropDownPictureBoxActions.Click += new EventHandler(this.AddActionButton_Click);
 		// 
 		// tabControl
 		// 
@@ -304,7 +304,7 @@ public sealed class PatternEditor : UserControl
 		// 
 		this.panel1.Controls.Add(this.rbRx);
 		this.panel1.Controls.Add(this.rbPart);
-		this.panel1.Controls.Add(this.rbCont);
+		this.panel1.Controls.Add(this.rbExact);
 		this.panel1.Location = new Point(496, 3);
 		this.panel1.Name = "panel1";
 		this.panel1.Size = new Size(170, 26);
@@ -321,7 +321,7 @@ public sealed class PatternEditor : UserControl
 		this.rbRx.TabStop = true;
 		this.rbRx.Text = "Regex";
 		this.rbRx.UseVisualStyleBackColor = true;
-		this.rbRx.CheckedChanged += new EventHandler(this.RbRx_CheckedChanged);
+		this.rbRx.CheckedChanged += new EventHandler(this.MatchLevel_CheckedChanged);
 		// 
 		// rbPart
 		// 
@@ -334,20 +334,20 @@ public sealed class PatternEditor : UserControl
 		this.rbPart.TabStop = true;
 		this.rbPart.Text = "Contains";
 		this.rbPart.UseVisualStyleBackColor = true;
-		this.rbPart.CheckedChanged += new EventHandler(this.RbRx_CheckedChanged);
+		this.rbPart.CheckedChanged += new EventHandler(this.MatchLevel_CheckedChanged);
 		// 
-		// rbCont
+		// rbExact
 		// 
-		this.rbCont.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Right)));
-		this.rbCont.AutoSize = true;
-		this.rbCont.Location = new Point(2, 5);
-		this.rbCont.Name = "rbCont";
-		this.rbCont.Size = new Size(46, 17);
-		this.rbCont.TabIndex = 0;
-		this.rbCont.TabStop = true;
-		this.rbCont.Text = "Equal";
-		this.rbCont.UseVisualStyleBackColor = true;
-		this.rbCont.CheckedChanged += new EventHandler(this.RbRx_CheckedChanged);
+		this.rbExact.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Right)));
+		this.rbExact.AutoSize = true;
+		this.rbExact.Location = new Point(2, 5);
+		this.rbExact.Name = "rbExact";
+		this.rbExact.Size = new Size(46, 17);
+		this.rbExact.TabIndex = 0;
+		this.rbExact.TabStop = true;
+		this.rbExact.Text = "Equal";
+		this.rbExact.UseVisualStyleBackColor = true;
+		this.rbExact.CheckedChanged += new EventHandler(this.MatchLevel_CheckedChanged);
 		// 
 		// matchPattern
 		// 
@@ -394,7 +394,7 @@ public sealed class PatternEditor : UserControl
 		this.Size = new Size(709, 609);
 		this.flowLayoutPanel.ResumeLayout(false);
 		this.containerPanel.ResumeLayout(false);
-		((System.ComponentModel.ISupportInitialize)(this.dropDownPictureBox1)).EndInit();
+		((System.ComponentModel.ISupportInitialize)(this.dropDownPictureBoxRules)).EndInit();
 		this.flowLayoutPanel1.ResumeLayout(false);
 		this.panel4.ResumeLayout(false);
 		((System.ComponentModel.ISupportInitialize)(this.dropDownPictureBoxActions)).EndInit();
@@ -449,7 +449,7 @@ public sealed class PatternEditor : UserControl
 	private void Initialize()
 	{
 		this.textBoxName.Text = this.filePattern.Name;
-		this.rbCont.Checked = this.filePattern.MatchLevel == MatchLevels.EXACT;
+		this.rbExact.Checked = this.filePattern.MatchLevel == MatchLevels.EXACT;
 		this.rbPart.Checked = this.filePattern.MatchLevel == MatchLevels.PARTIAL;
 		this.rbRx.Checked = this.filePattern.MatchLevel == MatchLevels.REGEX;
 		
@@ -477,20 +477,20 @@ public sealed class PatternEditor : UserControl
 	private void AddRuleControl(Rule rule, int position)
 	{
 		RuleEditorControl ruleControl = new RuleEditorControl(rule, this, this.typeManager);
-		ruleControl.AddRuleChanged(new RuleChangedHandler(this.RuleControl_DeleteRuleEvent));
-		ruleControl.AddRuleAdded(new RuleChangedHandler(this.RuleControl_InsertRuleUpEvent));
+		ruleControl.AddRuleRemoved(new RuleChangedHandler(this.RuleControl_DeleteRuleEvent));
+		ruleControl.AddRuleAdded(new RuleChangedHandler(this.RuleControl_InsertRuleBelowEvent));
 		ruleControl.AddChanged(new EventHandler(this.ChildControl_CheckChanged));
-		ruleControl.AddRuleDeleted(new EditorActionHandler(this.RuleControl_MoveUpEvent));
-		ruleControl.AddRuleMoved(new EditorActionHandler(this.RuleControl_MoveDownEvent));
-		// The first rule is always read-only. A rule taking slot 0 turns that off on the previous
-		// first rule, which at this point is still ruleControls[0].
+		ruleControl.AddRuleMovedUp(new EditorActionHandler(this.RuleControl_MoveUpEvent));
+		ruleControl.AddRuleMovedDown(new EditorActionHandler(this.RuleControl_MoveDownEvent));
+		// Only the first rule is marked as the first row. A rule taking slot 0 clears that on the
+		// previous first rule, which at this point is still ruleControls[0].
 		if (position == 0)
 		{
 			if (this.ruleControls.Count > 0)
 			{
-				this.ruleControls[0].SetReadOnly(false);
+				this.ruleControls[0].SetFirstRow(false);
 			}
-			ruleControl.SetReadOnly(true);
+			ruleControl.SetFirstRow(true);
 		}
 		this.ruleControls.Insert(position, ruleControl);
 		this.flowLayoutPanel.Controls.Add(ruleControl);
@@ -500,7 +500,7 @@ public sealed class PatternEditor : UserControl
 		this.flowLayoutPanel.Controls.SetChildIndex(this.containerPanel, flowLayoutPanel.Controls.Count-1);
 	}
 	
-	private void RuleControl_InsertRuleUpEvent(RuleEditorControl sender, Rule rule)
+	private void RuleControl_InsertRuleBelowEvent(RuleEditorControl sender, Rule rule)
 	{
 		int position = this.ruleControls.IndexOf(sender) + 1;
 		this.AddRuleControl(rule, position);
@@ -513,16 +513,16 @@ public sealed class PatternEditor : UserControl
 	private void RuleControl_DeleteRuleEvent(RuleEditorControl sender, Rule rule)
 	{
 		this.ruleControls.Remove(sender);
-		sender.RemoveRuleChanged(new RuleChangedHandler(this.RuleControl_DeleteRuleEvent));
-		sender.RemoveRuleAdded(new RuleChangedHandler(this.RuleControl_InsertRuleUpEvent));
+		sender.RemoveRuleRemoved(new RuleChangedHandler(this.RuleControl_DeleteRuleEvent));
+		sender.RemoveRuleAdded(new RuleChangedHandler(this.RuleControl_InsertRuleBelowEvent));
 		sender.RemoveChanged(new EventHandler(this.ChildControl_CheckChanged));
-		sender.RemoveRuleDeleted(new EditorActionHandler(this.RuleControl_MoveUpEvent));
-		sender.RemoveRuleMoved(new EditorActionHandler(this.RuleControl_MoveDownEvent));
+		sender.RemoveRuleMovedUp(new EditorActionHandler(this.RuleControl_MoveUpEvent));
+		sender.RemoveRuleMovedDown(new EditorActionHandler(this.RuleControl_MoveDownEvent));
 		if (this.ruleControls.Count > 0)
 		{
-			// Whichever rule is now first is made read-only. Re-applying this to an unchanged
-			// first rule has no effect.
-			this.ruleControls[0].SetReadOnly(true);
+			// Whichever rule is now first is marked as the first row. Re-applying this to an
+			// unchanged first rule has no effect.
+			this.ruleControls[0].SetFirstRow(true);
 		}
 		this.flowLayoutPanel.Controls.Remove(sender);
 		sender.Dispose();
@@ -548,8 +548,8 @@ public sealed class PatternEditor : UserControl
 		// displaced from the top.
 		if (pos2 == 0)
 		{
-			this.ruleControls[0].SetReadOnly(false);
-			sender.SetReadOnly(true);
+			this.ruleControls[0].SetFirstRow(false);
+			sender.SetFirstRow(true);
 		}
 		this.ruleControls.Remove(sender);
 		this.ruleControls.Insert(pos2, sender);
@@ -573,8 +573,8 @@ public sealed class PatternEditor : UserControl
 		// slot.
 		if (pos1 == 0)
 		{
-			this.ruleControls[0].SetReadOnly(true);
-			sender.SetReadOnly(false);
+			this.ruleControls[0].SetFirstRow(true);
+			sender.SetFirstRow(false);
 		}
 	}
 	
@@ -583,7 +583,7 @@ public sealed class PatternEditor : UserControl
 		ActionRow actionControl = new ActionRow(action, this.typeManager);
     	actionControl.AddDeleteActionEvent(new ActionRowHandler(this.ActionControl_DeleteActionEvent));
     	actionControl.AddCheckChangedEvent(new EventHandler(this.ActionControl_CheckChanged));
-    	actionControl.AddInsertActionUpEvent(new ActionRowHandler( this.ActionControl_InsertActionUpEvent));
+    	actionControl.AddInsertActionBelowEvent(new ActionRowHandler( this.ActionControl_InsertActionBelowEvent));
     	actionControl.AddMoveUpEvent(new ActionRowHandler( this.ActionControl_MoveUpEvent));
 		actionControl.AddMoveDownEvent(new ActionRowHandler( this.ActionControl_MoveDownEvent));
     	this.actionControls.Insert(position, actionControl);
@@ -600,7 +600,7 @@ public sealed class PatternEditor : UserControl
 		}
 	}
 	
-	private void ActionControl_InsertActionUpEvent(ActionRow sender)
+	private void ActionControl_InsertActionBelowEvent(ActionRow sender)
 	{
 		int position = this.actionControls.IndexOf(sender) + 1;
 		// Adds a new action of the same type as the sender, directly after it.
@@ -615,7 +615,7 @@ public sealed class PatternEditor : UserControl
 	{
 		this.actionControls.Remove(sender);
 		sender.RemoveDeleteActionEvent(new ActionRowHandler(this.ActionControl_DeleteActionEvent));
-		sender.RemoveInsertActionUpEvent(new ActionRowHandler(this.ActionControl_InsertActionUpEvent));
+		sender.RemoveInsertActionBelowEvent(new ActionRowHandler(this.ActionControl_InsertActionBelowEvent));
 		sender.RemoveCheckChangedEvent(new EventHandler(this.ActionControl_CheckChanged));
 		sender.RemoveMoveUpEvent(new ActionRowHandler(this.ActionControl_MoveUpEvent));
 		sender.RemoveMoveDownEvent(new ActionRowHandler(this.ActionControl_MoveDownEvent));
@@ -668,9 +668,8 @@ public sealed class PatternEditor : UserControl
 		{
 			actionControl.SaveAction();
 		}
-		// This is the parameterless overload. It copies the name, match level and current editor
-		// order into filePattern.
-		this.TextBoxName_TextChanged();
+		// Copies the name, match level and current editor order into filePattern.
+		this.CopyToPattern();
 		if (this.filePattern.Rules.Count > 0)
 		{
 			// The first rule's operator is forced to NOTHING whatever its editor held.
@@ -717,7 +716,7 @@ public sealed class PatternEditor : UserControl
 	
 	public MatchLevels GetMatchLevel()
 	{
-		if (this.rbCont.Checked)
+		if (this.rbExact.Checked)
 		{
 			return MatchLevels.EXACT;
 		}
@@ -732,7 +731,7 @@ public sealed class PatternEditor : UserControl
 		}
 	}
 	
-	private void TextBoxName_TextChanged()
+	private void CopyToPattern()
 	{
 		this.filePattern.Name = this.textBoxName.Text;
 		// Rules and Actions are cleared and rebuilt from the editors, so their order follows the
@@ -750,7 +749,7 @@ public sealed class PatternEditor : UserControl
 		}
 	}
 	
-	private void BtnAdd_Click(object sender, EventArgs e)
+	private void AddRuleButton_Click(object sender, EventArgs e)
 	{
 		this.AddRuleControl(new Rule(), this.ruleControls.Count);
 		
@@ -760,7 +759,7 @@ public sealed class PatternEditor : UserControl
 		}
 	}
 	
-	private void BtnAdd2_Click(object sender, EventArgs e)
+	private void AddActionButton_Click(object sender, EventArgs e)
 	{
 		this.AddActionControl(null, this.actionControls.Count);
 		if (this.changed != null)
@@ -782,7 +781,7 @@ public sealed class PatternEditor : UserControl
         return this.textBoxName.Text;
     }
 	
-	private void RbRx_CheckedChanged(object sender, EventArgs e)
+	private void MatchLevel_CheckedChanged(object sender, EventArgs e)
 	{
 		if (this.changed != null)
 		{

@@ -24,10 +24,10 @@ public sealed class RuleEditorControl : UserControl
     private bool loading = true;
     private TypeManager typeManager;
     private EventHandler changed;
-    private RuleChangedHandler ruleChanged;
+    private RuleChangedHandler ruleRemoved;
     private RuleChangedHandler ruleAdded;
-    private EditorActionHandler ruleDeleted;
-    private EditorActionHandler ruleMoved;
+    private EditorActionHandler ruleMovedUp;
+    private EditorActionHandler ruleMovedDown;
     private IContainer components;
     private ComboBox predicateComboBox;
     private ComboBox specificationComboBox;
@@ -48,11 +48,11 @@ public sealed class RuleEditorControl : UserControl
     private Label infoLabel;
     private PictureBox infoPictureBox;
 
-    public RuleEditorControl(Rule rule, PatternEditor fbGroupsRuleManager, TypeManager typeManager)
+    public RuleEditorControl(Rule rule, PatternEditor patternEditor, TypeManager typeManager)
     {
         this.InitializeComponent();
         this.rule = rule;
-        this.patternEditor = fbGroupsRuleManager;
+        this.patternEditor = patternEditor;
         this.typeManager = typeManager;
         // The rule is also kept in Tag, so a container holding only the control can still reach
         // its rule.
@@ -97,28 +97,28 @@ public sealed class RuleEditorControl : UserControl
         while (current != previous);
     }
 
-    public void RemoveRuleChanged(RuleChangedHandler handler)
+    public void RemoveRuleRemoved(RuleChangedHandler handler)
     {
-        RuleChangedHandler current = this.ruleChanged;
+        RuleChangedHandler current = this.ruleRemoved;
         RuleChangedHandler previous;
         do
         {
             previous = current;
             RuleChangedHandler value = (RuleChangedHandler)Delegate.Remove(previous, handler);
-            current = Interlocked.CompareExchange<RuleChangedHandler>(ref this.ruleChanged, value, previous);
+            current = Interlocked.CompareExchange<RuleChangedHandler>(ref this.ruleRemoved, value, previous);
         }
         while (current != previous);
     }
 
-    public void AddRuleChanged(RuleChangedHandler handler)
+    public void AddRuleRemoved(RuleChangedHandler handler)
     {
-        RuleChangedHandler current = this.ruleChanged;
+        RuleChangedHandler current = this.ruleRemoved;
         RuleChangedHandler previous;
         do
         {
             previous = current;
             RuleChangedHandler value = (RuleChangedHandler)Delegate.Combine(previous, handler);
-            current = Interlocked.CompareExchange<RuleChangedHandler>(ref this.ruleChanged, value, previous);
+            current = Interlocked.CompareExchange<RuleChangedHandler>(ref this.ruleRemoved, value, previous);
         }
         while (current != previous);
     }
@@ -149,54 +149,54 @@ public sealed class RuleEditorControl : UserControl
         while (current != previous);
     }
 
-    public void RemoveRuleDeleted(EditorActionHandler handler)
+    public void RemoveRuleMovedUp(EditorActionHandler handler)
     {
-        EditorActionHandler current = this.ruleDeleted;
+        EditorActionHandler current = this.ruleMovedUp;
         EditorActionHandler previous;
         do
         {
             previous = current;
             EditorActionHandler value = (EditorActionHandler)Delegate.Remove(previous, handler);
-            current = Interlocked.CompareExchange<EditorActionHandler>(ref this.ruleDeleted, value, previous);
+            current = Interlocked.CompareExchange<EditorActionHandler>(ref this.ruleMovedUp, value, previous);
         }
         while (current != previous);
     }
 
-    public void AddRuleDeleted(EditorActionHandler handler)
+    public void AddRuleMovedUp(EditorActionHandler handler)
     {
-        EditorActionHandler current = this.ruleDeleted;
+        EditorActionHandler current = this.ruleMovedUp;
         EditorActionHandler previous;
         do
         {
             previous = current;
             EditorActionHandler value = (EditorActionHandler)Delegate.Combine(previous, handler);
-            current = Interlocked.CompareExchange<EditorActionHandler>(ref this.ruleDeleted, value, previous);
+            current = Interlocked.CompareExchange<EditorActionHandler>(ref this.ruleMovedUp, value, previous);
         }
         while (current != previous);
     }
 
-    public void RemoveRuleMoved(EditorActionHandler handler)
+    public void RemoveRuleMovedDown(EditorActionHandler handler)
     {
-        EditorActionHandler current = this.ruleMoved;
+        EditorActionHandler current = this.ruleMovedDown;
         EditorActionHandler previous;
         do
         {
             previous = current;
             EditorActionHandler value = (EditorActionHandler)Delegate.Remove(previous, handler);
-            current = Interlocked.CompareExchange<EditorActionHandler>(ref this.ruleMoved, value, previous);
+            current = Interlocked.CompareExchange<EditorActionHandler>(ref this.ruleMovedDown, value, previous);
         }
         while (current != previous);
     }
 
-    public void AddRuleMoved(EditorActionHandler handler)
+    public void AddRuleMovedDown(EditorActionHandler handler)
     {
-        EditorActionHandler current = this.ruleMoved;
+        EditorActionHandler current = this.ruleMovedDown;
         EditorActionHandler previous;
         do
         {
             previous = current;
             EditorActionHandler value = (EditorActionHandler)Delegate.Combine(previous, handler);
-            current = Interlocked.CompareExchange<EditorActionHandler>(ref this.ruleMoved, value, previous);
+            current = Interlocked.CompareExchange<EditorActionHandler>(ref this.ruleMovedDown, value, previous);
         }
         while (current != previous);
     }
@@ -217,8 +217,7 @@ public sealed class RuleEditorControl : UserControl
     private void LoadRuleTypes()
     {
         this.fieldNameComboBox.Items.Clear();
-        ICollection<IRuleType> ruleTypes = this.typeManager.GetRuleTypes();
-        foreach (IRuleType current in ruleTypes)
+        foreach (IRuleType current in this.typeManager.GetRuleTypes())
         {
             this.fieldNameComboBox.Items.Add(current);
         }
@@ -251,8 +250,7 @@ public sealed class RuleEditorControl : UserControl
     private void LoadOperators()
     {
         this.predicateComboBox.Items.Clear();
-        IEnumerable<string> operators = ((IRuleType)this.fieldNameComboBox.SelectedItem).Operators;
-        foreach (string current in operators)
+        foreach (string current in ((IRuleType)this.fieldNameComboBox.SelectedItem).Operators)
         {
             this.predicateComboBox.Items.Add(current);
         }
@@ -365,7 +363,7 @@ public sealed class RuleEditorControl : UserControl
     /// The first row has no predecessor to join, so its And/Or box is hidden and the note is shown
     /// in its place. The margin marker appears only before an "Or" row.
     /// </summary>
-    public void SetReadOnly(bool isFirstRow)
+    public void SetFirstRow(bool isFirstRow)
     {
         this.isFirstRow = isFirstRow;
         this.booleanOperatorComboBox.Visible = !isFirstRow;
@@ -452,11 +450,11 @@ public sealed class RuleEditorControl : UserControl
         {
             return;
         }
-        string text;
-        bool isValid = ((IRuleType)this.fieldNameComboBox.SelectedItem).IsValid(this.predicateComboBox.SelectedItem.ToString(), this.GetValueText(), this.patternEditor.GetMatchLevel(), out text);
+        string invalidInfo;
+        bool isValid = ((IRuleType)this.fieldNameComboBox.SelectedItem).IsValid(this.predicateComboBox.SelectedItem.ToString(), this.GetValueText(), this.patternEditor.GetMatchLevel(), out invalidInfo);
         this.infoPictureBox.Visible = !isValid;
         this.infoLabel.Visible = !isValid;
-        this.infoLabel.Text = text;
+        this.infoLabel.Text = invalidInfo;
         if (isValid)
         {
             this.toolTip.RemoveAll();
@@ -466,7 +464,7 @@ public sealed class RuleEditorControl : UserControl
             this.Height = this.MinimumSize.Height;
             return;
         }
-        this.toolTip.SetToolTip(this.infoPictureBox, text);
+        this.toolTip.SetToolTip(this.infoPictureBox, invalidInfo);
         this.Height = this.MinimumSize.Height + this.infoPictureBox.Height;
     }
 
@@ -534,9 +532,9 @@ public sealed class RuleEditorControl : UserControl
 
     private void removeRowButton_Click(object sender, EventArgs e)
     {
-        if (this.ruleChanged != null)
+        if (this.ruleRemoved != null)
         {
-            this.ruleChanged(this, this.rule);
+            this.ruleRemoved(this, this.rule);
         }
     }
 
@@ -567,17 +565,17 @@ public sealed class RuleEditorControl : UserControl
 
     private void moveDownButton_Click(object sender, EventArgs e)
     {
-        if (this.ruleMoved != null)
+        if (this.ruleMovedDown != null)
         {
-            this.ruleMoved(this);
+            this.ruleMovedDown(this);
         }
     }
 
     private void moveUpButton_Click(object sender, EventArgs e)
     {
-        if (this.ruleDeleted != null)
+        if (this.ruleMovedUp != null)
         {
-            this.ruleDeleted(this);
+            this.ruleMovedUp(this);
         }
     }
 
@@ -675,7 +673,7 @@ public sealed class RuleEditorControl : UserControl
         this.marginGroupBox.TabIndex = 1;
         this.marginGroupBox.TabStop = false;
         this.marginGroupBox.Visible = false;
-        this.moveUpButton.SetHoverImage(Resources2.MoveUpHoverImage());
+        this.moveUpButton.SetHoverImage(AppResources.MoveUpHoverImage());
         this.moveUpButton.BackgroundImage = (componentResourceManager.GetObject("pictureBox1.BackgroundImage") as Image);
         this.moveUpButton.BackgroundImageLayout = ImageLayout.Stretch;
         this.moveUpButton.Cursor = Cursors.Hand;
@@ -692,7 +690,7 @@ public sealed class RuleEditorControl : UserControl
         this.moveUpButton.TabStop = false;
         this.toolTip.SetToolTip(this.moveUpButton, "Move up");
         this.moveUpButton.Click += this.moveUpButton_Click;
-        this.moveDownButton.SetHoverImage(Resources2.MoveDownHoverImage());
+        this.moveDownButton.SetHoverImage(AppResources.MoveDownHoverImage());
         this.moveDownButton.BackgroundImage = (componentResourceManager.GetObject("pictureBox2.BackgroundImage") as Image);
         this.moveDownButton.BackgroundImageLayout = ImageLayout.Stretch;
         this.moveDownButton.Cursor = Cursors.Hand;
@@ -710,8 +708,8 @@ public sealed class RuleEditorControl : UserControl
         this.toolTip.SetToolTip(this.moveDownButton, "Move down");
         this.moveDownButton.Click += this.moveDownButton_Click;
         this.addRowButton.Anchor = (AnchorStyles.Top | AnchorStyles.Right);
-        this.addRowButton.SetHoverImage(Resources2.AddRowHoverImage());
-        this.addRowButton.BackgroundImage = Resources2.AddRowImage();
+        this.addRowButton.SetHoverImage(AppResources.AddRowHoverImage());
+        this.addRowButton.BackgroundImage = AppResources.AddRowImage();
         this.addRowButton.BackgroundImageLayout = ImageLayout.Stretch;
         this.addRowButton.Cursor = Cursors.Hand;
         this.addRowButton.Location = new Point(632, 10);
@@ -728,8 +726,8 @@ public sealed class RuleEditorControl : UserControl
         this.toolTip.SetToolTip(this.addRowButton, "Add new row under");
         this.addRowButton.Click += this.addRowButton_Click;
         this.removeRowButton.Anchor = (AnchorStyles.Top | AnchorStyles.Right);
-        this.removeRowButton.SetHoverImage(Resources2.RemoveRowHoverImage());
-        this.removeRowButton.BackgroundImage = Resources2.RemoveRowImage();
+        this.removeRowButton.SetHoverImage(AppResources.RemoveRowHoverImage());
+        this.removeRowButton.BackgroundImage = AppResources.RemoveRowImage();
         this.removeRowButton.BackgroundImageLayout = ImageLayout.Stretch;
         this.removeRowButton.Cursor = Cursors.Hand;
         this.removeRowButton.Location = new Point(614, 10);
@@ -789,7 +787,7 @@ public sealed class RuleEditorControl : UserControl
         this.infoLabel.Visible = false;
         this.infoPictureBox.Anchor = (AnchorStyles.Top | AnchorStyles.Right);
         this.infoPictureBox.BackgroundImageLayout = ImageLayout.Center;
-        this.infoPictureBox.Image = Resources2.InfoImage();
+        this.infoPictureBox.Image = AppResources.InfoImage();
         this.infoPictureBox.Location = new Point(87, 32);
         this.infoPictureBox.Margin = new Padding(0);
         this.infoPictureBox.Name = "pictureBox_info";
