@@ -20,10 +20,10 @@ namespace Core
         internal const string CopyActionControlDesigner_CopyActionControl_radioButtonOverwriteFile_ToolTip = "Replace the file in the target folder";
         internal const string CopyActionControlDesigner_CopyActionControl_radioButtonRenameFile_Text = "Rename";
         internal const string CopyActionControlDesigner_CopyActionControl_radioButtonRenameFile_ToolTip = "Give the new file a free name";
-        internal const string CopyActionControlDesigner_CopyActionControl_radioNoDestFile5_Text = "Copy files";
-        internal const string CopyActionControlDesigner_CopyActionControl_radioNoDestFile5_ToolTip = "Copy the files into the folder that exists";
-        internal const string CopyActionControlDesigner_CopyActionControl_radioNoDestFile6_Text = "Rename";
-        internal const string CopyActionControlDesigner_CopyActionControl_radioNoDestFile6_ToolTip = "Give the new folder a free name";
+        internal const string CopyActionControlDesigner_CopyActionControl_radioButtonCopyFilesFolder_Text = "Copy files";
+        internal const string CopyActionControlDesigner_CopyActionControl_radioButtonCopyFilesFolder_ToolTip = "Copy the files into the folder that exists";
+        internal const string CopyActionControlDesigner_CopyActionControl_radioButtonRenameFolder_Text = "Rename";
+        internal const string CopyActionControlDesigner_CopyActionControl_radioButtonRenameFolder_ToolTip = "Give the new folder a free name";
         internal const string CopyActionControl_CopyStringMethod = "copy";
         internal const string CopyActionControl_If = "If the target file exists:";
         internal const string CopyActionControl_MoveStringMethod = "move";

@@ -456,8 +456,8 @@ namespace Core.ActionTypes.Copy
 			this.radioButtonCopyFilesFolder.Name = "radioButtonCopyFilesFolder";
             this.radioButtonCopyFilesFolder.Size = new System.Drawing.Size(89, 17);
 			this.radioButtonCopyFilesFolder.TabIndex = 2;
-            this.radioButtonCopyFilesFolder.Text = Resources.CopyActionControlDesigner_CopyActionControl_radioNoDestFile5_Text;
-            this.toolTips.SetToolTip(this.radioButtonCopyFilesFolder, Resources.CopyActionControlDesigner_CopyActionControl_radioNoDestFile5_ToolTip);
+            this.radioButtonCopyFilesFolder.Text = Resources.CopyActionControlDesigner_CopyActionControl_radioButtonCopyFilesFolder_Text;
+            this.toolTips.SetToolTip(this.radioButtonCopyFilesFolder, Resources.CopyActionControlDesigner_CopyActionControl_radioButtonCopyFilesFolder_ToolTip);
 			this.radioButtonCopyFilesFolder.UseVisualStyleBackColor = true;
 			this.radioButtonCopyFilesFolder.CheckedChanged += new System.EventHandler(this.anyCkeckBox_CheckedChanged);
 			// 
@@ -468,8 +468,8 @@ namespace Core.ActionTypes.Copy
 			this.radioButtonRenameFolder.Name = "radioButtonRenameFolder";
             this.radioButtonRenameFolder.Size = new System.Drawing.Size(65, 17);
 			this.radioButtonRenameFolder.TabIndex = 1;
-            this.radioButtonRenameFolder.Text = Resources.CopyActionControlDesigner_CopyActionControl_radioNoDestFile6_Text;
-            this.toolTips.SetToolTip(this.radioButtonRenameFolder, Resources.CopyActionControlDesigner_CopyActionControl_radioNoDestFile6_ToolTip);
+            this.radioButtonRenameFolder.Text = Resources.CopyActionControlDesigner_CopyActionControl_radioButtonRenameFolder_Text;
+            this.toolTips.SetToolTip(this.radioButtonRenameFolder, Resources.CopyActionControlDesigner_CopyActionControl_radioButtonRenameFolder_ToolTip);
 			this.radioButtonRenameFolder.UseVisualStyleBackColor = true;
 			this.radioButtonRenameFolder.CheckedChanged += new System.EventHandler(this.anyCkeckBox_CheckedChanged);
 			// 
