@@ -94,7 +94,7 @@ public sealed class LicenseForm : Form {
 	protected override void OnPaintBackground(PaintEventArgs e) {
 		Rectangle rect = new Rectangle(0, 0, ClientSize.Width, ClientSize.Height);
 
-		using(LinearGradientBrush br = new LinearGradientBrush(rect, ThemeColors.GradientStart, ThemeColors.GradientEnd, LinearGradientMode.Vertical)) {
+		using(LinearGradientBrush br = new LinearGradientBrush(rect, ThemeColors.GradientBegin, ThemeColors.GradientEnd, LinearGradientMode.Vertical)) {
 			e.Graphics.FillRectangle(br, rect);
 		}
 	}

@@ -1,7 +1,7 @@
 using System.Drawing;
 
 /// <summary>
-/// The two colours of the forms' vertical background gradient, under every name the forms use.
+/// The two colours of the forms' vertical background gradient.
 /// The forms draw white text on it, from their own blue (72, 123, 200) down.
 /// </summary>
 public static class ThemeColors
@@ -9,11 +9,6 @@ public static class ThemeColors
 	public static Color GradientBegin
 	{
 		get { return Color.FromArgb(72, 123, 200); }
-	}
-
-	public static Color GradientStart
-	{
-		get { return GradientBegin; }
 	}
 
 	public static Color GradientEnd
