@@ -271,7 +271,7 @@ namespace FileOrganizer.Tests
         {
             string file = Path.Combine(dir, name);
             File.WriteAllText(file, "#!/bin/sh\necho ran $1 > \"$0.ran\"\n");
-            Process.Start("chmod", "+x " + file).WaitForExit();
+            Process.Start("chmod", "+x \"" + file + "\"").WaitForExit();
             return file;
         }
 
@@ -297,7 +297,7 @@ namespace FileOrganizer.Tests
 
             action.Application = "/bin/sh";
             action.Commandline = "<File>";
-            script = NewScript("b.sh");
+            script = NewScript("b c.sh");
             Assert.True(Run(action, script, out args));
             Assert.Equal("ran", WaitForText(script + ".ran"));
 

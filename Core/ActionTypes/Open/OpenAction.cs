@@ -91,6 +91,12 @@ namespace Core.ActionTypes.Open
             string resolvedCommand = dnManager().ReplaceTokens(application, inputFile);
             string resolvedCmdLine = dnManager().ReplaceTokens(
                 commandline, inputFile);
+            // The command line is the file's path, quoted so that a path with spaces reaches the
+            // chosen program as one argument.
+            if (!string.IsNullOrEmpty(resolvedCmdLine))
+            {
+                resolvedCmdLine = "\"" + resolvedCmdLine + "\"";
+            }
 
             // A directory passes this check here, but IsValid accepts only an existing file.
             if (resolvedCommand == null ||
