@@ -351,6 +351,11 @@ namespace FileOrganizer.Tests
             action.Height = 50;
             control = action.ActionType.GetControl(action);
             Assert.True(Field<RadioButton>(control, "rdoDontAppendOriginalFilename").Checked);
+
+            // That choice saves the width as 0, and a run still sizes the image and gets to the encoder.
+            control.SaveChanges();
+            ex = Assert.Throws<Exception>(() => Run(action, png, out args));
+            Assert.Equal(new Guid(-1910263562, 0, 0, new byte[8]).ToString(), ex.Message);
         }
 
         [Fact]

@@ -186,9 +186,10 @@ namespace Core.ActionTypes.ImageResize
                 {
                     // Integer math truncates toward zero: a 1023x767 image at 50% gives 511x383. A
                     // percentage small enough to truncate a side to 0 makes the Bitmap constructor
-                    // throw.
-                    newDimensionWidth = originalImage.Width * this.Width / 100;
-                    newDimensionHeight = originalImage.Height * this.Height / 100;
+                    // throw. A side left at 0, as the editor saves the side it does not ask for when
+                    // the ratio is kept, takes the other side's percentage.
+                    newDimensionWidth = originalImage.Width * (this.Width == 0 ? this.Height : this.Width) / 100;
+                    newDimensionHeight = originalImage.Height * (this.Height == 0 ? this.Width : this.Height) / 100;
                 }
                 else if (this.MaintainAspectRatio) //maintain aspect ratio, so ignore what the user may have chosen for one of the dimensions
                 {                                  //(in pixels mode only, because percents don't require maintaining aspect ratio)
