@@ -100,11 +100,12 @@ namespace FileOrganizer.Tests
             Assert.Equal(File.ReadAllBytes(image), File.ReadAllBytes(stored));
             Assert.Contains("Jane Roe", File.ReadAllText(IO.LogFile));
 
-            // Without leave to create it, a missing album fails the upload and is not made.
+            // Without leave to create it, a missing album is not made and the image is skipped.
             FacebookUploadImageAction noCreate = NewAction("Other", string.Empty, true);
             noCreate.CreateAlbum = false;
             ActionArgs args;
-            Assert.Throws<Exception>(() => Run(noCreate, image, out args));
+            Assert.False(Run(noCreate, image, out args));
+            Assert.StartsWith("Skipped", args.Message);
             Assert.False(Directory.Exists(Path.Combine(Service, "Other")));
         }
 

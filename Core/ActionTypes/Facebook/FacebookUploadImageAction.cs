@@ -125,8 +125,8 @@ namespace Core.ActionTypes.Facebook
             if (result == FacebookService.UploadImageStatus.Skipped)
             {
                 actionArgs.Message = string.Format(Captions.Cache.Core_FacebookUploadImageAction_DoAction_Skip_a_uploaded_image___0___for_Facebook_album___1___user___2__, description, album, userName);
-                // A skipped duplicate returns false with a message; every other status counts as
-                // success.
+                // A skipped image (already in the album, or no album it may create) returns false
+                // with a message; every other status counts as success.
                 return false;
             }
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Threading;
 using Facebook;
-using Resources;
 
 namespace Core.Services.FacebookServices
 {
@@ -84,7 +83,7 @@ namespace Core.Services.FacebookServices
         /// <summary>
         /// Finds the album by name or, when allowed, creates it, then uploads the image with the
         /// description as its caption, unless asked to skip an image the album already holds under
-        /// that caption. A missing album that may not be created fails the upload.
+        /// that caption. The image is skipped when its album is missing and may not be created.
         /// </summary>
         public UploadImageStatus UploadImage(string album, string imageFile, string description, bool skipIfImageExists, bool createAlbum)
         {
@@ -94,7 +93,7 @@ namespace Core.Services.FacebookServices
             {
                 if (!createAlbum)
                 {
-                    throw new Exception(Captions.Cache.Core_FacebookUploadImageAction_DoAction_Could_not_upload_an_album_);
+                    return UploadImageStatus.Skipped;
                 }
                 albumId = (string)((IDictionary<string, object>)client.Post("me/albums", new Dictionary<string, object> { { "name", album } }))["id"];
             }
