@@ -23,7 +23,7 @@ public sealed class FolderWatcherListForm : Form
 	private List<FolderWatcher> _foldersToAdd = new List<FolderWatcher>();
 	/// <summary>
 	/// Listed entries edited in this session, each with a copy of its values from before the first
-	/// edit. Cancel writes these back.
+	/// edit. Closing without OK writes these back.
 	/// </summary>
 	private Dictionary<FolderWatcher, FolderWatcher> _foldersBeforeEdit = new Dictionary<FolderWatcher, FolderWatcher>();
 	private List<FilePattern> _filePatterns;
@@ -182,12 +182,22 @@ public sealed class FolderWatcherListForm : Form
 	
 	private void btnCancel_Click(object sender, EventArgs e)
 	{
-		foreach (KeyValuePair<FolderWatcher, FolderWatcher> edited in _foldersBeforeEdit)
-			CopyFolder(edited.Value, edited.Key);
-
 		DialogResult = DialogResult.Cancel;
 			
 		Close();
+	}
+
+	/// <summary>
+	/// Every close but OK's (Cancel, the close box) puts back the values the edited watchers had
+	/// before this list's edits.
+	/// </summary>
+	protected override void OnFormClosing(FormClosingEventArgs e)
+	{
+		if (DialogResult != DialogResult.Yes)
+			foreach (KeyValuePair<FolderWatcher, FolderWatcher> edited in _foldersBeforeEdit)
+				CopyFolder(edited.Value, edited.Key);
+
+		base.OnFormClosing(e);
 	}
 
 	private void btnAdd_Click(object sender, EventArgs e)

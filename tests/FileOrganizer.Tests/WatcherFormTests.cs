@@ -194,6 +194,14 @@ namespace FileOrganizer.Tests
             Call(list, "btnCancel_Click", list, EventArgs.Empty);
             Assert.True(daily.Enabled);
             Assert.Equal(FolderWatcher.ScanModes.Daily, daily.ScanMode);
+
+            // So does closing the list by its close box.
+            list = NewList();
+            ((ListView)Get(list, "lvwFolders")).Items[0].Selected = true;
+            Run(list, "mnuProperties_Click");
+            Assert.False(daily.Enabled);
+            list.Close();
+            Assert.True(daily.Enabled);
         }
 
         [Fact]
