@@ -64,6 +64,7 @@ public sealed class RuleEditorControl : UserControl
         this.RefreshEditors();
         this.LoadFromRule();
         this.loading = false;
+        this.ValidateAndShowError();
     }
 
     /// <summary>
@@ -549,9 +550,10 @@ public sealed class RuleEditorControl : UserControl
         {
             this.OnChanged();
         }
+        bool wasLoading = this.loading;
         this.loading = true;
         this.RefreshEditors();
-        this.loading = false;
+        this.loading = wasLoading;
         this.ValidateAndShowError();
     }
 
