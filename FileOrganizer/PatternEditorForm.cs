@@ -102,7 +102,7 @@ public sealed partial class PatternEditorForm : Form
 		}
 		else
 		{
-			ShowEditor((PatternEditor)ptsMain.GetItems()[0].Tag);
+			ptsMain.SelectItem(ptsMain.GetItems()[0]);
 			lbEmptyHint.Visible = false;
 			lbPreview.Visible = false;
 		}

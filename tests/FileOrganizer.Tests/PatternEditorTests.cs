@@ -296,6 +296,14 @@ namespace FileOrganizer.Tests
 
 			Assert.Equal(new[] { "A", "A(1)" }, engine.Settings.Patterns.Select(p => p.Name));
 			Assert.Equal("a", engine.Settings.Patterns[1].Rules.Single().Value);
+
+			// Opened again, the pattern shown is the one selected, so the delete button removes it.
+			using (PatternEditorForm again = Open(engine))
+			{
+				PatternListControl list = (PatternListControl)Get(again, "ptsMain");
+				Assert.Same(list.GetItems()[0], list.GetSelectedItem());
+				Assert.Same(list.GetItems()[0].Tag, ((Panel)Get(again, "pnlOptions")).Controls[0]);
+			}
 		}
 
 		[Fact]
