@@ -236,7 +236,7 @@ public sealed class FolderWatcherListForm : Form
 			return;
 
 		// The edit dialog gets the listed instance itself, not a copy. Its values from before the
-		// first edit are kept for Cancel.
+		// first edit are kept for a close without OK.
 		FolderWatcher fw = (FolderWatcher)lvwFolders.SelectedItems[0].Tag;
 		if (!_foldersBeforeEdit.ContainsKey(fw))
 			_foldersBeforeEdit.Add(fw, CopyFolder(fw, new FolderWatcher()));
