@@ -350,7 +350,7 @@ namespace FileOrganizer.Tests
             action.Width = 0;
             action.Height = 50;
             control = action.ActionType.GetControl(action);
-            Assert.True(Field<RadioButton>(control, "rdoDontAppendOriginalFilename").Checked);
+            Assert.True(Field<RadioButton>(control, "rdoPercentOfHeight").Checked);
 
             // That choice saves the width as 0, and a run still sizes the image and gets to the encoder.
             control.SaveChanges();

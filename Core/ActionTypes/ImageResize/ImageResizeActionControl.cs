@@ -23,9 +23,9 @@ namespace Core.ActionTypes.ImageResize
         private NumericUpDown numWidth;
         private CheckBox chkLockAspectRatio;
         private ComboBox cboResizeUnit;
-        private Panel panelKeepOriginalFilename;
-        private RadioButton rdoDontAppendOriginalFilename;
-        private RadioButton rdoDoAppendOriginalFilename;
+        private Panel panelPercentSide;
+        private RadioButton rdoPercentOfHeight;
+        private RadioButton rdoPercentOfWidth;
         private Button btnBrowse;
         private CheckBox chkOriginalFileNotNeeded;
         private Panel panelPathOptions;
@@ -77,9 +77,9 @@ namespace Core.ActionTypes.ImageResize
             this.btnBrowse = new System.Windows.Forms.Button();
             this.dynamicNamesLabel1 = new Core.HelperTextBox.QuickDynamicNameAccessLabel();
             this.chkOriginalFileNotNeeded = new System.Windows.Forms.CheckBox();
-            this.panelKeepOriginalFilename = new System.Windows.Forms.Panel();
-            this.rdoDontAppendOriginalFilename = new System.Windows.Forms.RadioButton();
-            this.rdoDoAppendOriginalFilename = new System.Windows.Forms.RadioButton();
+            this.panelPercentSide = new System.Windows.Forms.Panel();
+            this.rdoPercentOfHeight = new System.Windows.Forms.RadioButton();
+            this.rdoPercentOfWidth = new System.Windows.Forms.RadioButton();
             this.cboResizeUnit = new System.Windows.Forms.ComboBox();
             this.chkLockAspectRatio = new System.Windows.Forms.CheckBox();
             this.label6 = new System.Windows.Forms.Label();
@@ -93,7 +93,7 @@ namespace Core.ActionTypes.ImageResize
             this.panelMainArea.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.tbrQuality)).BeginInit();
             this.panelPathOptions.SuspendLayout();
-            this.panelKeepOriginalFilename.SuspendLayout();
+            this.panelPercentSide.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.numWidth)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.numHeight)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.picError)).BeginInit();
@@ -119,7 +119,7 @@ namespace Core.ActionTypes.ImageResize
             this.panelMainArea.Controls.Add(this.chkMoveToNextAction);
             this.panelMainArea.Controls.Add(this.panelPathOptions);
             this.panelMainArea.Controls.Add(this.chkOriginalFileNotNeeded);
-            this.panelMainArea.Controls.Add(this.panelKeepOriginalFilename);
+            this.panelMainArea.Controls.Add(this.panelPercentSide);
             this.panelMainArea.Controls.Add(this.cboResizeUnit);
             this.panelMainArea.Controls.Add(this.chkLockAspectRatio);
             this.panelMainArea.Controls.Add(this.label6);
@@ -270,39 +270,39 @@ namespace Core.ActionTypes.ImageResize
             this.chkOriginalFileNotNeeded.UseVisualStyleBackColor = true;
             this.chkOriginalFileNotNeeded.CheckedChanged += new System.EventHandler(this.chkOriginalFileNotNeeded_CheckedChanged);
             // 
-            // panelKeepOriginalFilename
+            // panelPercentSide
             // 
-            this.panelKeepOriginalFilename.Controls.Add(this.rdoDontAppendOriginalFilename);
-            this.panelKeepOriginalFilename.Controls.Add(this.rdoDoAppendOriginalFilename);
-            this.panelKeepOriginalFilename.Location = new System.Drawing.Point(4, 34);
-            this.panelKeepOriginalFilename.Name = "panelKeepOriginalFilename";
-            this.panelKeepOriginalFilename.Size = new System.Drawing.Size(18, 46);
-            this.panelKeepOriginalFilename.TabIndex = 1;
-            this.panelKeepOriginalFilename.Visible = false;
+            this.panelPercentSide.Controls.Add(this.rdoPercentOfHeight);
+            this.panelPercentSide.Controls.Add(this.rdoPercentOfWidth);
+            this.panelPercentSide.Location = new System.Drawing.Point(4, 34);
+            this.panelPercentSide.Name = "panelPercentSide";
+            this.panelPercentSide.Size = new System.Drawing.Size(18, 46);
+            this.panelPercentSide.TabIndex = 1;
+            this.panelPercentSide.Visible = false;
             // 
-            // rdoDontAppendOriginalFilename
+            // rdoPercentOfHeight
             // 
-            this.rdoDontAppendOriginalFilename.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.rdoDontAppendOriginalFilename.AutoSize = true;
-            this.rdoDontAppendOriginalFilename.Location = new System.Drawing.Point(3, 28);
-            this.rdoDontAppendOriginalFilename.Name = "rdoDontAppendOriginalFilename";
-            this.rdoDontAppendOriginalFilename.Size = new System.Drawing.Size(14, 13);
-            this.rdoDontAppendOriginalFilename.TabIndex = 1;
-            this.rdoDontAppendOriginalFilename.UseVisualStyleBackColor = true;
-            this.rdoDontAppendOriginalFilename.CheckedChanged += new System.EventHandler(this.rdoKeepOriginalFilename_CheckedChanged);
+            this.rdoPercentOfHeight.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.rdoPercentOfHeight.AutoSize = true;
+            this.rdoPercentOfHeight.Location = new System.Drawing.Point(3, 28);
+            this.rdoPercentOfHeight.Name = "rdoPercentOfHeight";
+            this.rdoPercentOfHeight.Size = new System.Drawing.Size(14, 13);
+            this.rdoPercentOfHeight.TabIndex = 1;
+            this.rdoPercentOfHeight.UseVisualStyleBackColor = true;
+            this.rdoPercentOfHeight.CheckedChanged += new System.EventHandler(this.rdoPercentSide_CheckedChanged);
             // 
-            // rdoDoAppendOriginalFilename
+            // rdoPercentOfWidth
             // 
-            this.rdoDoAppendOriginalFilename.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.rdoDoAppendOriginalFilename.AutoSize = true;
-            this.rdoDoAppendOriginalFilename.Checked = true;
-            this.rdoDoAppendOriginalFilename.Location = new System.Drawing.Point(3, 2);
-            this.rdoDoAppendOriginalFilename.Name = "rdoDoAppendOriginalFilename";
-            this.rdoDoAppendOriginalFilename.Size = new System.Drawing.Size(14, 13);
-            this.rdoDoAppendOriginalFilename.TabIndex = 0;
-            this.rdoDoAppendOriginalFilename.TabStop = true;
-            this.rdoDoAppendOriginalFilename.UseVisualStyleBackColor = true;
-            this.rdoDoAppendOriginalFilename.CheckedChanged += new System.EventHandler(this.rdoKeepOriginalFilename_CheckedChanged);
+            this.rdoPercentOfWidth.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.rdoPercentOfWidth.AutoSize = true;
+            this.rdoPercentOfWidth.Checked = true;
+            this.rdoPercentOfWidth.Location = new System.Drawing.Point(3, 2);
+            this.rdoPercentOfWidth.Name = "rdoPercentOfWidth";
+            this.rdoPercentOfWidth.Size = new System.Drawing.Size(14, 13);
+            this.rdoPercentOfWidth.TabIndex = 0;
+            this.rdoPercentOfWidth.TabStop = true;
+            this.rdoPercentOfWidth.UseVisualStyleBackColor = true;
+            this.rdoPercentOfWidth.CheckedChanged += new System.EventHandler(this.rdoPercentSide_CheckedChanged);
             // 
             // cboResizeUnit
             // 
@@ -436,8 +436,8 @@ namespace Core.ActionTypes.ImageResize
             ((System.ComponentModel.ISupportInitialize)(this.tbrQuality)).EndInit();
             this.panelPathOptions.ResumeLayout(false);
             this.panelPathOptions.PerformLayout();
-            this.panelKeepOriginalFilename.ResumeLayout(false);
-            this.panelKeepOriginalFilename.PerformLayout();
+            this.panelPercentSide.ResumeLayout(false);
+            this.panelPercentSide.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.numWidth)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.numHeight)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.picError)).EndInit();
@@ -473,11 +473,11 @@ namespace Core.ActionTypes.ImageResize
             tbrQuality.Value = _action.Quality;
             numWidth.Value = _action.Width;
             numHeight.Value = _action.Height;
-            panelKeepOriginalFilename.Visible =
+            panelPercentSide.Visible =
                 chkLockAspectRatio.Checked && _action.ResizeUnit == ImageResizeAction.ResizeUnits.Percents;
-            rdoDontAppendOriginalFilename.Checked =
-                panelKeepOriginalFilename.Visible && _action.Width == 0;
-            rdoDoAppendOriginalFilename.Checked = !rdoDontAppendOriginalFilename.Checked;
+            rdoPercentOfHeight.Checked =
+                panelPercentSide.Visible && _action.Width == 0;
+            rdoPercentOfWidth.Checked = !rdoPercentOfHeight.Checked;
             chkOriginalFileNotNeeded.Checked = string.IsNullOrEmpty(_action.TargetFolder);
             panelPathOptions.Enabled = !chkOriginalFileNotNeeded.Checked;
             txtTargetFolder.Text = _action.TargetFolder;
@@ -519,8 +519,8 @@ namespace Core.ActionTypes.ImageResize
             _action.MaintainAspectRatio = chkLockAspectRatio.Checked;
             _action.Codec = (ImageResizeAction.Codecs)cboCodec.SelectedIndex;
             _action.Quality = tbrQuality.Value;
-            _action.Width = panelKeepOriginalFilename.Visible && !rdoDoAppendOriginalFilename.Checked ? 0 : (int)numWidth.Value;
-            _action.Height = panelKeepOriginalFilename.Visible && !rdoDontAppendOriginalFilename.Checked ? 0 : (int)numHeight.Value;
+            _action.Width = panelPercentSide.Visible && !rdoPercentOfWidth.Checked ? 0 : (int)numWidth.Value;
+            _action.Height = panelPercentSide.Visible && !rdoPercentOfHeight.Checked ? 0 : (int)numHeight.Value;
             _action.TargetFolder = chkOriginalFileNotNeeded.Checked ? string.Empty : txtTargetFolder.Text;
             _action.ContinueToNextActionIfFails = chkContinueElsewhere.Checked;
             _action.MoveNewFileToNextAction = chkMoveToNextAction.Checked;
@@ -575,7 +575,7 @@ namespace Core.ActionTypes.ImageResize
 
           void ConfigureByResizeUnit()
         {
-            var keepOriginalFilenameIsVisible = false;
+            var percentSideIsVisible = false;
             var enableWidth = true;
             var enableHeight = true;
 
@@ -587,12 +587,12 @@ namespace Core.ActionTypes.ImageResize
                 }
                 else if (unitIsPercent)
                 {
-                    keepOriginalFilenameIsVisible = true;
-                    enableWidth = rdoDoAppendOriginalFilename.Checked;
-                    enableHeight = rdoDontAppendOriginalFilename.Checked;
+                    percentSideIsVisible = true;
+                    enableWidth = rdoPercentOfWidth.Checked;
+                    enableHeight = rdoPercentOfHeight.Checked;
                 }
             }
-            panelKeepOriginalFilename.Visible = keepOriginalFilenameIsVisible;
+            panelPercentSide.Visible = percentSideIsVisible;
             numWidth.Enabled = enableWidth;
             numHeight.Enabled = enableHeight;
         }
@@ -621,7 +621,7 @@ namespace Core.ActionTypes.ImageResize
             }
         }
 
-        private void rdoKeepOriginalFilename_CheckedChanged(object sender, EventArgs e)
+        private void rdoPercentSide_CheckedChanged(object sender, EventArgs e)
         {
             if (_loaded)
             {
