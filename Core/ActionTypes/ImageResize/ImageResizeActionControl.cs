@@ -14,7 +14,7 @@ namespace Core.ActionTypes.ImageResize
         private Panel panelMainArea;
         private PictureBox picError;
         private ToolTip tipBottom;
-        private CheckBox chkContinueElsewhere;
+        private CheckBox chkContinueIfFails;
         private Label lblError;
         private QuickDynamicNameAccessLabel dynamicNamesLabel1;
         private Label label4;
@@ -86,7 +86,7 @@ namespace Core.ActionTypes.ImageResize
             this.label4 = new System.Windows.Forms.Label();
             this.numWidth = new System.Windows.Forms.NumericUpDown();
             this.numHeight = new System.Windows.Forms.NumericUpDown();
-            this.chkContinueElsewhere = new System.Windows.Forms.CheckBox();
+            this.chkContinueIfFails = new System.Windows.Forms.CheckBox();
             this.lblError = new System.Windows.Forms.Label();
             this.picError = new System.Windows.Forms.PictureBox();
             this.tipBottom = new System.Windows.Forms.ToolTip(this.components);
@@ -126,7 +126,7 @@ namespace Core.ActionTypes.ImageResize
             this.panelMainArea.Controls.Add(this.label4);
             this.panelMainArea.Controls.Add(this.numWidth);
             this.panelMainArea.Controls.Add(this.numHeight);
-            this.panelMainArea.Controls.Add(this.chkContinueElsewhere);
+            this.panelMainArea.Controls.Add(this.chkContinueIfFails);
             this.panelMainArea.Controls.Add(this.lblError);
             this.panelMainArea.Controls.Add(this.picError);
             this.panelMainArea.Location = new System.Drawing.Point(3, 2);
@@ -236,7 +236,7 @@ namespace Core.ActionTypes.ImageResize
             this.txtTargetFolder.Size = new System.Drawing.Size(328, 20);
             this.txtTargetFolder.TabIndex = 1;
             this.txtTargetFolder.TextChanged += new System.EventHandler(this.action_ControlChanged);
-            this.txtTargetFolder.Leave += new System.EventHandler(this.panelArea_Leave);
+            this.txtTargetFolder.Leave += new System.EventHandler(this.txtTargetFolder_Leave);
             // 
             // btnBrowse
             // 
@@ -382,20 +382,20 @@ namespace Core.ActionTypes.ImageResize
             0});
             this.numHeight.ValueChanged += new System.EventHandler(this.numHeight_ValueChanged);
             // 
-            // chkContinueElsewhere
+            // chkContinueIfFails
             // 
-            this.chkContinueElsewhere.AutoSize = true;
-            this.chkContinueElsewhere.Checked = true;
-            this.chkContinueElsewhere.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.chkContinueElsewhere.Location = new System.Drawing.Point(310, 149);
-            this.chkContinueElsewhere.Name = "chkContinueElsewhere";
-            this.chkContinueElsewhere.Size = new System.Drawing.Size(129, 17);
-            this.chkContinueElsewhere.TabIndex = 16;
-            this.chkContinueElsewhere.Text = "Continue if problems";
-            this.tipBottom.SetToolTip(this.chkContinueElsewhere, "If the action fails, OFF = stop, ON = continue.\r\nOn = no popups or stopping (gre" +
+            this.chkContinueIfFails.AutoSize = true;
+            this.chkContinueIfFails.Checked = true;
+            this.chkContinueIfFails.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.chkContinueIfFails.Location = new System.Drawing.Point(310, 149);
+            this.chkContinueIfFails.Name = "chkContinueIfFails";
+            this.chkContinueIfFails.Size = new System.Drawing.Size(129, 17);
+            this.chkContinueIfFails.TabIndex = 16;
+            this.chkContinueIfFails.Text = "Continue if problems";
+            this.tipBottom.SetToolTip(this.chkContinueIfFails, "If the action fails, OFF = stop, ON = continue.\r\nOn = no popups or stopping (gre" +
         "at for running unattended).");
-            this.chkContinueElsewhere.UseVisualStyleBackColor = true;
-            this.chkContinueElsewhere.CheckedChanged += new System.EventHandler(this.option_CheckedChanged);
+            this.chkContinueIfFails.UseVisualStyleBackColor = true;
+            this.chkContinueIfFails.CheckedChanged += new System.EventHandler(this.option_CheckedChanged);
             // 
             // lblError
             // 
@@ -466,7 +466,7 @@ namespace Core.ActionTypes.ImageResize
 
         void PopulateFields()
         {
-            chkContinueElsewhere.Checked = _action.ContinueToNextActionIfFails;
+            chkContinueIfFails.Checked = _action.ContinueToNextActionIfFails;
             cboResizeUnit.SelectedIndex = (int)_action.ResizeUnit;
             chkLockAspectRatio.Checked = _action.MaintainAspectRatio;
             cboCodec.SelectedIndex = (int) _action.Codec;
@@ -481,7 +481,7 @@ namespace Core.ActionTypes.ImageResize
             chkOriginalFileNotNeeded.Checked = string.IsNullOrEmpty(_action.TargetFolder);
             panelPathOptions.Enabled = !chkOriginalFileNotNeeded.Checked;
             txtTargetFolder.Text = _action.TargetFolder;
-            chkContinueElsewhere.Checked = _action.ContinueToNextActionIfFails;
+            chkContinueIfFails.Checked = _action.ContinueToNextActionIfFails;
             chkMoveToNextAction.Checked = _action.MoveNewFileToNextAction;
         }
 
@@ -514,7 +514,7 @@ namespace Core.ActionTypes.ImageResize
 
         public void SaveChanges()
         {
-            _action.ContinueToNextActionIfFails = chkContinueElsewhere.Checked;
+            _action.ContinueToNextActionIfFails = chkContinueIfFails.Checked;
             _action.ResizeUnit = (ImageResizeAction.ResizeUnits)cboResizeUnit.SelectedIndex;
             _action.MaintainAspectRatio = chkLockAspectRatio.Checked;
             _action.Codec = (ImageResizeAction.Codecs)cboCodec.SelectedIndex;
@@ -522,14 +522,14 @@ namespace Core.ActionTypes.ImageResize
             _action.Width = panelPercentSide.Visible && !rdoPercentOfWidth.Checked ? 0 : (int)numWidth.Value;
             _action.Height = panelPercentSide.Visible && !rdoPercentOfHeight.Checked ? 0 : (int)numHeight.Value;
             _action.TargetFolder = chkOriginalFileNotNeeded.Checked ? string.Empty : txtTargetFolder.Text;
-            _action.ContinueToNextActionIfFails = chkContinueElsewhere.Checked;
+            _action.ContinueToNextActionIfFails = chkContinueIfFails.Checked;
             _action.MoveNewFileToNextAction = chkMoveToNextAction.Checked;
             _action.IsNew = false;
         }
 
         #endregion
 
-        private void panelArea_Leave(object sender, EventArgs e)
+        private void txtTargetFolder_Leave(object sender, EventArgs e)
         {
             IsValid();
         }
