@@ -62,7 +62,7 @@ namespace Core.ActionTypes.Wait
 
         private System.Windows.Forms.Label lblTimeout;
 
-        private System.Windows.Forms.NumericUpDown numericUpDown1;
+        private System.Windows.Forms.NumericUpDown numTimeout;
 
         private System.Windows.Forms.ComboBox timeMeasureCombobox;
 
@@ -88,7 +88,7 @@ namespace Core.ActionTypes.Wait
         private void RefreshUIValues()
         {
             // The NumericUpDown throws if the stored timeout lies outside its 1 to 9999999 range.
-            this.numericUpDown1.Value = this.action.Timeout;
+            this.numTimeout.Value = this.action.Timeout;
             this.chkContinueToNextActionIfFails.Checked = this.action.ContinueToNextActionIfFails;
             this.timeMeasureCombobox.SelectedItem = this.action.TimeMeasure.ToString();
         }
@@ -140,12 +140,12 @@ namespace Core.ActionTypes.Wait
         /// </summary>
         public void SaveChanges()
         {
-            this.action.Timeout = this.numericUpDown1.Value;
+            this.action.Timeout = this.numTimeout.Value;
             this.action.ContinueToNextActionIfFails = this.chkContinueToNextActionIfFails.Checked;
             this.action.TimeMeasure = (WaitAction.TimeMeasures)Enum.Parse(typeof(WaitAction.TimeMeasures), this.timeMeasureCombobox.SelectedItem.ToString());
         }
         /// <summary>
-        /// The numeric up down 1 value changed.
+        /// The timeout value changed.
         /// </summary>
         /// <param name="sender">
         /// The sender.
@@ -153,7 +153,7 @@ namespace Core.ActionTypes.Wait
         /// <param name="e">
         /// The e.
         /// </param>
-        private void NumericUpDown1ValueChanged(object sender, EventArgs e)
+        private void NumTimeoutValueChanged(object sender, EventArgs e)
         {
             if (!this.isCreating)
             {
@@ -218,13 +218,13 @@ namespace Core.ActionTypes.Wait
             this.components = new System.ComponentModel.Container();
             this.panel1 = new System.Windows.Forms.Panel();
             this.timeMeasureCombobox = new System.Windows.Forms.ComboBox();
-            this.numericUpDown1 = new System.Windows.Forms.NumericUpDown();
+            this.numTimeout = new System.Windows.Forms.NumericUpDown();
             this.lblTimeout = new System.Windows.Forms.Label();
             this.chkContinueToNextActionIfFails = new System.Windows.Forms.CheckBox();
             this.picErrors = new System.Windows.Forms.PictureBox();
             this.toolTip = new System.Windows.Forms.ToolTip(this.components);
             this.panel1.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.numericUpDown1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.numTimeout)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.picErrors)).BeginInit();
             this.SuspendLayout();
             // 
@@ -233,7 +233,7 @@ namespace Core.ActionTypes.Wait
             this.panel1.AutoSize = true;
             this.panel1.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.panel1.Controls.Add(this.timeMeasureCombobox);
-            this.panel1.Controls.Add(this.numericUpDown1);
+            this.panel1.Controls.Add(this.numTimeout);
             this.panel1.Controls.Add(this.lblTimeout);
             this.panel1.Controls.Add(this.chkContinueToNextActionIfFails);
             this.panel1.Controls.Add(this.picErrors);
@@ -252,16 +252,16 @@ namespace Core.ActionTypes.Wait
             this.timeMeasureCombobox.TabIndex = 2;
             this.timeMeasureCombobox.SelectedIndexChanged += new System.EventHandler(this.TimeMeasureComboboxSelectedIndexChanged);
             // 
-            // numericUpDown1
+            // numTimeout
             // 
-            this.numericUpDown1.Location = new System.Drawing.Point(60, 6);
-            this.numericUpDown1.Maximum = new decimal(new int[] { 9999999, 0, 0, 0 });
-            this.numericUpDown1.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
-            this.numericUpDown1.Name = "numericUpDown1";
-            this.numericUpDown1.Size = new System.Drawing.Size(120, 20);
-            this.numericUpDown1.TabIndex = 1;
-            this.numericUpDown1.Value = new decimal(new int[] { 1, 0, 0, 0 });
-            this.numericUpDown1.ValueChanged += new System.EventHandler(this.NumericUpDown1ValueChanged);
+            this.numTimeout.Location = new System.Drawing.Point(60, 6);
+            this.numTimeout.Maximum = new decimal(new int[] { 9999999, 0, 0, 0 });
+            this.numTimeout.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
+            this.numTimeout.Name = "numTimeout";
+            this.numTimeout.Size = new System.Drawing.Size(120, 20);
+            this.numTimeout.TabIndex = 1;
+            this.numTimeout.Value = new decimal(new int[] { 1, 0, 0, 0 });
+            this.numTimeout.ValueChanged += new System.EventHandler(this.NumTimeoutValueChanged);
             // 
             // lblTimeout
             // 
@@ -311,7 +311,7 @@ namespace Core.ActionTypes.Wait
             this.Size = new System.Drawing.Size(561, 58);
             this.panel1.ResumeLayout(false);
             this.panel1.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.numericUpDown1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.numTimeout)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.picErrors)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
