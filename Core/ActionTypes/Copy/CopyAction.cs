@@ -178,12 +178,12 @@ namespace Core.ActionTypes.Copy {
                 return false;
             }
             if (isFile) {
-                return StartReformatFile(inputFile, destFileOrFolder, _CreateFolder, actionArgs);
+                return CopyOrMoveFile(inputFile, destFileOrFolder, _CreateFolder, actionArgs);
             }
-            return StartReformatDirectory(inputFile, destFileOrFolder, actionArgs);
+            return CopyOrMoveDirectory(inputFile, destFileOrFolder, actionArgs);
         }
 
-        private bool StartReformatDirectory(string srcDir, string destDir, ActionArgs actionArgs) {
+        private bool CopyOrMoveDirectory(string srcDir, string destDir, ActionArgs actionArgs) {
             if (Directory.Exists(destDir)) {
                 // With CopyFiles, files are copied into the existing folder, and each one then
                 // follows the OverwriteFile rule.
@@ -238,7 +238,7 @@ namespace Core.ActionTypes.Copy {
                     // createDir is always true here so that nested subfolders of the source are
                     // recreated under destDir. Each file gets its own args, so its message does
                     // not overwrite the folder's message.
-                    if (!StartReformatFile(file, newOutputFile, true, copyActionArgs)) {
+                    if (!CopyOrMoveFile(file, newOutputFile, true, copyActionArgs)) {
                         sb.AppendLine(copyActionArgs.Message);
                     }
                 } catch (Exception ex) {
@@ -291,7 +291,7 @@ namespace Core.ActionTypes.Copy {
             return true;
         }
 
-        private bool StartReformatFile(string srcFile, string destFile, bool createDir, ActionArgs actionArgs) {
+        private bool CopyOrMoveFile(string srcFile, string destFile, bool createDir, ActionArgs actionArgs) {
             string copiedFileName = Path.GetFileName(srcFile);
 
             // this variable is so we don't have to keep calling File.Exists()
