@@ -21,7 +21,7 @@ namespace Core.ActionTypes.Delete
         private CheckBox chkDelContaintingWhenEmpty;
         private Label lblFile;
         private Panel panel2;
-        private RadioButton rdoFilesInModulesTab;
+        private RadioButton rdoContainingFolder;
         private RadioButton rdoFilesFromInput;
         private DeleteAction deleteFileAction;
         private EventHandler fActionControlModified;
@@ -59,7 +59,7 @@ namespace Core.ActionTypes.Delete
             this.chkDelContaintingWhenEmpty = new System.Windows.Forms.CheckBox();
             this.lblFile = new System.Windows.Forms.Label();
             this.panel2 = new System.Windows.Forms.Panel();
-            this.rdoFilesInModulesTab = new System.Windows.Forms.RadioButton();
+            this.rdoContainingFolder = new System.Windows.Forms.RadioButton();
             this.rdoFilesFromInput = new System.Windows.Forms.RadioButton();
             this.chkContinueOnFailed = new System.Windows.Forms.CheckBox();
             this.pImage = new System.Windows.Forms.PictureBox();
@@ -105,23 +105,23 @@ namespace Core.ActionTypes.Delete
             // 
             // panel2
             // 
-            this.panel2.Controls.Add(this.rdoFilesInModulesTab);
+            this.panel2.Controls.Add(this.rdoContainingFolder);
             this.panel2.Controls.Add(this.rdoFilesFromInput);
             this.panel2.Location = new System.Drawing.Point(58, 5);
             this.panel2.Name = "panel2";
             this.panel2.Size = new System.Drawing.Size(198, 21);
             this.panel2.TabIndex = 1;
             // 
-            // rdoFilesInModulesTab
+            // rdoContainingFolder
             // 
-            this.rdoFilesInModulesTab.AutoSize = true;
-            this.rdoFilesInModulesTab.Location = new System.Drawing.Point(91, 1); 
-            this.rdoFilesInModulesTab.Name = "rdoFilesInModulesTab";
-            this.rdoFilesInModulesTab.Size = new System.Drawing.Size(104, 17);
-            this.rdoFilesInModulesTab.TabIndex = 1;
-            this.rdoFilesInModulesTab.Text = "Specified content";
-            this.toolTip.SetToolTip(this.rdoFilesInModulesTab, "Files configured in the \'Content\' module");
-            this.rdoFilesInModulesTab.UseVisualStyleBackColor = true;
+            this.rdoContainingFolder.AutoSize = true;
+            this.rdoContainingFolder.Location = new System.Drawing.Point(91, 1); 
+            this.rdoContainingFolder.Name = "rdoContainingFolder";
+            this.rdoContainingFolder.Size = new System.Drawing.Size(104, 17);
+            this.rdoContainingFolder.TabIndex = 1;
+            this.rdoContainingFolder.Text = "Specified content";
+            this.toolTip.SetToolTip(this.rdoContainingFolder, "Files configured in the \'Content\' module");
+            this.rdoContainingFolder.UseVisualStyleBackColor = true;
             // 
             // rdoFilesFromInput
             // 
@@ -191,7 +191,7 @@ namespace Core.ActionTypes.Delete
             // locks it. Setting one radio button clears its sibling, so if DeleteMode is neither
             // value, both end up unchecked.
             chkDelContaintingWhenEmpty.Checked = deleteFileAction.DeleteContainingFolderWhenEmpty;
-            rdoFilesInModulesTab.Checked = deleteFileAction.DeleteMode == DeleteAction.DeleteModes.ContainingFolder;
+            rdoContainingFolder.Checked = deleteFileAction.DeleteMode == DeleteAction.DeleteModes.ContainingFolder;
             rdoFilesFromInput.Checked = deleteFileAction.DeleteMode == DeleteAction.DeleteModes.FileOnly;
             chkContinueOnFailed.Checked = deleteFileAction.ContinueToNextActionIfFails;
             // In recycle mode the captions come from the resource cache; otherwise the hardcoded
@@ -256,7 +256,7 @@ namespace Core.ActionTypes.Delete
         {
             // The panel shows a file-only and a containing-folder mode; any unchecked content
             // radio saves as FileOnly.
-            deleteFileAction.DeleteMode = rdoFilesInModulesTab.Checked ? DeleteAction.DeleteModes.ContainingFolder : DeleteAction.DeleteModes.FileOnly;
+            deleteFileAction.DeleteMode = rdoContainingFolder.Checked ? DeleteAction.DeleteModes.ContainingFolder : DeleteAction.DeleteModes.FileOnly;
             deleteFileAction.DeleteContainingFolderWhenEmpty = chkDelContaintingWhenEmpty.Checked;
             deleteFileAction.ContinueToNextActionIfFails = chkContinueOnFailed.Checked;
         }
