@@ -110,7 +110,7 @@ namespace Core.ActionTypes.Facebook
 		        throw new Exception(Captions.Cache.Core_FacebookUploadImageAction_DoAction_Could_not_upload_an_album_);
 		    }
 
-            var module = ServiceLocator.Resolve<FacebookService>();
+            var facebook = ServiceLocator.Resolve<FacebookService>();
 
             // Tokens are resolved against the current input file, so each file may go to a
             // different album.
@@ -119,8 +119,8 @@ namespace Core.ActionTypes.Facebook
                 Path.GetFileNameWithoutExtension(actionArgs.OriginalFileName) :
                 GetDynamicNames().ReplaceTokens(ImageDescription, inputFile);
 
-            var userName = module.GetLoggedInUserName();
-			var result = module.UploadImage(album, inputFile, description, SkipIfImageExists, CreateAlbum);
+            var userName = facebook.GetLoggedInUserName();
+			var result = facebook.UploadImage(album, inputFile, description, SkipIfImageExists, CreateAlbum);
 
             if (result == FacebookService.UploadImageStatus.Skipped)
             {
