@@ -28,18 +28,18 @@ namespace Core.ActionTypes.LaunchApp
         public byte[] BytesToWrite(IAction action)
         {
             // A null result tells the caller this type does not handle the given action.
-            LaunchAppAction request = action as LaunchAppAction;
-            if (request == null) return null;
+            LaunchAppAction launchAction = action as LaunchAppAction;
+            if (launchAction == null) return null;
 
             MemoryStream ms = new MemoryStream();
             BinaryWriter writer = new BinaryWriter(ms);
 
             // Field order here must match Read exactly. BinaryWriter throws on a null string, so
             // Application and Commandline must be non-null.
-            writer.Write(request.Application);
-            writer.Write(request.Commandline);
-            writer.Write(request.ContinueToNextActionIfFails);
-            writer.Write(request.HideCommandWindow);
+            writer.Write(launchAction.Application);
+            writer.Write(launchAction.Commandline);
+            writer.Write(launchAction.ContinueToNextActionIfFails);
+            writer.Write(launchAction.HideCommandWindow);
 
             return ms.ToArray();
         }
@@ -90,10 +90,10 @@ namespace Core.ActionTypes.LaunchApp
         /// <returns>An edit control for the user to edit the action.</returns>
         public IActionControl GetControl(IAction action)
         {
-            LaunchAppAction request = action as LaunchAppAction;
-            if (request == null) return null;
+            LaunchAppAction launchAction = action as LaunchAppAction;
+            if (launchAction == null) return null;
 
-            return new LaunchAppActionControl(request);
+            return new LaunchAppActionControl(launchAction);
         }
 
         /// <summary>
