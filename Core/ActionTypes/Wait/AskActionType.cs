@@ -31,8 +31,7 @@ namespace Core.ActionTypes.Wait
             if (a == null)
                 return null;
 
-            MemoryStream s = new MemoryStream();
-            return s.ToArray();
+            return new MemoryStream().ToArray();
         }
 
         /// <summary>
