@@ -36,11 +36,11 @@ namespace Core.ActionTypes.Facebook
             this.quickDynamicNameAccessLabel = new QuickDynamicNameAccessLabel();
             this.albumNameHelperTextBox = new Core.HelperTextBox.HelperTextBox();
             this.errorLabel = new System.Windows.Forms.Label();
-            this.information_Image = new System.Windows.Forms.PictureBox();
+            this.errorImage = new System.Windows.Forms.PictureBox();
             this.createAlbumCheckBox = new System.Windows.Forms.CheckBox();
             this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
             this.panel1.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.information_Image)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.errorImage)).BeginInit();
             this.SuspendLayout();
             // 
             // label1
@@ -62,7 +62,7 @@ namespace Core.ActionTypes.Facebook
             this.panel1.Controls.Add(this.skipIfImageExistsCheckBox);
             this.panel1.Controls.Add(this.quickDynamicNameAccessLabel);
             this.panel1.Controls.Add(this.errorLabel);
-            this.panel1.Controls.Add(this.information_Image);
+            this.panel1.Controls.Add(this.errorImage);
             this.panel1.Controls.Add(this.createAlbumCheckBox);
             this.panel1.Controls.Add(this.albumNameHelperTextBox);
             this.panel1.Controls.Add(this.label1);
@@ -178,19 +178,19 @@ namespace Core.ActionTypes.Facebook
             this.errorLabel.Text = "label2";
             this.errorLabel.Visible = false;
             // 
-            // information_Image
+            // errorImage
             // 
-            this.information_Image.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.information_Image.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
-            this.information_Image.Image = ResourceImages.GetErrorBitmap();
-            this.information_Image.Location = new System.Drawing.Point(532, 6);
-            this.information_Image.Margin = new System.Windows.Forms.Padding(0);
-            this.information_Image.Name = "information_Image";
-            this.information_Image.Size = new System.Drawing.Size(20, 20);
-            this.information_Image.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
-            this.information_Image.TabIndex = 19;
-            this.information_Image.TabStop = false;
-            this.information_Image.Visible = false;
+            this.errorImage.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.errorImage.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
+            this.errorImage.Image = ResourceImages.GetErrorBitmap();
+            this.errorImage.Location = new System.Drawing.Point(532, 6);
+            this.errorImage.Margin = new System.Windows.Forms.Padding(0);
+            this.errorImage.Name = "errorImage";
+            this.errorImage.Size = new System.Drawing.Size(20, 20);
+            this.errorImage.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+            this.errorImage.TabIndex = 19;
+            this.errorImage.TabStop = false;
+            this.errorImage.Visible = false;
             // 
             // createAlbumCheckBox
             // 
@@ -218,7 +218,7 @@ namespace Core.ActionTypes.Facebook
             this.Size = new System.Drawing.Size(561, 129);
             this.panel1.ResumeLayout(false);
             this.panel1.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.information_Image)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.errorImage)).EndInit();
             this.ResumeLayout(false);
 
         }
@@ -234,7 +234,7 @@ namespace Core.ActionTypes.Facebook
         private CheckBox createAlbumCheckBox;
         private Label errorLabel;
         private CheckBox skipIfImageExistsCheckBox;
-        private PictureBox information_Image;
+        private PictureBox errorImage;
         private Label labelImageDescription;
         private QuickDynamicNameAccessLabel quickDynamicNameAccessLabel1;
         private Core.HelperTextBox.HelperTextBox textBoxImageDescription;

@@ -80,11 +80,11 @@ namespace Core.ActionTypes.Facebook
             _isValid = IsValid(out msg);
             if (!_initializingControl)
             {
-                this.information_Image.Visible = !_isValid;
+                this.errorImage.Visible = !_isValid;
 
                 errorLabel.Visible = !_isValid;
                 errorLabel.Text = msg;
-                this.toolTip1.SetToolTip(this.information_Image, msg);
+                this.toolTip1.SetToolTip(this.errorImage, msg);
             }
             _checkIfValid = false;
             return _isValid;
