@@ -122,15 +122,15 @@ namespace Core.DynamicNamesFeatures
 
             List<ParsedCommand> instructions = ExtractInstructions(tag);
             CommandBase op;
-            foreach (ParsedCommand i in instructions)
+            foreach (ParsedCommand instruction in instructions)
             {
-                if (!_operationsDict.TryGetValue(i.GetCommandName().ToLower(), out op))
+                if (!_operationsDict.TryGetValue(instruction.GetCommandName().ToLower(), out op))
                 {
-                    message = string.Format("No such operation: {0}.", i.GetCommandName());
+                    message = string.Format("No such operation: {0}.", instruction.GetCommandName());
                     return false;
                 }
 
-                if (!op.IsValidInstruction(i.GetArguments(), out message))
+                if (!op.IsValidInstruction(instruction.GetArguments(), out message))
                 {
                     return false;
                 }
@@ -158,9 +158,9 @@ namespace Core.DynamicNamesFeatures
                         throw new MissingDataExtractorValueException(string.Format("Data retrieved from {0} is not sufficient for this task.", dn.FullName));
                     }
 
-                    foreach (ParsedCommand i in instructions)
+                    foreach (ParsedCommand instruction in instructions)
                     {
-                        rep = Replace(rep, i);
+                        rep = Replace(rep, instruction);
                     }
 
                     return rep;
@@ -224,7 +224,7 @@ namespace Core.DynamicNamesFeatures
             return "<" + tag.Substring(1, i1 - 1).TrimEnd(' ') + ">";
         }
 
-        private string Replace(string fileName, ParsedCommand instruction)
+        private string Replace(string data, ParsedCommand instruction)
         {
             CommandBase op;
             try
@@ -236,7 +236,7 @@ namespace Core.DynamicNamesFeatures
                 throw new Exception(string.Format("Invalid instruction name {0}.", instruction.GetCommandName()));
             }
 
-            return op.Apply(fileName, instruction.GetArguments());
+            return op.Apply(data, instruction.GetArguments());
         }
 
         public string ReplaceTokens(string stringToConvert, string fileName)
