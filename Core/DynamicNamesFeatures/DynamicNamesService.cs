@@ -175,20 +175,20 @@ namespace Core.DynamicNamesFeatures
         {
             List<ParsedCommand> list = new List<ParsedCommand>();
             //find operation "tag(op(2))";
-            int i1 = tag.IndexOf('(');
-            if (i1 == -1)
+            int open = tag.IndexOf('(');
+            if (open == -1)
             {
                 return list;
             }
 
-            int i2 = tag.LastIndexOf(')');
+            int close = tag.LastIndexOf(')');
             // With no closing parenthesis the argument list runs up to the first '>'.
-            if (i2 == -1)
+            if (close == -1)
             {
-                i2 = tag.IndexOf('>');
+                close = tag.IndexOf('>');
             }
 
-            if (i2 == -1 || i1 > i2)
+            if (close == -1 || open > close)
             {
                 //invalid operation
                 return list;
@@ -196,16 +196,16 @@ namespace Core.DynamicNamesFeatures
 
             // Escaped semicolons are hidden behind a placeholder so the split below only breaks on
             // unescaped ones; they are restored with the backslash.
-            string strInstructions = tag.Substring(i1 + 1, i2 - i1 - 1).Replace("\\;", "XXX__SEMICOLLON__XXX");
+            string strInstructions = tag.Substring(open + 1, close - open - 1).Replace("\\;", "XXX__SEMICOLLON__XXX");
             string[] extractedInstructions = strInstructions.Split(';');
 
-            foreach (string ins in extractedInstructions)
+            foreach (string segment in extractedInstructions)
             {
-                string ins2 = ins.Replace("XXX__SEMICOLLON__XXX", "\\;");
+                string instruction = segment.Replace("XXX__SEMICOLLON__XXX", "\\;");
                 // Blank segments, such as from a trailing ';', are skipped.
-                if (!String.IsNullOrEmpty(ins2.Trim(' ')))
+                if (!String.IsNullOrEmpty(instruction.Trim(' ')))
                 {
-                    list.Add(new ParsedCommand(ins2));
+                    list.Add(new ParsedCommand(instruction));
                 }
             }
 
@@ -214,14 +214,14 @@ namespace Core.DynamicNamesFeatures
 
         private string ExtractTagName(string tag)
         {
-            int i1 = tag.IndexOf('(');
-            if (i1 == -1)
+            int open = tag.IndexOf('(');
+            if (open == -1)
             {
                 return tag;
             }
 
             // Rebuilds the bare tag, e.g. "<File Name (Prefix(x))" becomes "<File Name>".
-            return "<" + tag.Substring(1, i1 - 1).TrimEnd(' ') + ">";
+            return "<" + tag.Substring(1, open - 1).TrimEnd(' ') + ">";
         }
 
         private string Replace(string data, ParsedCommand instruction)

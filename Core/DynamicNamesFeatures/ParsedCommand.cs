@@ -14,16 +14,16 @@ namespace Core.DynamicNamesFeatures
 
         public ParsedCommand(string instruction)
         {
-            int i1 = instruction.IndexOf('(');
-            int i2 = instruction.LastIndexOf(')');
-            if (i1 == -1 || i2 < i1)
+            int open = instruction.IndexOf('(');
+            int close = instruction.LastIndexOf(')');
+            if (open == -1 || close < open)
             {
                 _name = instruction.Trim();
                 return;
             }
 
-            _name = instruction.Substring(0, i1).Trim();
-            string arguments = instruction.Substring(i1 + 1, i2 - i1 - 1);
+            _name = instruction.Substring(0, open).Trim();
+            string arguments = instruction.Substring(open + 1, close - open - 1);
             if (arguments.Length > 0)
             {
                 _arguments.AddRange(arguments.Split(new string[] { "\\;" }, StringSplitOptions.None));
