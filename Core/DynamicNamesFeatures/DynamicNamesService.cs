@@ -296,8 +296,8 @@ namespace Core.DynamicNamesFeatures
             Regex rex = new Regex(GetValidDirectoryRegex());
             // A trailing backslash is appended because the pattern expects each segment to end
             // with one.
-            string temp = targetFolder.EndsWith(@"\") ? targetFolder : String.Format(@"{0}\", targetFolder);
-            if (!rex.IsMatch(temp))
+            string folderWithBackslash = targetFolder.EndsWith(@"\") ? targetFolder : String.Format(@"{0}\", targetFolder);
+            if (!rex.IsMatch(folderWithBackslash))
             {
                 message = "Directory name contains invalid characters";
                 return false;
