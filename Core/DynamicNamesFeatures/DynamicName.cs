@@ -93,9 +93,7 @@ namespace Core.DynamicNamesFeatures
 
             try
             {
-                EXIFextractor extractor = new EXIFextractor(fileName, String.Empty, String.Empty);
-
-                return extractor.GetData("Maker");
+                return new EXIFextractor(fileName, String.Empty, String.Empty).GetData("Maker");
             }
             catch
             {
@@ -132,9 +130,7 @@ namespace Core.DynamicNamesFeatures
 
             try
             {
-                EXIFextractor extractor = new EXIFextractor(fileName, String.Empty, String.Empty);
-
-                return extractor.GetData("Model");
+                return new EXIFextractor(fileName, String.Empty, String.Empty).GetData("Model");
             }
             catch
             {
@@ -170,8 +166,7 @@ namespace Core.DynamicNamesFeatures
 
             // Extension includes the leading dot, e.g. "song.mp3" gives ".mp3"; a name without a
             // dot gives an empty string.
-            FileInfo fInfo = new FileInfo(fileName);
-            return fInfo.Extension;
+            return new FileInfo(fileName).Extension;
         }
     }
 
