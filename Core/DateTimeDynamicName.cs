@@ -9,10 +9,10 @@ sealed class DateTimeDynamicName : DynamicName
     {
         // Only the part before the first ':' is the placeholder name. Any text after it is a
         // format.
-        string[] fullNames = fullName.Split( ':' );
-        string nameWithoutDotCommand = DynamicName.Strip( fullNames[0] );
+        string[] tokens = fullName.Split( ':' );
+        string nameWithoutFormat = DynamicName.Strip( tokens[0] );
 
-        return string.Compare( Name, nameWithoutDotCommand, true ) == 0;
+        return string.Compare( Name, nameWithoutFormat, true ) == 0;
     }
 
     public override string Replace( string before, string path )

@@ -8,10 +8,10 @@ sealed class FileTimeDynamicName : DynamicName
     public override bool IsMatching( string fullName )
     {
         // Only the part before the first ':' names the placeholder.
-        string[] fullNames = fullName.Split( ':' );
-        string nameWithoutDotCommand = DynamicName.Strip( fullNames[0] );
+        string[] tokens = fullName.Split( ':' );
+        string nameWithoutFormat = DynamicName.Strip( tokens[0] );
 
-        return string.Compare( Name, nameWithoutDotCommand, true ) == 0;
+        return string.Compare( Name, nameWithoutFormat, true ) == 0;
     }
 
     public override string Replace( string before, string path )
