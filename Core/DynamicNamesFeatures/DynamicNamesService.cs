@@ -122,15 +122,15 @@ namespace Core.DynamicNamesFeatures
 
             List<ParsedCommand> instructions = ExtractInstructions(tag);
             CommandBase op;
-            foreach (ParsedCommand i in instructions)
+            foreach (ParsedCommand instruction in instructions)
             {
-                if (!_operationsDict.TryGetValue(i.GetCommandName().ToLower(), out op))
+                if (!_operationsDict.TryGetValue(instruction.GetCommandName().ToLower(), out op))
                 {
-                    message = string.Format("No such operation: {0}.", i.GetCommandName());
+                    message = string.Format("No such operation: {0}.", instruction.GetCommandName());
                     return false;
                 }
 
-                if (!op.IsValidInstruction(i.GetArguments(), out message))
+                if (!op.IsValidInstruction(instruction.GetArguments(), out message))
                 {
                     return false;
                 }
@@ -158,9 +158,9 @@ namespace Core.DynamicNamesFeatures
                         throw new MissingDataExtractorValueException(string.Format("Data retrieved from {0} is not sufficient for this task.", dn.FullName));
                     }
 
-                    foreach (ParsedCommand i in instructions)
+                    foreach (ParsedCommand instruction in instructions)
                     {
-                        rep = Replace(rep, i);
+                        rep = Replace(rep, instruction);
                     }
 
                     return rep;
@@ -175,20 +175,20 @@ namespace Core.DynamicNamesFeatures
         {
             List<ParsedCommand> list = new List<ParsedCommand>();
             //find operation "tag(op(2))";
-            int i1 = tag.IndexOf('(');
-            if (i1 == -1)
+            int open = tag.IndexOf('(');
+            if (open == -1)
             {
                 return list;
             }
 
-            int i2 = tag.LastIndexOf(')');
+            int close = tag.LastIndexOf(')');
             // With no closing parenthesis the argument list runs up to the first '>'.
-            if (i2 == -1)
+            if (close == -1)
             {
-                i2 = tag.IndexOf('>');
+                close = tag.IndexOf('>');
             }
 
-            if (i2 == -1 || i1 > i2)
+            if (close == -1 || open > close)
             {
                 //invalid operation
                 return list;
@@ -196,16 +196,16 @@ namespace Core.DynamicNamesFeatures
 
             // Escaped semicolons are hidden behind a placeholder so the split below only breaks on
             // unescaped ones; they are restored with the backslash.
-            string strInstructions = tag.Substring(i1 + 1, i2 - i1 - 1).Replace("\\;", "XXX__SEMICOLLON__XXX");
+            string strInstructions = tag.Substring(open + 1, close - open - 1).Replace("\\;", "XXX__SEMICOLLON__XXX");
             string[] extractedInstructions = strInstructions.Split(';');
 
-            foreach (string ins in extractedInstructions)
+            foreach (string segment in extractedInstructions)
             {
-                string ins2 = ins.Replace("XXX__SEMICOLLON__XXX", "\\;");
+                string instruction = segment.Replace("XXX__SEMICOLLON__XXX", "\\;");
                 // Blank segments, such as from a trailing ';', are skipped.
-                if (!String.IsNullOrEmpty(ins2.Trim(' ')))
+                if (!String.IsNullOrEmpty(instruction.Trim(' ')))
                 {
-                    list.Add(new ParsedCommand(ins2));
+                    list.Add(new ParsedCommand(instruction));
                 }
             }
 
@@ -214,17 +214,17 @@ namespace Core.DynamicNamesFeatures
 
         private string ExtractTagName(string tag)
         {
-            int i1 = tag.IndexOf('(');
-            if (i1 == -1)
+            int open = tag.IndexOf('(');
+            if (open == -1)
             {
                 return tag;
             }
 
             // Rebuilds the bare tag, e.g. "<File Name (Prefix(x))" becomes "<File Name>".
-            return "<" + tag.Substring(1, i1 - 1).TrimEnd(' ') + ">";
+            return "<" + tag.Substring(1, open - 1).TrimEnd(' ') + ">";
         }
 
-        private string Replace(string fileName, ParsedCommand instruction)
+        private string Replace(string data, ParsedCommand instruction)
         {
             CommandBase op;
             try
@@ -236,7 +236,7 @@ namespace Core.DynamicNamesFeatures
                 throw new Exception(string.Format("Invalid instruction name {0}.", instruction.GetCommandName()));
             }
 
-            return op.Apply(fileName, instruction.GetArguments());
+            return op.Apply(data, instruction.GetArguments());
         }
 
         public string ReplaceTokens(string stringToConvert, string fileName)
@@ -296,8 +296,8 @@ namespace Core.DynamicNamesFeatures
             Regex rex = new Regex(GetValidDirectoryRegex());
             // A trailing backslash is appended because the pattern expects each segment to end
             // with one.
-            string temp = targetFolder.EndsWith(@"\") ? targetFolder : String.Format(@"{0}\", targetFolder);
-            if (!rex.IsMatch(temp))
+            string folderWithBackslash = targetFolder.EndsWith(@"\") ? targetFolder : String.Format(@"{0}\", targetFolder);
+            if (!rex.IsMatch(folderWithBackslash))
             {
                 message = "Directory name contains invalid characters";
                 return false;
