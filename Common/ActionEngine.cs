@@ -699,39 +699,39 @@ namespace Common
         /// <summary>
         /// Saves the settings.
         /// </summary>
-        /// <param name="st">The st.</param>
-        public void SaveSettings(IO.SettingTypes st)
+        /// <param name="settingTypes">The setting types.</param>
+        public void SaveSettings(IO.SettingTypes settingTypes)
         {
             // Only the All or Settings flags touch the Run key; other setting types are just
             // written to disk.
-            if ((st & IO.SettingTypes.All) == IO.SettingTypes.All || (st & IO.SettingTypes.Settings) == IO.SettingTypes.Settings)
+            if ((settingTypes & IO.SettingTypes.All) == IO.SettingTypes.All || (settingTypes & IO.SettingTypes.Settings) == IO.SettingTypes.Settings)
             {
                 try
                 {
-                    Microsoft.Win32.RegistryKey dropItKey = Microsoft.Win32.Registry.LocalMachine;
-                    dropItKey = dropItKey.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run", false);
+                    Microsoft.Win32.RegistryKey runKey = Microsoft.Win32.Registry.LocalMachine;
+                    runKey = runKey.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run", false);
                     // The Run value is only added or removed when it disagrees with
                     // LaunchOnStartup, so an existing entry is left as it is.
-                    if (dropItKey.GetValue(Application.ProductName) == null)
+                    if (runKey.GetValue(Application.ProductName) == null)
                     {
                         if (settings.LaunchOnStartup)
                         {
 
-                            dropItKey.Close();
-                            dropItKey = Microsoft.Win32.Registry.LocalMachine;
-                            dropItKey = dropItKey.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run", true);
-                            dropItKey.SetValue(Application.ProductName, "\"" + Application.ExecutablePath + "\" /tray", Microsoft.Win32.RegistryValueKind.String);
+                            runKey.Close();
+                            runKey = Microsoft.Win32.Registry.LocalMachine;
+                            runKey = runKey.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run", true);
+                            runKey.SetValue(Application.ProductName, "\"" + Application.ExecutablePath + "\" /tray", Microsoft.Win32.RegistryValueKind.String);
                         }
                     }
                     else if (!settings.LaunchOnStartup)
                     {
-                        dropItKey.Close();
-                        dropItKey = Microsoft.Win32.Registry.LocalMachine;
-                        dropItKey = dropItKey.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run", true);
-                        dropItKey.DeleteValue(Application.ProductName);
+                        runKey.Close();
+                        runKey = Microsoft.Win32.Registry.LocalMachine;
+                        runKey = runKey.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run", true);
+                        runKey.DeleteValue(Application.ProductName);
 
                     }
-                    dropItKey.Close();
+                    runKey.Close();
                 }
                 catch
                 {
@@ -740,7 +740,7 @@ namespace Common
                 }
             }
 
-            IO.WriteSettings(settings, st, RuleTypeManager);
+            IO.WriteSettings(settings, settingTypes, RuleTypeManager);
 
             saveNeeded = false;
         }
