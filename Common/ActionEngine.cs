@@ -204,7 +204,7 @@ namespace Common
             //Check to see if the file has been or needs to be ignored.
             if (settings.AllowIgnore)
             {
-                if (settings.IgnoredItems.Exists(delegate(Entities.IgnoredItem io) { return io.Name == fileName; }))
+                if (settings.IgnoredItems.Exists(delegate(Entities.IgnoredItem ignoredItem) { return ignoredItem.Name == fileName; }))
                     return false;
             }
 
@@ -472,7 +472,7 @@ namespace Common
             folderWatcherEngine.Enable(enabled);
         }
 
-        #region FilePattern TryGetPatternToUse(string fileName, FolderWatcher fw, bool IsNotFolder)
+        #region FilePattern TryGetPatternToUse(string fileName, FolderWatcher fw, bool isNotFolder)
 
         /// <summary>
         /// Tries the get pattern to use.
@@ -480,13 +480,13 @@ namespace Common
         /// <param name="fileName">Name of the file.</param>
         /// <param name="fw">The fw.</param>
         /// <returns></returns>
-        private FilePattern TryGetPatternToUse(string fileName, FolderWatcher fw, bool IsNotFolder) {
+        private FilePattern TryGetPatternToUse(string fileName, FolderWatcher fw, bool isNotFolder) {
             // The first matching pattern in settings order wins, so pattern order decides which
             // actions run.
             foreach (FilePattern fp in settings.Patterns)
             {
-                if ((fp.MatchLevel == MatchLevels.IgnorePattern && !IsNotFolder) ||
-                    (fp.MatchLevel == MatchLevels.IgnorePatternForFolders && IsNotFolder))
+                if ((fp.MatchLevel == MatchLevels.IgnorePattern && !isNotFolder) ||
+                    (fp.MatchLevel == MatchLevels.IgnorePatternForFolders && isNotFolder))
                     continue;
                 //Check to see if the pattern applies to the current FolderWatcher
                 if (fw != null && fw.PatternsId.Count > 0 && !fw.PatternsId.Contains(fp.Id))
@@ -555,12 +555,12 @@ namespace Common
         /// </summary>
         private void DoSingleItemHandling(object state)
         {
-            WatchRequest singleHandling = (WatchRequest)state;
-            if (singleHandling.FolderWatcher != null)
+            WatchRequest request = (WatchRequest)state;
+            if (request.FolderWatcher != null)
             {
-                Interlocked.Decrement(ref singleHandling.FolderWatcher.Processing);
+                Interlocked.Decrement(ref request.FolderWatcher.Processing);
             }
-            TryPerformAction(singleHandling.FileName, singleHandling.FolderWatcher);
+            TryPerformAction(request.FileName, request.FolderWatcher);
         }
 
         private void WaitAndHandle(object state)
@@ -568,10 +568,10 @@ namespace Common
             // Brief pause for files queued after the watcher's thread limit was passed; then the
             // slot counted when queuing is given back, as DoSingleItemHandling does.
             Thread.Sleep(20);
-            WatchRequest singleHandling = (WatchRequest)state;
-            if (singleHandling.FolderWatcher != null)
-                Interlocked.Decrement(ref singleHandling.FolderWatcher.Processing);
-            TryPerformAction(singleHandling.FileName, singleHandling.FolderWatcher);
+            WatchRequest request = (WatchRequest)state;
+            if (request.FolderWatcher != null)
+                Interlocked.Decrement(ref request.FolderWatcher.Processing);
+            TryPerformAction(request.FileName, request.FolderWatcher);
         }
 
         /// <summary>
