@@ -146,14 +146,14 @@ namespace Common.Entities
         {
             // The copy keeps the same Id, and its NameChanged has no handlers because event
             // subscribers are not copied.
-            var file = new FilePattern(_id)
+            var copy = new FilePattern(_id)
                            {
                                Actions = new List<IAction>(_actions.Select(action => (IAction) action.Clone()))
                            };
-            file.Name = _name;
-            file.MatchLevel = MatchLevel;
-            file.Rules = new List<Rule>(_rules.Select(rule => (Rule) rule.Clone()));
-            return file;
+            copy.Name = _name;
+            copy.MatchLevel = MatchLevel;
+            copy.Rules = new List<Rule>(_rules.Select(rule => (Rule) rule.Clone()));
+            return copy;
         }
         #endregion
     }
