@@ -19,7 +19,7 @@ namespace Common.Entities
 
         private List<FilePattern> _patterns = new List<FilePattern>();
         private List<FolderWatcher> _folderWatchers = new List<FolderWatcher>();
-        private List<IgnoredItem> _ignoredFiles = new List<IgnoredItem>();
+        private List<IgnoredItem> _ignoredItems = new List<IgnoredItem>();
         
         private List<IActionType> _actions = new List<IActionType>();
 
@@ -71,7 +71,7 @@ namespace Common.Entities
             _patterns = gs.Patterns;
             _folderWatchers = gs.FolderWatchers;
             IsNew = gs.IsNew;
-            _ignoredFiles = gs.IgnoredItems;
+            _ignoredItems = gs.IgnoredItems;
         }
 
         public bool IsNew { get; set; }
@@ -80,11 +80,11 @@ namespace Common.Entities
         {
             get
             {
-                return _ignoredFiles;
+                return _ignoredItems;
             }
             set
             {
-                _ignoredFiles = value;
+                _ignoredItems = value;
             }
         }
 
