@@ -105,8 +105,8 @@ namespace Common.BuiltIn.Rules
             {
                 var filePath = file.FullName;
                 // Records are kept under the file's short name and hold its full path.
-                var processInfo = IO.ReadProcessData(Path.GetFileName(filePath));
-                var data = processInfo.Find(f => f.FileName == filePath);
+                var records = IO.ReadProcessData(Path.GetFileName(filePath));
+                var data = records.Find(f => f.FileName == filePath);
                 if (rule.Predicate == "never")
                 {
                     return data == null;
@@ -121,17 +121,17 @@ namespace Common.BuiltIn.Rules
                     // int.Parse and DateTime.Parse throw on bad input; the catch below turns that
                     // into a non-match.
                     var value = int.Parse(rule.Value);
-                    var unit = GetElapsedUnits(rule.Unit, DateTime.Now - date);
+                    var elapsedUnits = GetElapsedUnits(rule.Unit, DateTime.Now - date);
                     switch (rule.Predicate)
                     {
                         case "within":
                             {
-                                return (date != DateTime.MinValue) && (unit <= value);
+                                return (date != DateTime.MinValue) && (elapsedUnits <= value);
                             }
                         case "exceeded at least":
                             {
                                 // A file never handled counts as having exceeded any limit.
-                                return (date == DateTime.MinValue) || (unit > value);
+                                return (date == DateTime.MinValue) || (elapsedUnits > value);
                             }
                     }
                 }
