@@ -16,10 +16,10 @@ namespace Common.BuiltIn.Actions.AddToIgnore
         private readonly ActionEngine actionEngine;
         private bool continueIfFails;
 
-        public AddToIgnoreAction(Interfaces.IActionType type, ActionEngine _actionEngine)
+        public AddToIgnoreAction(Interfaces.IActionType type, ActionEngine actionEngine)
         {
             this.type = type;
-            actionEngine = _actionEngine;
+            this.actionEngine = actionEngine;
         }
 
         /// <summary>
