@@ -331,22 +331,22 @@ namespace Common
                 string fileShort = Path.GetFileName(fileName);
                 // Process data is stored under the file's short name, the key the Last handled
                 // rule reads it by; ActiveWatch reads every record and matches the full path.
-                List<ProcessData> ListOfFiles = IO.ReadProcessData(fileShort);
-                ProcessData myProcessData = ListOfFiles.Find(delegate(ProcessData processData) { return processData.FileName == fileName; });
+                List<ProcessData> records = IO.ReadProcessData(fileShort);
+                ProcessData myProcessData = records.Find(delegate(ProcessData processData) { return processData.FileName == fileName; });
                 if (myProcessData == null)
                 {
                     myProcessData = new ProcessData();
                     myProcessData.FileName = fileName;
                     myProcessData.PatternId = fp.Id;
                     myProcessData.ProcessDateTime = LastProcessDateTime;
-                    ListOfFiles.Add(myProcessData);
+                    records.Add(myProcessData);
                 }
                 else
                 {
                     myProcessData.ProcessDateTime = LastProcessDateTime;
                 }
 
-                IO.SaveProcessData(fileShort, ListOfFiles);
+                IO.SaveProcessData(fileShort, records);
             }
             catch
             {
@@ -631,7 +631,7 @@ namespace Common
                 }
 
                 // Read once for the whole scan: every record, each matched below by its full path.
-                List<ProcessData> ListOfFiles = IO.ReadProcessData(null);
+                List<ProcessData> records = IO.ReadProcessData(null);
 
                 foreach (FileInfo fi in files)
                 {
@@ -639,7 +639,7 @@ namespace Common
                     // the else branch.
                     Interlocked.Increment(ref fw.Processing);
                     FileInfo fiFile = new FileInfo(fi.FullName);
-                    ProcessData match = ListOfFiles.Find(delegate(ProcessData processData) { return fiFile.FullName == processData.FileName; });
+                    ProcessData match = records.Find(delegate(ProcessData processData) { return fiFile.FullName == processData.FileName; });
 
                     // Handles files never processed or written to since their last recorded
                     // processing.
