@@ -226,7 +226,7 @@ namespace Common
 
             bool continueIfFails = false;
             string originalFileName = fileName;
-            Guid actionId = Guid.NewGuid();
+            Guid operationId = Guid.NewGuid();
             OnActionStarted(fp, fileName);
 
             bool anyActionWarned = false;
@@ -272,7 +272,7 @@ namespace Common
                 }
 
                 CurrentActions_Remove(actionArgs);
-                IO.LogAction(new LogMessage(action.ActionType.Name, actionArgs.Message, fp.Name, logType, DateTime.Now, oldFileName, actionId));
+                IO.LogAction(new LogMessage(action.ActionType.Name, actionArgs.Message, fp.Name, logType, DateTime.Now, oldFileName, operationId));
                 // Stops on a failure whose action does not allow continuing, or when the action
                 // reports it exited.
                 if (!continueIfFails || actionArgs.State == ActionState.Exited)
