@@ -204,7 +204,7 @@ namespace Common
             //Check to see if the file has been or needs to be ignored.
             if (settings.AllowIgnore)
             {
-                if (settings.IgnoredItems.Exists(delegate(Entities.IgnoredItem io) { return io.Name == fileName; }))
+                if (settings.IgnoredItems.Exists(delegate(Entities.IgnoredItem ignoredItem) { return ignoredItem.Name == fileName; }))
                     return false;
             }
 
@@ -226,7 +226,7 @@ namespace Common
 
             bool continueIfFails = false;
             string originalFileName = fileName;
-            Guid actionId = Guid.NewGuid();
+            Guid operationId = Guid.NewGuid();
             OnActionStarted(fp, fileName);
 
             bool anyActionWarned = false;
@@ -272,7 +272,7 @@ namespace Common
                 }
 
                 CurrentActions_Remove(actionArgs);
-                IO.LogAction(new LogMessage(action.ActionType.Name, actionArgs.Message, fp.Name, logType, DateTime.Now, oldFileName, actionId));
+                IO.LogAction(new LogMessage(action.ActionType.Name, actionArgs.Message, fp.Name, logType, DateTime.Now, oldFileName, operationId));
                 // Stops on a failure whose action does not allow continuing, or when the action
                 // reports it exited.
                 if (!continueIfFails || actionArgs.State == ActionState.Exited)
@@ -331,22 +331,22 @@ namespace Common
                 string fileShort = Path.GetFileName(fileName);
                 // Process data is stored under the file's short name, the key the Last handled
                 // rule reads it by; ActiveWatch reads every record and matches the full path.
-                List<ProcessData> ListOfFiles = IO.ReadProcessData(fileShort);
-                ProcessData myProcessData = ListOfFiles.Find(delegate(ProcessData processData) { return processData.FileName == fileName; });
+                List<ProcessData> records = IO.ReadProcessData(fileShort);
+                ProcessData myProcessData = records.Find(delegate(ProcessData processData) { return processData.FileName == fileName; });
                 if (myProcessData == null)
                 {
                     myProcessData = new ProcessData();
                     myProcessData.FileName = fileName;
                     myProcessData.PatternId = fp.Id;
                     myProcessData.ProcessDateTime = LastProcessDateTime;
-                    ListOfFiles.Add(myProcessData);
+                    records.Add(myProcessData);
                 }
                 else
                 {
                     myProcessData.ProcessDateTime = LastProcessDateTime;
                 }
 
-                IO.SaveProcessData(fileShort, ListOfFiles);
+                IO.SaveProcessData(fileShort, records);
             }
             catch
             {
@@ -472,7 +472,7 @@ namespace Common
             folderWatcherEngine.Enable(enabled);
         }
 
-        #region FilePattern TryGetPatternToUse(string fileName, FolderWatcher fw, bool IsNotFolder)
+        #region FilePattern TryGetPatternToUse(string fileName, FolderWatcher fw, bool isNotFolder)
 
         /// <summary>
         /// Tries the get pattern to use.
@@ -480,13 +480,13 @@ namespace Common
         /// <param name="fileName">Name of the file.</param>
         /// <param name="fw">The fw.</param>
         /// <returns></returns>
-        private FilePattern TryGetPatternToUse(string fileName, FolderWatcher fw, bool IsNotFolder) {
+        private FilePattern TryGetPatternToUse(string fileName, FolderWatcher fw, bool isNotFolder) {
             // The first matching pattern in settings order wins, so pattern order decides which
             // actions run.
             foreach (FilePattern fp in settings.Patterns)
             {
-                if ((fp.MatchLevel == MatchLevels.IgnorePattern && !IsNotFolder) ||
-                    (fp.MatchLevel == MatchLevels.IgnorePatternForFolders && IsNotFolder))
+                if ((fp.MatchLevel == MatchLevels.IgnorePattern && !isNotFolder) ||
+                    (fp.MatchLevel == MatchLevels.IgnorePatternForFolders && isNotFolder))
                     continue;
                 //Check to see if the pattern applies to the current FolderWatcher
                 if (fw != null && fw.PatternsId.Count > 0 && !fw.PatternsId.Contains(fp.Id))
@@ -555,12 +555,12 @@ namespace Common
         /// </summary>
         private void DoSingleItemHandling(object state)
         {
-            WatchRequest singleHandling = (WatchRequest)state;
-            if (singleHandling.FolderWatcher != null)
+            WatchRequest request = (WatchRequest)state;
+            if (request.FolderWatcher != null)
             {
-                Interlocked.Decrement(ref singleHandling.FolderWatcher.Processing);
+                Interlocked.Decrement(ref request.FolderWatcher.Processing);
             }
-            TryPerformAction(singleHandling.FileName, singleHandling.FolderWatcher);
+            TryPerformAction(request.FileName, request.FolderWatcher);
         }
 
         private void WaitAndHandle(object state)
@@ -568,10 +568,10 @@ namespace Common
             // Brief pause for files queued after the watcher's thread limit was passed; then the
             // slot counted when queuing is given back, as DoSingleItemHandling does.
             Thread.Sleep(20);
-            WatchRequest singleHandling = (WatchRequest)state;
-            if (singleHandling.FolderWatcher != null)
-                Interlocked.Decrement(ref singleHandling.FolderWatcher.Processing);
-            TryPerformAction(singleHandling.FileName, singleHandling.FolderWatcher);
+            WatchRequest request = (WatchRequest)state;
+            if (request.FolderWatcher != null)
+                Interlocked.Decrement(ref request.FolderWatcher.Processing);
+            TryPerformAction(request.FileName, request.FolderWatcher);
         }
 
         /// <summary>
@@ -631,7 +631,7 @@ namespace Common
                 }
 
                 // Read once for the whole scan: every record, each matched below by its full path.
-                List<ProcessData> ListOfFiles = IO.ReadProcessData(null);
+                List<ProcessData> records = IO.ReadProcessData(null);
 
                 foreach (FileInfo fi in files)
                 {
@@ -639,7 +639,7 @@ namespace Common
                     // the else branch.
                     Interlocked.Increment(ref fw.Processing);
                     FileInfo fiFile = new FileInfo(fi.FullName);
-                    ProcessData match = ListOfFiles.Find(delegate(ProcessData processData) { return fiFile.FullName == processData.FileName; });
+                    ProcessData match = records.Find(delegate(ProcessData processData) { return fiFile.FullName == processData.FileName; });
 
                     // Handles files never processed or written to since their last recorded
                     // processing.
@@ -699,39 +699,39 @@ namespace Common
         /// <summary>
         /// Saves the settings.
         /// </summary>
-        /// <param name="st">The st.</param>
-        public void SaveSettings(IO.SettingTypes st)
+        /// <param name="settingTypes">The setting types.</param>
+        public void SaveSettings(IO.SettingTypes settingTypes)
         {
             // Only the All or Settings flags touch the Run key; other setting types are just
             // written to disk.
-            if ((st & IO.SettingTypes.All) == IO.SettingTypes.All || (st & IO.SettingTypes.Settings) == IO.SettingTypes.Settings)
+            if ((settingTypes & IO.SettingTypes.All) == IO.SettingTypes.All || (settingTypes & IO.SettingTypes.Settings) == IO.SettingTypes.Settings)
             {
                 try
                 {
-                    Microsoft.Win32.RegistryKey dropItKey = Microsoft.Win32.Registry.LocalMachine;
-                    dropItKey = dropItKey.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run", false);
+                    Microsoft.Win32.RegistryKey runKey = Microsoft.Win32.Registry.LocalMachine;
+                    runKey = runKey.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run", false);
                     // The Run value is only added or removed when it disagrees with
                     // LaunchOnStartup, so an existing entry is left as it is.
-                    if (dropItKey.GetValue(Application.ProductName) == null)
+                    if (runKey.GetValue(Application.ProductName) == null)
                     {
                         if (settings.LaunchOnStartup)
                         {
 
-                            dropItKey.Close();
-                            dropItKey = Microsoft.Win32.Registry.LocalMachine;
-                            dropItKey = dropItKey.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run", true);
-                            dropItKey.SetValue(Application.ProductName, "\"" + Application.ExecutablePath + "\" /tray", Microsoft.Win32.RegistryValueKind.String);
+                            runKey.Close();
+                            runKey = Microsoft.Win32.Registry.LocalMachine;
+                            runKey = runKey.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run", true);
+                            runKey.SetValue(Application.ProductName, "\"" + Application.ExecutablePath + "\" /tray", Microsoft.Win32.RegistryValueKind.String);
                         }
                     }
                     else if (!settings.LaunchOnStartup)
                     {
-                        dropItKey.Close();
-                        dropItKey = Microsoft.Win32.Registry.LocalMachine;
-                        dropItKey = dropItKey.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run", true);
-                        dropItKey.DeleteValue(Application.ProductName);
+                        runKey.Close();
+                        runKey = Microsoft.Win32.Registry.LocalMachine;
+                        runKey = runKey.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run", true);
+                        runKey.DeleteValue(Application.ProductName);
 
                     }
-                    dropItKey.Close();
+                    runKey.Close();
                 }
                 catch
                 {
@@ -740,7 +740,7 @@ namespace Common
                 }
             }
 
-            IO.WriteSettings(settings, st, RuleTypeManager);
+            IO.WriteSettings(settings, settingTypes, RuleTypeManager);
 
             saveNeeded = false;
         }
