@@ -46,10 +46,10 @@ public sealed class FolderWatcherListForm : Form
 	private HoverImageBox btnAdd;
 	private System.Windows.Forms.Panel pnlFrame;
 	private System.Windows.Forms.Panel pnlForm;
-	private ColumnHeader columnHeader2;
-	private ColumnHeader columnHeader3;
-	private System.Windows.Forms.ColumnHeader clhEvents;
-	private ColumnHeader columnHeader1;
+	private ColumnHeader clhFolder;
+	private ColumnHeader clhMode;
+	private System.Windows.Forms.ColumnHeader clhSubfolders;
+	private ColumnHeader clhEvents;
 	
 	public FolderWatcherListForm(List<FolderWatcher> folders, List<FilePattern> filePatterns)
 	{
@@ -377,9 +377,9 @@ public sealed class FolderWatcherListForm : Form
 		this.lblTitle = new System.Windows.Forms.Label();
 		this.lblNoFolders = new System.Windows.Forms.Label();
 		this.lvwFolders = new System.Windows.Forms.ListView();
-		this.columnHeader2 = new System.Windows.Forms.ColumnHeader();
-		this.columnHeader3 = new System.Windows.Forms.ColumnHeader();
-		this.clhEvents = new System.Windows.Forms.ColumnHeader();
+		this.clhFolder = new System.Windows.Forms.ColumnHeader();
+		this.clhMode = new System.Windows.Forms.ColumnHeader();
+		this.clhSubfolders = new System.Windows.Forms.ColumnHeader();
 		this.cmsMonitoredFolders = new System.Windows.Forms.ContextMenuStrip(this.components);
 		this.mnuAdd = new System.Windows.Forms.ToolStripMenuItem();
 		this.mnuDash = new System.Windows.Forms.ToolStripSeparator();
@@ -392,7 +392,7 @@ public sealed class FolderWatcherListForm : Form
 		this.pnlFolders = new System.Windows.Forms.TableLayoutPanel();
 		this.pnlFrame = new System.Windows.Forms.Panel();
 		this.pnlForm = new System.Windows.Forms.Panel();
-		this.columnHeader1 = new System.Windows.Forms.ColumnHeader();
+		this.clhEvents = new System.Windows.Forms.ColumnHeader();
 		this.cmsMonitoredFolders.SuspendLayout();
 		((System.ComponentModel.ISupportInitialize)(this.btnAdd)).BeginInit();
 		this.pnlFolders.SuspendLayout();
@@ -418,10 +418,10 @@ public sealed class FolderWatcherListForm : Form
 		resources.ApplyResources(this.lvwFolders, "lvwFolders");
 		this.lvwFolders.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 		this.lvwFolders.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
-        this.columnHeader2,
-        this.columnHeader3,
-        this.clhEvents,
-        this.columnHeader1});
+        this.clhFolder,
+        this.clhMode,
+        this.clhSubfolders,
+        this.clhEvents});
 		this.lvwFolders.ContextMenuStrip = this.cmsMonitoredFolders;
 		this.lvwFolders.FullRowSelect = true;
 		this.lvwFolders.Name = "lvwFolders";
@@ -431,17 +431,17 @@ public sealed class FolderWatcherListForm : Form
 		this.lvwFolders.KeyDown += new System.Windows.Forms.KeyEventHandler(this.lvwFolders_KeyDown);
 		this.lvwFolders.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.lvwFolders_MouseDoubleClick);
 		// 
-		// columnHeader2
+		// clhFolder
 		// 
-		resources.ApplyResources(this.columnHeader2, "columnHeader2");
+		resources.ApplyResources(this.clhFolder, "clhFolder");
 		// 
-		// columnHeader3
+		// clhMode
 		// 
-		resources.ApplyResources(this.columnHeader3, "columnHeader3");
+		resources.ApplyResources(this.clhMode, "clhMode");
 		// 
-		// clhEvents
+		// clhSubfolders
 		// 
-		resources.ApplyResources(this.clhEvents, "clhEvents");
+		resources.ApplyResources(this.clhSubfolders, "clhSubfolders");
 		// 
 		// cmsMonitoredFolders
 		// 
@@ -536,9 +536,9 @@ public sealed class FolderWatcherListForm : Form
 		this.pnlForm.Controls.Add(this.btnOK);
 		this.pnlForm.Name = "pnlForm";
 		// 
-		// columnHeader1
+		// clhEvents
 		// 
-		resources.ApplyResources(this.columnHeader1, "columnHeader1");
+		resources.ApplyResources(this.clhEvents, "clhEvents");
 		// 
 		// FolderWatcherListForm
 		// 
