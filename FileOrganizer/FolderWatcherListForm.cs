@@ -61,7 +61,7 @@ public sealed class FolderWatcherListForm : Form
 		_filePatterns = filePatterns;
 
 		SetHelp();
-		ListViewItems();
+		FillListView();
 	}
 	
 	private void SetHelp()
@@ -70,7 +70,7 @@ public sealed class FolderWatcherListForm : Form
 		this.hlpproMain.SetHelpNavigator(this, HelpNavigator.Topic);
 	}
 
-	private void ListViewItems()
+	private void FillListView()
 	{
 		lvwFolders.Items.Clear();
 
@@ -113,20 +113,20 @@ public sealed class FolderWatcherListForm : Form
 
 	private string GetFolderWatcherEventsString(FolderWatcher fw)
 	{
-		List<string> str = new List<string>();
+		List<string> eventTexts = new List<string>();
 
 		if (fw.TrackNew)
-			str.Add(Localizer.GetString("FolderSettings.TrackNewText"));
+			eventTexts.Add(Localizer.GetString("FolderSettings.TrackNewText"));
 
 		if (fw.TrackRenamed)
-			str.Add(Localizer.GetString("FolderSettings.TrackRenamedText"));
+			eventTexts.Add(Localizer.GetString("FolderSettings.TrackRenamedText"));
 
 		if (fw.TrackDeleted)
-			str.Add(Localizer.GetString("FolderSettings.TrackDeletedText"));
+			eventTexts.Add(Localizer.GetString("FolderSettings.TrackDeletedText"));
 
 		// For example, new and deleted tracking gives "New, Deleted". No tracked events gives an
 		// empty column.
-		return String.Join(", ", str.ToArray());
+		return String.Join(", ", eventTexts.ToArray());
 	}
 	
 	private string BuildScanModeString(FolderWatcher.ScanModes scanMode)
@@ -139,26 +139,26 @@ public sealed class FolderWatcherListForm : Form
 		if (scanMode == 0)
 			return Localizer.GetString("FolderSettings.ScanModeManual");
 		
-		List<string> str = new List<string>();
+		List<string> modeTexts = new List<string>();
 		
 		if ((scanMode & FolderWatcher.ScanModes.Manual) == FolderWatcher.ScanModes.Manual)
-			str.Add(Localizer.GetString("FolderSettings.ScanModeManual"));
+			modeTexts.Add(Localizer.GetString("FolderSettings.ScanModeManual"));
 		
 		if ((scanMode & FolderWatcher.ScanModes.OnAccess) == FolderWatcher.ScanModes.OnAccess)
-			str.Add(Localizer.GetString("FolderSettings.ScanModeRealtime"));
+			modeTexts.Add(Localizer.GetString("FolderSettings.ScanModeRealtime"));
 		if ((scanMode & FolderWatcher.ScanModes.Monthly) == FolderWatcher.ScanModes.Monthly)
-			str.Add(Localizer.GetString("FolderSettings.ScanModeMonthly"));
+			modeTexts.Add(Localizer.GetString("FolderSettings.ScanModeMonthly"));
 		if ((scanMode & FolderWatcher.ScanModes.Weekly) == FolderWatcher.ScanModes.Weekly)
-			str.Add(Localizer.GetString("FolderSettings.ScanModeWeekly"));
+			modeTexts.Add(Localizer.GetString("FolderSettings.ScanModeWeekly"));
 		if ((scanMode & FolderWatcher.ScanModes.Daily) == FolderWatcher.ScanModes.Daily)
-			str.Add(Localizer.GetString("FolderSettings.ScanModeDaily"));
+			modeTexts.Add(Localizer.GetString("FolderSettings.ScanModeDaily"));
 		if ((scanMode & FolderWatcher.ScanModes.Hourly) == FolderWatcher.ScanModes.Hourly)
-			str.Add(Localizer.GetString("FolderSettings.ScanModeHourly"));
+			modeTexts.Add(Localizer.GetString("FolderSettings.ScanModeHourly"));
 		if ((scanMode & FolderWatcher.ScanModes.OnStartup) == FolderWatcher.ScanModes.OnStartup)
-			str.Add(Localizer.GetString("FolderSettings.ScanModeStartup"));
+			modeTexts.Add(Localizer.GetString("FolderSettings.ScanModeStartup"));
 		
-		if (str.Count > 0)
-			return String.Join(", ", str.ToArray());
+		if (modeTexts.Count > 0)
+			return String.Join(", ", modeTexts.ToArray());
 		
 		return String.Empty;
 	}
@@ -223,7 +223,7 @@ public sealed class FolderWatcherListForm : Form
 			{
 				_isDirty = true;
 				_foldersToAdd.Add(fw);
-				ListViewItems();
+				FillListView();
 			}
 		}
 	}
@@ -248,7 +248,7 @@ public sealed class FolderWatcherListForm : Form
 			if (settingsForm.ShowDialog(this) == DialogResult.OK)
 			{
 				_isDirty = true;
-				ListViewItems();
+				FillListView();
 			}
 		}
 	}
@@ -289,7 +289,7 @@ public sealed class FolderWatcherListForm : Form
 			else
 				_foldersToRemove.Add(folder);
 
-			ListViewItems();	
+			FillListView();	
 		}
 	}
 
