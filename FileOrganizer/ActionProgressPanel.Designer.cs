@@ -28,7 +28,7 @@ public sealed partial class ActionProgressPanel
     {
     	this._progressBar = new System.Windows.Forms.ProgressBar();
     	this._lblTitle = new System.Windows.Forms.Label();
-    	this._lbl1 = new System.Windows.Forms.Label();
+    	this._lblAction = new System.Windows.Forms.Label();
     	this._lblFilename = new System.Windows.Forms.Label();
     	this._lblPath = new System.Windows.Forms.Label();
     	this._lnkStop = new System.Windows.Forms.LinkLabel();
@@ -53,13 +53,13 @@ public sealed partial class ActionProgressPanel
     	this._lblTitle.TabIndex = 1;
     	this._lblTitle.Text = "x";
     	// 
-    	// _lbl1
+    	// _lblAction
     	// 
-    	this._lbl1.Location = new System.Drawing.Point(3, 5);
-    	this._lbl1.Name = "_lbl1";
-    	this._lbl1.Size = new System.Drawing.Size(53, 15);
-    	this._lbl1.TabIndex = 0;
-    	this._lbl1.Text = "Action:";
+    	this._lblAction.Location = new System.Drawing.Point(3, 5);
+    	this._lblAction.Name = "_lblAction";
+    	this._lblAction.Size = new System.Drawing.Size(53, 15);
+    	this._lblAction.TabIndex = 0;
+    	this._lblAction.Text = "Action:";
     	// 
     	// _lblFilename
     	// 
@@ -115,7 +115,7 @@ public sealed partial class ActionProgressPanel
     	this._lnkResume.TabStop = true;
     	this._lnkResume.Text = "Resume";
     	this._lnkResume.Visible = false;
-    	this._lnkResume.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this._LnkResume);
+    	this._lnkResume.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this._LnkResumeClicked);
     	// 
     	// _lnkRemove
     	// 
@@ -141,7 +141,7 @@ public sealed partial class ActionProgressPanel
     	this.Controls.Add(this._lblPath);
     	this.Controls.Add(this._lblFilename);
     	this.Controls.Add(this._lblTitle);
-    	this.Controls.Add(this._lbl1);
+    	this.Controls.Add(this._lblAction);
     	this.Controls.Add(this._progressBar);
     	this.Name = "ActionProgressUi";
     	this.Size = new System.Drawing.Size(589, 48);
@@ -155,7 +155,7 @@ public sealed partial class ActionProgressPanel
     private System.Windows.Forms.Label _lblPath;
     private System.Windows.Forms.Label _lblFilename;
     private System.Windows.Forms.Label _lblTitle;
-    private System.Windows.Forms.Label _lbl1;
+    private System.Windows.Forms.Label _lblAction;
     private System.Windows.Forms.ProgressBar _progressBar;
 
 

@@ -66,7 +66,7 @@ public sealed partial class ActionProgressPanel : UserControl
         _actionArgs.State = ActionState.Paused;
     }
 
-    private void _LnkResume(object sender, LinkLabelLinkClickedEventArgs e)
+    private void _LnkResumeClicked(object sender, LinkLabelLinkClickedEventArgs e)
     {
         _lnkPause.Visible = true;
         _lnkResume.Visible = false;
