@@ -90,7 +90,7 @@ public sealed partial class MainForm
 		titleLabel.Name = "titleLabel";
 		titleLabel.Text = AppResources.ApplicationName;
 		// 
-		// buttonsPanel: two rows of six, the thirteenth sits in the status panel
+		// buttonsPanel: two rows of six, the clear button sits in the status panel
 		// 
 		buttonsPanel.BackColor = ThemeColors.GradientEnd;
 		buttonsPanel.ForeColor = Color.White;

@@ -323,7 +323,7 @@ public sealed partial class MainForm
 
 	#endregion
 
-	#region Screens: one handler each
+	#region Screens
 
 	/// <summary>
 	/// Shows an editor; true when it closes with OK (or Yes, which some editors return for saved).
