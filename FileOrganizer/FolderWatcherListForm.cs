@@ -46,10 +46,10 @@ public sealed class FolderWatcherListForm : Form
 	private HoverImageBox btnAdd;
 	private System.Windows.Forms.Panel pnlFrame;
 	private System.Windows.Forms.Panel pnlForm;
-	private ColumnHeader columnHeader2;
-	private ColumnHeader columnHeader3;
-	private System.Windows.Forms.ColumnHeader clhEvents;
-	private ColumnHeader columnHeader1;
+	private ColumnHeader clhFolder;
+	private ColumnHeader clhMode;
+	private System.Windows.Forms.ColumnHeader clhSubfolders;
+	private ColumnHeader clhEvents;
 	
 	public FolderWatcherListForm(List<FolderWatcher> folders, List<FilePattern> filePatterns)
 	{
@@ -61,7 +61,7 @@ public sealed class FolderWatcherListForm : Form
 		_filePatterns = filePatterns;
 
 		SetHelp();
-		ListViewItems();
+		FillListView();
 	}
 	
 	private void SetHelp()
@@ -70,7 +70,7 @@ public sealed class FolderWatcherListForm : Form
 		this.hlpproMain.SetHelpNavigator(this, HelpNavigator.Topic);
 	}
 
-	private void ListViewItems()
+	private void FillListView()
 	{
 		lvwFolders.Items.Clear();
 
@@ -113,20 +113,20 @@ public sealed class FolderWatcherListForm : Form
 
 	private string GetFolderWatcherEventsString(FolderWatcher fw)
 	{
-		List<string> str = new List<string>();
+		List<string> eventTexts = new List<string>();
 
 		if (fw.TrackNew)
-			str.Add(Localizer.GetString("FolderSettings.TrackNewText"));
+			eventTexts.Add(Localizer.GetString("FolderSettings.TrackNewText"));
 
 		if (fw.TrackRenamed)
-			str.Add(Localizer.GetString("FolderSettings.TrackRenamedText"));
+			eventTexts.Add(Localizer.GetString("FolderSettings.TrackRenamedText"));
 
 		if (fw.TrackDeleted)
-			str.Add(Localizer.GetString("FolderSettings.TrackDeletedText"));
+			eventTexts.Add(Localizer.GetString("FolderSettings.TrackDeletedText"));
 
 		// For example, new and deleted tracking gives "New, Deleted". No tracked events gives an
 		// empty column.
-		return String.Join(", ", str.ToArray());
+		return String.Join(", ", eventTexts.ToArray());
 	}
 	
 	private string BuildScanModeString(FolderWatcher.ScanModes scanMode)
@@ -139,26 +139,26 @@ public sealed class FolderWatcherListForm : Form
 		if (scanMode == 0)
 			return Localizer.GetString("FolderSettings.ScanModeManual");
 		
-		List<string> str = new List<string>();
+		List<string> modeTexts = new List<string>();
 		
 		if ((scanMode & FolderWatcher.ScanModes.Manual) == FolderWatcher.ScanModes.Manual)
-			str.Add(Localizer.GetString("FolderSettings.ScanModeManual"));
+			modeTexts.Add(Localizer.GetString("FolderSettings.ScanModeManual"));
 		
 		if ((scanMode & FolderWatcher.ScanModes.OnAccess) == FolderWatcher.ScanModes.OnAccess)
-			str.Add(Localizer.GetString("FolderSettings.ScanModeRealtime"));
+			modeTexts.Add(Localizer.GetString("FolderSettings.ScanModeRealtime"));
 		if ((scanMode & FolderWatcher.ScanModes.Monthly) == FolderWatcher.ScanModes.Monthly)
-			str.Add(Localizer.GetString("FolderSettings.ScanModeMonthly"));
+			modeTexts.Add(Localizer.GetString("FolderSettings.ScanModeMonthly"));
 		if ((scanMode & FolderWatcher.ScanModes.Weekly) == FolderWatcher.ScanModes.Weekly)
-			str.Add(Localizer.GetString("FolderSettings.ScanModeWeekly"));
+			modeTexts.Add(Localizer.GetString("FolderSettings.ScanModeWeekly"));
 		if ((scanMode & FolderWatcher.ScanModes.Daily) == FolderWatcher.ScanModes.Daily)
-			str.Add(Localizer.GetString("FolderSettings.ScanModeDaily"));
+			modeTexts.Add(Localizer.GetString("FolderSettings.ScanModeDaily"));
 		if ((scanMode & FolderWatcher.ScanModes.Hourly) == FolderWatcher.ScanModes.Hourly)
-			str.Add(Localizer.GetString("FolderSettings.ScanModeHourly"));
+			modeTexts.Add(Localizer.GetString("FolderSettings.ScanModeHourly"));
 		if ((scanMode & FolderWatcher.ScanModes.OnStartup) == FolderWatcher.ScanModes.OnStartup)
-			str.Add(Localizer.GetString("FolderSettings.ScanModeStartup"));
+			modeTexts.Add(Localizer.GetString("FolderSettings.ScanModeStartup"));
 		
-		if (str.Count > 0)
-			return String.Join(", ", str.ToArray());
+		if (modeTexts.Count > 0)
+			return String.Join(", ", modeTexts.ToArray());
 		
 		return String.Empty;
 	}
@@ -223,7 +223,7 @@ public sealed class FolderWatcherListForm : Form
 			{
 				_isDirty = true;
 				_foldersToAdd.Add(fw);
-				ListViewItems();
+				FillListView();
 			}
 		}
 	}
@@ -248,7 +248,7 @@ public sealed class FolderWatcherListForm : Form
 			if (settingsForm.ShowDialog(this) == DialogResult.OK)
 			{
 				_isDirty = true;
-				ListViewItems();
+				FillListView();
 			}
 		}
 	}
@@ -289,7 +289,7 @@ public sealed class FolderWatcherListForm : Form
 			else
 				_foldersToRemove.Add(folder);
 
-			ListViewItems();	
+			FillListView();	
 		}
 	}
 
@@ -377,9 +377,9 @@ public sealed class FolderWatcherListForm : Form
 		this.lblTitle = new System.Windows.Forms.Label();
 		this.lblNoFolders = new System.Windows.Forms.Label();
 		this.lvwFolders = new System.Windows.Forms.ListView();
-		this.columnHeader2 = new System.Windows.Forms.ColumnHeader();
-		this.columnHeader3 = new System.Windows.Forms.ColumnHeader();
-		this.clhEvents = new System.Windows.Forms.ColumnHeader();
+		this.clhFolder = new System.Windows.Forms.ColumnHeader();
+		this.clhMode = new System.Windows.Forms.ColumnHeader();
+		this.clhSubfolders = new System.Windows.Forms.ColumnHeader();
 		this.cmsMonitoredFolders = new System.Windows.Forms.ContextMenuStrip(this.components);
 		this.mnuAdd = new System.Windows.Forms.ToolStripMenuItem();
 		this.mnuDash = new System.Windows.Forms.ToolStripSeparator();
@@ -392,7 +392,7 @@ public sealed class FolderWatcherListForm : Form
 		this.pnlFolders = new System.Windows.Forms.TableLayoutPanel();
 		this.pnlFrame = new System.Windows.Forms.Panel();
 		this.pnlForm = new System.Windows.Forms.Panel();
-		this.columnHeader1 = new System.Windows.Forms.ColumnHeader();
+		this.clhEvents = new System.Windows.Forms.ColumnHeader();
 		this.cmsMonitoredFolders.SuspendLayout();
 		((System.ComponentModel.ISupportInitialize)(this.btnAdd)).BeginInit();
 		this.pnlFolders.SuspendLayout();
@@ -418,10 +418,10 @@ public sealed class FolderWatcherListForm : Form
 		resources.ApplyResources(this.lvwFolders, "lvwFolders");
 		this.lvwFolders.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 		this.lvwFolders.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
-        this.columnHeader2,
-        this.columnHeader3,
-        this.clhEvents,
-        this.columnHeader1});
+        this.clhFolder,
+        this.clhMode,
+        this.clhSubfolders,
+        this.clhEvents});
 		this.lvwFolders.ContextMenuStrip = this.cmsMonitoredFolders;
 		this.lvwFolders.FullRowSelect = true;
 		this.lvwFolders.Name = "lvwFolders";
@@ -431,17 +431,17 @@ public sealed class FolderWatcherListForm : Form
 		this.lvwFolders.KeyDown += new System.Windows.Forms.KeyEventHandler(this.lvwFolders_KeyDown);
 		this.lvwFolders.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.lvwFolders_MouseDoubleClick);
 		// 
-		// columnHeader2
+		// clhFolder
 		// 
-		resources.ApplyResources(this.columnHeader2, "columnHeader2");
+		resources.ApplyResources(this.clhFolder, "clhFolder");
 		// 
-		// columnHeader3
+		// clhMode
 		// 
-		resources.ApplyResources(this.columnHeader3, "columnHeader3");
+		resources.ApplyResources(this.clhMode, "clhMode");
 		// 
-		// clhEvents
+		// clhSubfolders
 		// 
-		resources.ApplyResources(this.clhEvents, "clhEvents");
+		resources.ApplyResources(this.clhSubfolders, "clhSubfolders");
 		// 
 		// cmsMonitoredFolders
 		// 
@@ -536,9 +536,9 @@ public sealed class FolderWatcherListForm : Form
 		this.pnlForm.Controls.Add(this.btnOK);
 		this.pnlForm.Name = "pnlForm";
 		// 
-		// columnHeader1
+		// clhEvents
 		// 
-		resources.ApplyResources(this.columnHeader1, "columnHeader1");
+		resources.ApplyResources(this.clhEvents, "clhEvents");
 		// 
 		// FolderWatcherListForm
 		// 
