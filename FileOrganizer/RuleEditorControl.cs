@@ -218,9 +218,9 @@ public sealed class RuleEditorControl : UserControl
     private void LoadRuleTypes()
     {
         this.fieldNameComboBox.Items.Clear();
-        foreach (IRuleType current in this.typeManager.GetRuleTypes())
+        foreach (IRuleType ruleType in this.typeManager.GetRuleTypes())
         {
-            this.fieldNameComboBox.Items.Add(current);
+            this.fieldNameComboBox.Items.Add(ruleType);
         }
         this.fieldNameComboBox.DisplayMember = "Name";
         this.fieldNameComboBox.SelectedIndex = 0;
@@ -251,9 +251,9 @@ public sealed class RuleEditorControl : UserControl
     private void LoadOperators()
     {
         this.predicateComboBox.Items.Clear();
-        foreach (string current in ((IRuleType)this.fieldNameComboBox.SelectedItem).Operators)
+        foreach (string predicate in ((IRuleType)this.fieldNameComboBox.SelectedItem).Operators)
         {
-            this.predicateComboBox.Items.Add(current);
+            this.predicateComboBox.Items.Add(predicate);
         }
         // Every rule type needs at least one operator, or this throws.
         this.predicateComboBox.SelectedIndex = 0;
@@ -270,9 +270,9 @@ public sealed class RuleEditorControl : UserControl
             return;
         }
         this.specificationComboBox.Items.Clear();
-        foreach (string current in possibleValues)
+        foreach (string possibleValue in possibleValues)
         {
-            this.specificationComboBox.Items.Add(current);
+            this.specificationComboBox.Items.Add(possibleValue);
         }
         this.specificationComboBox.SelectedIndex = 0;
     }
@@ -291,9 +291,9 @@ public sealed class RuleEditorControl : UserControl
             return;
         }
         this.unitComboBox.Items.Clear();
-        foreach (string current in units)
+        foreach (string unit in units)
         {
-            this.unitComboBox.Items.Add(current);
+            this.unitComboBox.Items.Add(unit);
         }
         this.unitComboBox.SelectedIndex = 0;
         this.unitComboBox.Visible = true;
