@@ -535,43 +535,43 @@ public sealed class PatternEditor : UserControl
 	
 	private void RuleControl_MoveUpEvent(RuleEditorControl sender)
 	{
-		int pos1 = this.flowLayoutPanel.Controls.GetChildIndex(sender);
-		if (pos1 <= 0)
+		int position = this.flowLayoutPanel.Controls.GetChildIndex(sender);
+		if (position <= 0)
 		{
 			return;
 		}
 		
-		int pos2 = pos1 - 1;
+		int newPosition = position - 1;
 		//swap them
-		this.flowLayoutPanel.Controls.SetChildIndex(sender, pos2);
+		this.flowLayoutPanel.Controls.SetChildIndex(sender, newPosition);
 		// This runs before the list is reordered, so ruleControls[0] is still the rule being
 		// displaced from the top.
-		if (pos2 == 0)
+		if (newPosition == 0)
 		{
 			this.ruleControls[0].SetFirstRow(false);
 			sender.SetFirstRow(true);
 		}
 		this.ruleControls.Remove(sender);
-		this.ruleControls.Insert(pos2, sender);
+		this.ruleControls.Insert(newPosition, sender);
 	}
 	
 	private void RuleControl_MoveDownEvent(RuleEditorControl sender)
 	{
-		int pos1 = this.flowLayoutPanel.Controls.GetChildIndex(sender);
+		int position = this.flowLayoutPanel.Controls.GetChildIndex(sender);
 		// Count-2 is the last rule, because the add-button panel sits after it. For example, 3
 		// rules give Count 4, and index 2 cannot move down.
-		if (pos1 >= flowLayoutPanel.Controls.Count -2)
+		if (position >= flowLayoutPanel.Controls.Count -2)
 		{
 			return;
 		}
-		int pos2 = pos1 + 1;
+		int newPosition = position + 1;
 		//swap them
-		this.flowLayoutPanel.Controls.SetChildIndex(sender, pos2);
+		this.flowLayoutPanel.Controls.SetChildIndex(sender, newPosition);
 		this.ruleControls.Remove(sender);
-		this.ruleControls.Insert(pos2, sender);
+		this.ruleControls.Insert(newPosition, sender);
 		// This runs after the reorder, so ruleControls[0] is the rule that moved up into the first
 		// slot.
-		if (pos1 == 0)
+		if (position == 0)
 		{
 			this.ruleControls[0].SetFirstRow(true);
 			sender.SetFirstRow(false);
