@@ -409,36 +409,36 @@ public sealed class PatternEditor : UserControl
 		this.PerformLayout();
 	}
 	
-	public void AddChanged(EventHandler changed)
+	public void AddChanged(EventHandler handler)
 	{
-		EventHandler eh;
+		EventHandler previous;
 		EventHandler current = this.changed;
 		// Lock-free update: the combined list is stored only if the field still holds the value it
 		// was built from. Otherwise the loop retries with the newer value, so a concurrent add or
 		// remove is not lost.
 		do
 		{
-			eh = current;
-			EventHandler combined = (EventHandler)Delegate.Combine(eh, changed);
+			previous = current;
+			EventHandler combined = (EventHandler)Delegate.Combine(previous, handler);
 			current = Interlocked.CompareExchange<EventHandler>(
-				ref this.changed, combined, eh);
-		} while (current != eh);
+				ref this.changed, combined, previous);
+		} while (current != previous);
 	}
 	
-	public void RemoveChanged(EventHandler changed)
+	public void RemoveChanged(EventHandler handler)
 	{
-		EventHandler eh;
+		EventHandler previous;
 		EventHandler current = this.changed;
 		// Delegate.Remove matches by target and method, so the fresh delegate instances passed in
 		// the delete handlers still detach the ones added earlier. Removing a handler that was
 		// never added leaves the list unchanged.
 		do
 		{
-			eh = current;
-			EventHandler removed = (EventHandler)Delegate.Remove(eh, changed);
+			previous = current;
+			EventHandler removed = (EventHandler)Delegate.Remove(previous, handler);
 			current = Interlocked.CompareExchange<EventHandler>(
-				ref this.changed, removed, eh);
-		} while (current != eh);
+				ref this.changed, removed, previous);
+		} while (current != previous);
 	}
 	
 	public FilePattern GetPattern()
