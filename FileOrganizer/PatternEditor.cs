@@ -466,7 +466,7 @@ public sealed class PatternEditor : UserControl
 		}
 	}
 	
-	private void ChildControl_CheckChanged(object sender, EventArgs e)
+	private void RuleControl_Changed(object sender, EventArgs e)
 	{
 		if (this.changed != null)
 		{
@@ -479,7 +479,7 @@ public sealed class PatternEditor : UserControl
 		RuleEditorControl ruleControl = new RuleEditorControl(rule, this, this.typeManager);
 		ruleControl.AddRuleRemoved(new RuleChangedHandler(this.RuleControl_DeleteRuleEvent));
 		ruleControl.AddRuleAdded(new RuleChangedHandler(this.RuleControl_InsertRuleBelowEvent));
-		ruleControl.AddChanged(new EventHandler(this.ChildControl_CheckChanged));
+		ruleControl.AddChanged(new EventHandler(this.RuleControl_Changed));
 		ruleControl.AddRuleMovedUp(new EditorActionHandler(this.RuleControl_MoveUpEvent));
 		ruleControl.AddRuleMovedDown(new EditorActionHandler(this.RuleControl_MoveDownEvent));
 		// Only the first rule is marked as the first row. A rule taking slot 0 clears that on the
@@ -515,7 +515,7 @@ public sealed class PatternEditor : UserControl
 		this.ruleControls.Remove(sender);
 		sender.RemoveRuleRemoved(new RuleChangedHandler(this.RuleControl_DeleteRuleEvent));
 		sender.RemoveRuleAdded(new RuleChangedHandler(this.RuleControl_InsertRuleBelowEvent));
-		sender.RemoveChanged(new EventHandler(this.ChildControl_CheckChanged));
+		sender.RemoveChanged(new EventHandler(this.RuleControl_Changed));
 		sender.RemoveRuleMovedUp(new EditorActionHandler(this.RuleControl_MoveUpEvent));
 		sender.RemoveRuleMovedDown(new EditorActionHandler(this.RuleControl_MoveDownEvent));
 		if (this.ruleControls.Count > 0)
