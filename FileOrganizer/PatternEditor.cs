@@ -17,8 +17,8 @@ public sealed class PatternEditor : UserControl
 	private FlowLayoutPanel flowLayoutPanel;
 	private Panel containerPanel;
 	private GroupBox groupBox1;
-	private FlowLayoutPanel flowLayoutPanel1;
-	private Panel panel4;
+	private FlowLayoutPanel actionsFlowLayoutPanel;
+	private Panel actionsContainerPanel;
 	private GroupBox groupBox4;
 	private Label labelActions;
 	private HoverImageBox dropDownPictureBoxActions;
@@ -70,8 +70,8 @@ public sealed class PatternEditor : UserControl
 		this.groupBox4 = new GroupBox();
 		this.dropDownPictureBoxRules = new HoverImageBox();
 		this.groupBox1 = new GroupBox();
-		this.flowLayoutPanel1 = new FlowLayoutPanel();
-		this.panel4 = new Panel();
+		this.actionsFlowLayoutPanel = new FlowLayoutPanel();
+		this.actionsContainerPanel = new Panel();
 		this.labelActions = new Label();
 		this.groupBoxActions = new GroupBox();
 		this.dropDownPictureBoxActions = new HoverImageBox();
@@ -88,8 +88,8 @@ public sealed class PatternEditor : UserControl
 		this.flowLayoutPanel.SuspendLayout();
 		this.containerPanel.SuspendLayout();
 		((System.ComponentModel.ISupportInitialize)(this.dropDownPictureBoxRules)).BeginInit();
-		this.flowLayoutPanel1.SuspendLayout();
-		this.panel4.SuspendLayout();
+		this.actionsFlowLayoutPanel.SuspendLayout();
+		this.actionsContainerPanel.SuspendLayout();
 		((System.ComponentModel.ISupportInitialize)(this.dropDownPictureBoxActions)).BeginInit();
 		this.tabControl.SuspendLayout();
 		this.tabPageRules.SuspendLayout();
@@ -195,31 +195,31 @@ public sealed class PatternEditor : UserControl
 		this.groupBox1.TabIndex = 0;
 		this.groupBox1.TabStop = false;
 		// 
-		// flowLayoutPanel1
+		// actionsFlowLayoutPanel
 		// 
-		this.flowLayoutPanel1.Anchor = ((AnchorStyles)((((AnchorStyles.Top | AnchorStyles.Bottom) 
+		this.actionsFlowLayoutPanel.Anchor = ((AnchorStyles)((((AnchorStyles.Top | AnchorStyles.Bottom) 
 					| AnchorStyles.Left) 
 					| AnchorStyles.Right)));
-		this.flowLayoutPanel1.AutoScroll = true;
-		this.flowLayoutPanel1.Controls.Add(this.panel4);
-		this.flowLayoutPanel1.Location = new Point(0, 32);
-		this.flowLayoutPanel1.Name = "flowLayoutPanel1";
-		this.flowLayoutPanel1.Size = new Size(681, 502);
-		this.flowLayoutPanel1.TabIndex = 9;
+		this.actionsFlowLayoutPanel.AutoScroll = true;
+		this.actionsFlowLayoutPanel.Controls.Add(this.actionsContainerPanel);
+		this.actionsFlowLayoutPanel.Location = new Point(0, 32);
+		this.actionsFlowLayoutPanel.Name = "actionsFlowLayoutPanel";
+		this.actionsFlowLayoutPanel.Size = new Size(681, 502);
+		this.actionsFlowLayoutPanel.TabIndex = 9;
 		// 
-		// panel4
+		// actionsContainerPanel
 		// 
-		this.panel4.AllowDrop = true;
-		this.panel4.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Left) 
+		this.actionsContainerPanel.AllowDrop = true;
+		this.actionsContainerPanel.Anchor = ((AnchorStyles)(((AnchorStyles.Top | AnchorStyles.Left) 
 					| AnchorStyles.Right)));
-		this.panel4.BackColor = Color.Transparent;
-		this.panel4.Controls.Add(this.groupBoxActions);
-		this.panel4.Controls.Add(this.dropDownPictureBoxActions);
-		this.panel4.Controls.Add(this.labelActions);
-		this.panel4.Location = new Point(3, 3);
-		this.panel4.Name = "panel4";
-		this.panel4.Size = new Size(648, 42);
-		this.panel4.TabIndex = 0;
+		this.actionsContainerPanel.BackColor = Color.Transparent;
+		this.actionsContainerPanel.Controls.Add(this.groupBoxActions);
+		this.actionsContainerPanel.Controls.Add(this.dropDownPictureBoxActions);
+		this.actionsContainerPanel.Controls.Add(this.labelActions);
+		this.actionsContainerPanel.Location = new Point(3, 3);
+		this.actionsContainerPanel.Name = "actionsContainerPanel";
+		this.actionsContainerPanel.Size = new Size(648, 42);
+		this.actionsContainerPanel.TabIndex = 0;
 		// 
 		// labelActions
 		// 
@@ -360,7 +360,7 @@ public sealed class PatternEditor : UserControl
 		// 
 		// tabPageActions
 		// 
-		this.tabPageActions.Controls.Add(this.flowLayoutPanel1);
+		this.tabPageActions.Controls.Add(this.actionsFlowLayoutPanel);
 		this.tabPageActions.Controls.Add(this.label6);
 		this.tabPageActions.Location = new Point(4, 22);
 		this.tabPageActions.Margin = new Padding(0);
@@ -395,8 +395,8 @@ public sealed class PatternEditor : UserControl
 		this.flowLayoutPanel.ResumeLayout(false);
 		this.containerPanel.ResumeLayout(false);
 		((System.ComponentModel.ISupportInitialize)(this.dropDownPictureBoxRules)).EndInit();
-		this.flowLayoutPanel1.ResumeLayout(false);
-		this.panel4.ResumeLayout(false);
+		this.actionsFlowLayoutPanel.ResumeLayout(false);
+		this.actionsContainerPanel.ResumeLayout(false);
 		((System.ComponentModel.ISupportInitialize)(this.dropDownPictureBoxActions)).EndInit();
 		this.tabControl.ResumeLayout(false);
 		this.tabPageRules.ResumeLayout(false);
@@ -462,7 +462,7 @@ public sealed class PatternEditor : UserControl
 		}
 		foreach (IAction a in this.filePattern.Actions)
 		{
-			this.AddActionControl(a, flowLayoutPanel1.Controls.Count-1);
+			this.AddActionControl(a, actionsFlowLayoutPanel.Controls.Count-1);
 		}
 	}
 	
@@ -587,9 +587,9 @@ public sealed class PatternEditor : UserControl
     	actionControl.AddMoveUpEvent(new ActionRowHandler( this.ActionControl_MoveUpEvent));
 		actionControl.AddMoveDownEvent(new ActionRowHandler( this.ActionControl_MoveDownEvent));
     	this.actionControls.Insert(position, actionControl);
-		this.flowLayoutPanel1.Controls.Add(actionControl);
-		this.flowLayoutPanel1.Controls.SetChildIndex(actionControl, position);
-		this.flowLayoutPanel1.Controls.SetChildIndex(this.panel4, flowLayoutPanel1.Controls.Count-1);
+		this.actionsFlowLayoutPanel.Controls.Add(actionControl);
+		this.actionsFlowLayoutPanel.Controls.SetChildIndex(actionControl, position);
+		this.actionsFlowLayoutPanel.Controls.SetChildIndex(this.actionsContainerPanel, actionsFlowLayoutPanel.Controls.Count-1);
 	}
 	
 	private void ActionControl_CheckChanged(object source, EventArgs e)
@@ -619,9 +619,9 @@ public sealed class PatternEditor : UserControl
 		sender.RemoveCheckChangedEvent(new EventHandler(this.ActionControl_CheckChanged));
 		sender.RemoveMoveUpEvent(new ActionRowHandler(this.ActionControl_MoveUpEvent));
 		sender.RemoveMoveDownEvent(new ActionRowHandler(this.ActionControl_MoveDownEvent));
-		this.flowLayoutPanel1.Controls.Remove(sender);
+		this.actionsFlowLayoutPanel.Controls.Remove(sender);
 		sender.Dispose();
-		this.flowLayoutPanel1.Controls.SetChildIndex(this.panel4, flowLayoutPanel1.Controls.Count-1);
+		this.actionsFlowLayoutPanel.Controls.SetChildIndex(this.actionsContainerPanel, actionsFlowLayoutPanel.Controls.Count-1);
 		if (this.changed != null)
 		{
 			this.changed(this, EventArgs.Empty);
@@ -630,10 +630,10 @@ public sealed class PatternEditor : UserControl
 	
 	private void ActionControl_MoveUpEvent(ActionRow sender)
 	{
-		int position = this.flowLayoutPanel1.Controls.GetChildIndex(sender);
+		int position = this.actionsFlowLayoutPanel.Controls.GetChildIndex(sender);
 		if (position > 0)
 		{
-			this.flowLayoutPanel1.Controls.SetChildIndex(sender, position-1);
+			this.actionsFlowLayoutPanel.Controls.SetChildIndex(sender, position-1);
 			this.actionControls.Remove(sender);
 			this.actionControls.Insert(position-1, sender);
 		}
@@ -641,11 +641,11 @@ public sealed class PatternEditor : UserControl
 	
 	private void ActionControl_MoveDownEvent(ActionRow sender)
 	{
-		int position = this.flowLayoutPanel1.Controls.GetChildIndex(sender);
-		// Count-2 is the last action, because panel4 sits after it.
-		if (position < flowLayoutPanel1.Controls.Count-2)
+		int position = this.actionsFlowLayoutPanel.Controls.GetChildIndex(sender);
+		// Count-2 is the last action, because actionsContainerPanel sits after it.
+		if (position < actionsFlowLayoutPanel.Controls.Count-2)
 		{
-			this.flowLayoutPanel1.Controls.SetChildIndex(sender, position+1);
+			this.actionsFlowLayoutPanel.Controls.SetChildIndex(sender, position+1);
 			this.actionControls.Remove(sender);
 			this.actionControls.Insert(position+1, sender);
 		}
