@@ -18,7 +18,7 @@ public sealed partial class PatternEditorForm : Form
 
 	bool success;
 
-	System.Windows.Forms.HelpProvider hp = new HelpProvider();
+	System.Windows.Forms.HelpProvider helpProvider = new HelpProvider();
 
 	#endregion
 
@@ -28,12 +28,12 @@ public sealed partial class PatternEditorForm : Form
 	/// Keeps the caller's list by reference. Only a successful validation changes it, by clearing
 	/// it and refilling it in display order.
 	/// </summary>
-	public PatternEditorForm(List<FilePattern> patternList, TypeManager man)
+	public PatternEditorForm(List<FilePattern> patternList, TypeManager typeManager)
 	{
 		InitializeComponent();
 
 		this.patterns = patternList;
-		this.manager = man;
+		this.manager = typeManager;
 
 		InitializeControlsHelp();
 
@@ -65,9 +65,9 @@ public sealed partial class PatternEditorForm : Form
 
 	private void InitializeControlsHelp()
 	{
-		hp.HelpNamespace = StringResolver.ResolveString(-1590909057);
+		helpProvider.HelpNamespace = StringResolver.ResolveString(-1590909057);
 
-		hp.SetHelpNavigator(this, HelpNavigator.Topic);
+		helpProvider.SetHelpNavigator(this, HelpNavigator.Topic);
 	}
 
 	/// <summary>
