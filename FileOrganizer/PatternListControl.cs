@@ -190,12 +190,12 @@ public sealed partial class PatternListControl : UserControl
 		PatternItemControl src = (PatternItemControl)sender;
 
 		// An item at index 0 gives -1, meaning it is already at the top.
-		int childId = pnlPatternParent.Controls.GetChildIndex(src) - 1;
+		int newIndex = pnlPatternParent.Controls.GetChildIndex(src) - 1;
 		
-		if(childId == -1)
+		if(newIndex == -1)
 			return;
 
-		pnlPatternParent.Controls.SetChildIndex(src, Math.Max(childId, 0));
+		pnlPatternParent.Controls.SetChildIndex(src, Math.Max(newIndex, 0));
 		
 		SetupLocallyCachedItems();
 		return;
@@ -205,14 +205,14 @@ public sealed partial class PatternListControl : UserControl
 	{
 		PatternItemControl src = (PatternItemControl)sender;
 		// An item at the last index gives Count, meaning it is already at the bottom.
-		int childId = pnlPatternParent.Controls.GetChildIndex(src) + 1;
+		int newIndex = pnlPatternParent.Controls.GetChildIndex(src) + 1;
 		
 		int max = pnlPatternParent.Controls.Count-1;
 		
-		if(childId == max+1 )
+		if(newIndex == max+1 )
 			return;
 
-		pnlPatternParent.Controls.SetChildIndex(src, Math.Min(childId, max));
+		pnlPatternParent.Controls.SetChildIndex(src, Math.Min(newIndex, max));
 		
 		SetupLocallyCachedItems();
 		return;
@@ -378,14 +378,14 @@ public sealed partial class PatternListControl : UserControl
 
 		// The dragged item takes the target's position and the items in between shift by one. A
 		// drop on empty space does nothing.
-		int targetId = pnlPatternParent.Controls.GetChildIndex(target);
+		int targetIndex = pnlPatternParent.Controls.GetChildIndex(target);
 
-		if (targetId < 0)
-			targetId = 0;
-		else if (targetId > pnlPatternParent.Controls.Count - 1)
-			targetId = pnlPatternParent.Controls.Count - 1;
+		if (targetIndex < 0)
+			targetIndex = 0;
+		else if (targetIndex > pnlPatternParent.Controls.Count - 1)
+			targetIndex = pnlPatternParent.Controls.Count - 1;
 
-		pnlPatternParent.Controls.SetChildIndex(pattern, targetId);
+		pnlPatternParent.Controls.SetChildIndex(pattern, targetIndex);
 
 		SetupLocallyCachedItems();
 
