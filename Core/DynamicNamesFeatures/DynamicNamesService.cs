@@ -88,7 +88,7 @@ namespace Core.DynamicNamesFeatures
             return String.Format(@"^([a-zA-Z]:\\|/)?((({0}|[^<>:""/\\|?*]+)[\\/]?)+)(\.([a-zA-Z0-9%^\{{\}}\'\-_!#£$£%&()@~¬`;\[\]=+,\.]+))?$", TagRegex);
         }
 
-        internal IEnumerable<CommandBase> GetExtractors()
+        internal IEnumerable<CommandBase> GetOperations()
         {
             return _operations;
         }
@@ -355,7 +355,7 @@ namespace Core.DynamicNamesFeatures
             return true;
         }
 
-        internal CommandBase FindExtractorByName(string opName)
+        internal CommandBase FindOperationByName(string opName)
         {
             CommandBase op;
             _operationsDict.TryGetValue(opName.ToLower(), out op);
