@@ -24,7 +24,7 @@ public sealed class WatchSettingsForm : Form
 	private Label _labelAnyPattern;
 	private CheckBox _checkBoxAnyPattern;
 	private Label _labelDoesNotExist;
-	private Panel _panelScanProperties;
+	private Panel _panelFolderSettings;
 	private FlowLayoutPanel _flowLayoutPanelMain;
 	private Label _labelTrackMode;
 	private Panel _panelScanModeOptions;
@@ -48,7 +48,7 @@ public sealed class WatchSettingsForm : Form
 	private CheckBox _checkBoxTrackDeletions;
 	private CheckBox _checkBoxScanOnStart;
 	private Label _labelNewScanMode;
-	private Panel _panelFolderSettings;
+	private Panel _panelButtons;
 	private ToolTip _toolTip;
 	private CheckBox _checkBoxScanAll;
 
@@ -416,7 +416,7 @@ public sealed class WatchSettingsForm : Form
 		this._textBoxPath = new System.Windows.Forms.TextBox();
 		this._buttonOK = new System.Windows.Forms.Button();
 		this._buttonCancel = new System.Windows.Forms.Button();
-		this._panelScanProperties = new System.Windows.Forms.Panel();
+		this._panelFolderSettings = new System.Windows.Forms.Panel();
 		this._flowLayoutPanelMain = new System.Windows.Forms.FlowLayoutPanel();
 		this._flowLayoutPanelOptions = new System.Windows.Forms.FlowLayoutPanel();
 		this._panelScanModeOptions = new System.Windows.Forms.Panel();
@@ -441,9 +441,9 @@ public sealed class WatchSettingsForm : Form
 		this._checkBoxTrackNew = new System.Windows.Forms.CheckBox();
 		this._checkBoxScanOnStart = new System.Windows.Forms.CheckBox();
 		this._labelTrackMode = new System.Windows.Forms.Label();
-		this._panelFolderSettings = new System.Windows.Forms.Panel();
+		this._panelButtons = new System.Windows.Forms.Panel();
 		this._toolTip = new System.Windows.Forms.ToolTip(this._components);
-		this._panelScanProperties.SuspendLayout();
+		this._panelFolderSettings.SuspendLayout();
 		this._flowLayoutPanelMain.SuspendLayout();
 		this._flowLayoutPanelOptions.SuspendLayout();
 		this._panelScanModeOptions.SuspendLayout();
@@ -451,7 +451,7 @@ public sealed class WatchSettingsForm : Form
 		this._panelScanModesMain.SuspendLayout();
 		this._panelContinuousMain.SuspendLayout();
 		this._panelContinuousOptions.SuspendLayout();
-		this._panelFolderSettings.SuspendLayout();
+		this._panelButtons.SuspendLayout();
 		this.SuspendLayout();
 		// 
 		// _labelDoesNotExist
@@ -567,30 +567,30 @@ public sealed class WatchSettingsForm : Form
 		this._buttonCancel.UseVisualStyleBackColor = true;
 		this._buttonCancel.Click += new System.EventHandler(this.CancelButtonClick);
 		// 
-		// _panelScanProperties
+		// _panelFolderSettings
 		// 
-		this._panelScanProperties.BackColor = System.Drawing.Color.Transparent;
-		this._panelScanProperties.Controls.Add(this._checkBoxRecursive);
-		this._panelScanProperties.Controls.Add(this._labelDoesNotExist);
-		this._panelScanProperties.Controls.Add(this._checkedListBoxPatterns);
-		this._panelScanProperties.Controls.Add(this._checkBoxAnyPattern);
-		this._panelScanProperties.Controls.Add(this._labelAnyPattern);
-		this._panelScanProperties.Controls.Add(this._labelPath);
-		this._panelScanProperties.Controls.Add(this._textBoxPath);
-		this._panelScanProperties.Controls.Add(this._buttonFolder);
-		this._panelScanProperties.Location = new System.Drawing.Point(3, 3);
-		this._panelScanProperties.Name = "_panelScanProperties";
-		this._panelScanProperties.Size = new System.Drawing.Size(435, 293);
-		this._panelScanProperties.TabIndex = 0;
+		this._panelFolderSettings.BackColor = System.Drawing.Color.Transparent;
+		this._panelFolderSettings.Controls.Add(this._checkBoxRecursive);
+		this._panelFolderSettings.Controls.Add(this._labelDoesNotExist);
+		this._panelFolderSettings.Controls.Add(this._checkedListBoxPatterns);
+		this._panelFolderSettings.Controls.Add(this._checkBoxAnyPattern);
+		this._panelFolderSettings.Controls.Add(this._labelAnyPattern);
+		this._panelFolderSettings.Controls.Add(this._labelPath);
+		this._panelFolderSettings.Controls.Add(this._textBoxPath);
+		this._panelFolderSettings.Controls.Add(this._buttonFolder);
+		this._panelFolderSettings.Location = new System.Drawing.Point(3, 3);
+		this._panelFolderSettings.Name = "_panelFolderSettings";
+		this._panelFolderSettings.Size = new System.Drawing.Size(435, 293);
+		this._panelFolderSettings.TabIndex = 0;
 		// 
 		// _flowLayoutPanelMain
 		// 
 		this._flowLayoutPanelMain.AutoSize = true;
 		this._flowLayoutPanelMain.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
 		this._flowLayoutPanelMain.BackColor = System.Drawing.Color.Transparent;
-		this._flowLayoutPanelMain.Controls.Add(this._panelScanProperties);
-		this._flowLayoutPanelMain.Controls.Add(this._flowLayoutPanelOptions);
 		this._flowLayoutPanelMain.Controls.Add(this._panelFolderSettings);
+		this._flowLayoutPanelMain.Controls.Add(this._flowLayoutPanelOptions);
+		this._flowLayoutPanelMain.Controls.Add(this._panelButtons);
 		this._flowLayoutPanelMain.FlowDirection = System.Windows.Forms.FlowDirection.TopDown;
 		this._flowLayoutPanelMain.Location = new System.Drawing.Point(2, 1);
 		this._flowLayoutPanelMain.Name = "_flowLayoutPanelMain";
@@ -877,15 +877,15 @@ public sealed class WatchSettingsForm : Form
 		this._labelTrackMode.TabIndex = 2;
 		this._labelTrackMode.Text = StringResolver.ResolveString(-1590909835);
 		// 
-		// _panelFolderSettings
+		// _panelButtons
 		// 
-		this._panelFolderSettings.BackColor = System.Drawing.Color.Transparent;
-		this._panelFolderSettings.Controls.Add(this._buttonCancel);
-		this._panelFolderSettings.Controls.Add(this._buttonOK);
-		this._panelFolderSettings.Location = new System.Drawing.Point(3, 477);
-		this._panelFolderSettings.Name = "_panelFolderSettings";
-		this._panelFolderSettings.Size = new System.Drawing.Size(435, 30);
-		this._panelFolderSettings.TabIndex = 1;
+		this._panelButtons.BackColor = System.Drawing.Color.Transparent;
+		this._panelButtons.Controls.Add(this._buttonCancel);
+		this._panelButtons.Controls.Add(this._buttonOK);
+		this._panelButtons.Location = new System.Drawing.Point(3, 477);
+		this._panelButtons.Name = "_panelButtons";
+		this._panelButtons.Size = new System.Drawing.Size(435, 30);
+		this._panelButtons.TabIndex = 1;
 		// 
 		// BuildWatcherDialog
 		// 
@@ -907,8 +907,8 @@ public sealed class WatchSettingsForm : Form
 		this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 		this.Text = "Watch Trigger Setup";
 		this.Shown += new System.EventHandler(this.BuildDialog_Shown);
-		this._panelScanProperties.ResumeLayout(false);
-		this._panelScanProperties.PerformLayout();
+		this._panelFolderSettings.ResumeLayout(false);
+		this._panelFolderSettings.PerformLayout();
 		this._flowLayoutPanelMain.ResumeLayout(false);
 		this._flowLayoutPanelMain.PerformLayout();
 		this._flowLayoutPanelOptions.ResumeLayout(false);
@@ -922,7 +922,7 @@ public sealed class WatchSettingsForm : Form
 		this._panelContinuousMain.PerformLayout();
 		this._panelContinuousOptions.ResumeLayout(false);
 		this._panelContinuousOptions.PerformLayout();
-		this._panelFolderSettings.ResumeLayout(false);
+		this._panelButtons.ResumeLayout(false);
 		this.ResumeLayout(false);
 		this.PerformLayout();
 
