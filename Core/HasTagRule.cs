@@ -32,6 +32,12 @@ sealed class HasTagRule : MP3RuleType, IRuleType
 
     public bool IsMatching( Rule rule, FileInfo file )
     {
+        // A file removed before its rules run has no tag to read, and matches no tag rule.
+        if ( !file.Exists )
+        {
+            return false;
+        }
+
         MP3Info info = new MP3Info( file.FullName );
         info.ReadAll();
         // && binds tighter than ||, so this is (tagged and "=") or (untagged and "!="). Any other

@@ -38,6 +38,12 @@ sealed class TagRule : MP3RuleType, IRuleType
 
     public bool IsMatching( Rule rule, FileInfo file )
     {
+        // A file removed before its rules run has no tag to read, and matches no tag rule.
+        if ( !file.Exists )
+        {
+            return false;
+        }
+
         // Without a selector there is no text to compare, so it never matches.
         if ( tagToAnalyze == null )
         {

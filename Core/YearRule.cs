@@ -30,6 +30,12 @@ sealed class YearRule : MP3RuleType, IRuleType
 
     public bool IsMatching( Rule rule, FileInfo file )
     {
+        // A file removed before its rules run has no tag to read, and matches no tag rule.
+        if ( !file.Exists )
+        {
+            return false;
+        }
+
         // The tag is read again on every call.
         MP3Info info = new MP3Info( file.FullName );
         info.ReadAll();

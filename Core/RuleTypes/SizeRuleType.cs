@@ -64,12 +64,13 @@ namespace Core.RuleTypes
 
 
 		/// <summary>
-		/// Size matching needs the file's length, so directories are excluded first.
+		/// Size matching needs the file's length, so directories and files that are gone are excluded
+		/// first.
 		/// </summary>
 		public bool IsMatching(Rule rule, FileInfo file)
 		{
-			// this rule does not apply to directores
-			if (Directory.Exists(file.FullName))
+			// this rule does not apply to directories, nor to a file removed before its rules run
+			if (!file.Exists)
 			{
 				return false;
 			}

@@ -68,6 +68,8 @@ namespace FileOrganizer.Tests
             Assert.True(Matches(RuleTypeFactory.FileSize, "Greater-Than", "1", file, "KB"));
             Assert.False(Matches(RuleTypeFactory.FileSize, "Less-Than", "1", file, "KB"));
             Assert.True(Matches(RuleTypeFactory.FileSize, "Equals", "2048", file, "Bytes"));
+            // A file removed before its rules run matches no size rule.
+            Assert.False(Matches(RuleTypeFactory.FileSize, "Greater-Than", "0", new FileInfo(Path.Combine(folder, "gone.bin")), "Bytes"));
             Assert.True(IsValid(RuleTypeFactory.FileSize, "Equals", "5"));
             Assert.False(IsValid(RuleTypeFactory.FileSize, "Equals", "five"));
             Assert.False(IsValid(RuleTypeFactory.FileSize, "Equals", "5", MatchLevels.REGEX));
@@ -146,6 +148,7 @@ namespace FileOrganizer.Tests
 
             Assert.True(Matches("00000000-0000-0000-0000-000000000003", "=", "Tag", song));
             Assert.False(Matches("00000000-0000-0000-0000-000000000003", "=", "Tag", untagged));
+            Assert.False(Matches("00000000-0000-0000-0000-000000000003", "!=", "Tag", new FileInfo(Path.Combine(folder, "gone.mp3"))));
             Assert.True(Matches(RuleTypeFactory.Title, "contains", "morning", song));
             Assert.True(Matches(RuleTypeFactory.Artist, "=", "the band", song));
             Assert.True(Matches(RuleTypeFactory.Album, "starts with", "Day", song));
