@@ -106,15 +106,22 @@ public class ActionRow : UserControl
 		controlPanel.Controls.Clear();
 		descriptionLabel.Text = action.ActionType.Description;
 		actionControl = action.ActionType.GetControl(action);
-		int height = 0;
 		if (actionControl != null)
 		{
 			actionControl.ActionControlModified += OnCheckChanged;
+			actionControl.UserControl.SizeChanged += ActionControl_SizeChanged;
 			controlPanel.Controls.Add(actionControl.UserControl);
 			actionControl.UserControl.Location = new Point(0, 0);
-			height = actionControl.UserControl.Height;
 		}
-		controlPanel.Height = height;
+		ActionControl_SizeChanged(this, EventArgs.Empty);
+	}
+
+	/// <summary>
+	/// The row is as tall as its action's editor, also when the editor grows or shrinks later.
+	/// </summary>
+	private void ActionControl_SizeChanged(object sender, EventArgs e)
+	{
+		controlPanel.Height = actionControl == null ? 0 : actionControl.UserControl.Height;
 		Height = controlPanel.Bottom + 2;
 	}
 

@@ -8,6 +8,7 @@ using Common;
 using Common.Entities;
 using Core.ActionTypes.Copy;
 using Core.ActionTypes.Delete;
+using Core.ActionTypes.Unpack;
 using Hygeia.Controls;
 using Interfaces;
 using Xunit;
@@ -258,12 +259,21 @@ namespace FileOrganizer.Tests
 			Click(delete, "^");
 			Click(delete, "+");
 			Click(delete, "x");
+			// The Unpack row follows its editor's height, so the folder box shows once the box is unticked.
+			ActionRow unpack = AddAction<UnpackActionType>(editor);
+			CheckBox sameAsInput = (CheckBox)Get(Get(unpack, "actionControl"), "chkTargetIsSameAsInput");
+			sameAsInput.Checked = true;
+			int height = unpack.Height;
+			sameAsInput.Checked = false;
+			Assert.True(unpack.Height > height);
+			((Control)Get(Get(unpack, "actionControl"), "txtbxTargetFolder")).Text = dir;
 
 			Click(Get(form, "btOk"), DialogResult.OK);
 			Assert.Empty(messages);
 
-			Assert.Equal(new[] { typeof(DeleteAction), typeof(CopyAction) },
+			Assert.Equal(new[] { typeof(DeleteAction), typeof(CopyAction), typeof(UnpackAction) },
 				engine.Settings.Patterns.Single().Actions.Select(a => a.GetType()));
+			Assert.Equal(dir, ((UnpackAction)engine.Settings.Patterns.Single().Actions.Last()).TargetDirectory);
 		}
 
 		[Fact]
